@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+namespace CALROREX.ApiModels
+{
+    /// <summary>
+    /// Downloaded translation set for one culture.
+    /// </summary>
+    public class TranslationData
+    {
+        public string ETag { get; set; }
+        public string TranslationVersion { get; set; }
+        public string Culture { get; set; }
+        public List<TranslationItem> Items { get; set; }
+    }
+
+    /// <summary>
+    /// One text entry, keyed by section and id.
+    /// </summary>
+    public class TranslationItem
+    {
+        public string Section { get; set; }
+        public string Id { get; set; }
+        public string Text { get; set; }
+    }
+}

@@ -1,0 +1,124 @@
+using System;
+
+namespace MelnoLia.SDKPrinters.Citizen {
+    /// <summary>
+    /// Uses the Csj entry points for serial, firmware, media, print count and free buffer, and the
+    /// shared M ones for state and life counter.
+    /// </summary>
+    internal class Cz01StatWrapper : CitizenSDKWrapper {
+        private readonly CitizenMedia[] media;
+
+        public override int PortInitialize(string portName) {
+            try {
+                return CommandBridge.CommandPortInitializeM(portName);
+            }
+            catch (Exception e) {
+                throw new ApplicationException("PortInitialize failed", e);
+            }
+        }
+
+        public override int GetState(int portNumber) {
+            try {
+                return CommandBridge.CommandGetStateM(portNumber);
+            }
+            catch (Exception e) {
+                throw new ApplicationException("Get State failed", e);
+            }
+        }
+
+        public override string GetSerialNumber(int portNumber) {
+            try {
+                return CommandBridge.CommandGetSerialCsjM(portNumber);
+            }
+            catch (Exception e) {
+                throw new ApplicationException("Get serial failed", e);
+            }
+        }
+
+        public override string GetFirmwareVersion(int portNumber) {
+            // GetFirmwareVersion swap the outputBuffer and outputBufferSize positions
+            int outputBufferSize;
+            string outputBuffer;
+            try {
+                CommandBridge.CommandGetFirmwareVersionCsjM(portNumber, out outputBuffer, out outputBufferSize);
+                return outputBuffer;
+            }
+            catch (Exception e) {
+                throw new ApplicationException("Get firmware failed", e);
+            }
+        }
+
+        public override int GetLifeCounter(int portNumber) {
+            try {
+                return CommandBridge.CommandGetLifeCounterCutterM(portNumber);
+            }
+            catch (Exception e) {
+                throw new ApplicationException("Get lifecounter failed", e);
+            }
+        }
+
+        public override CitizenMedia GetMedia(int portNumber) {
+            try {
+                // GetMedia swap the outputBuffer and outputBufferSize positions
+                int outputBufferSize;
+                string outputBuffer;
+                // Chars 0–1 are the media code and 2–3 the reserved code. A buffer under five
+                // chars throws and is rethrown as "Get media failed".
+                CommandBridge.CommandGetMediaCsjM(portNumber, out outputBuffer, out outputBufferSize);
+
+                var codeChars = new char[2];
+                outputBuffer.CopyTo(0, codeChars, 0, 2);
+                string mediaCode = new string(codeChars);
+
+                var reservedChars = new char[2];
+                outputBuffer.CopyTo(2, reservedChars, 0, 2);
+                string reservedCode = new string(reservedChars);
+
+                char paperType = outputBuffer[4];
+                
+                // Entry 0 is searched only for "99". A match on Code alone returns the first such
+                // entry whatever the reserved code is.
+                var startIndex = mediaCode == "99"? 0 : 1;
+                for (int i = startIndex; i < media.Length; i++) {
+                    if ((mediaCode == media[i].Code &&
+                        (reservedCode == media[i].AlternativeCode ||
+                         string.IsNullOrEmpty(media[i].AlternativeCode))) || media[i].Code == mediaCode)
+                        return media[i];
+                }
+                // No match yields a new "00" NoMedia instance that is not one of SupportedMedias.
+                return new CitizenMedia("00", null, CitizenPaperType.NoMedia);
+            }
+            catch (Exception e) {
+                throw new ApplicationException("Get media failed", e);
+            }
+        }
+
+        public override int GetInitialMediaCount(int portNumber) {
+            try {
+                // The count is read for the returned code, "00" when unmatched. A GetMedia failure
+                // arrives as the inner exception.
+                var media = this.GetMedia(portNumber);
+                return CommandBridge.CommandGetNumberPrintCsjM(portNumber, media.Code);
+            }
+            catch (Exception e) {
+                throw new ApplicationException("Get media counter failed", e);
+            }
+        }
+
+        public override int GetFreeBuffer(int portNumber) {
+            try {
+                return CommandBridge.CommandGetFreeBufferCsjM(portNumber);
+            }
+            catch (Exception e) {
+                throw new ApplicationException("Get media free buffer failed", e);
+            }
+        }
+
+        public override CitizenMedia[] SupportedMedias {
+            get {
+                return this.media;
+            }
+        }
+        
+    }
+}

@@ -1,0 +1,30 @@
+using MelnoLia.SDKPrinters;
+
+namespace MelnoLia.SDKPrinters.Drylab
+{
+    /// <summary>
+    /// Status of a slave printer
+    /// </summary>
+    public enum SlavePrinterStatus
+    {
+        /// <summary>
+        /// Offline is zero, so an unset status counts as offline, not ready.
+        /// </summary>
+        Offline = 0,
+        Ready   = 1,
+        Busy    = 2,
+        Error   = 3,
+    }
+
+    /// <summary>
+    /// Operating mode
+    /// </summary>
+    public enum DryLabPrintMode
+    {
+        /// <summary>
+        /// Balanced is zero and therefore the default mode.
+        /// </summary>
+        Balanced = 0,
+        Failover = 1,
+    }
+}

@@ -1,0 +1,19 @@
+namespace MelnoLia.SDKPrinters.Psm;
+
+/// <summary>
+/// Built-in operations use 0 to 6 and file or sheet operations start at 101. Nothing uses the
+/// values in between.
+/// </summary>
+internal enum PSM_MAINTENANCEID
+{
+    PSM_MAINTENANCE_ID_CLEANING = 0,
+    PSM_MAINTENANCE_ID_NOZZLECHECK = 1,
+    PSM_MAINTENANCE_ID_AUTOCLEANING = 2,
+    PSM_MAINTENANCE_ID_AUTONOZZLECHECK = 3,
+    PSM_MAINTENANCE_ID_GAPPRINT = 4,
+    PSM_MAINTENANCE_ID_FIRMWAREUPDATE = 5,
+    PSM_MAINTENANCE_ID_PFPRINT = 6,
+    PSM_MAINTENANCE_ID_PRINTPRNFILE = 101,
+    PSM_MAINTENANCE_ID_FIRMWAREUPDATE_FILE = 102,
+    PSM_MAINTENANCE_ID_STATUSSHEET = 103,
+}

@@ -1,0 +1,31 @@
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.Expression.Interactivity.Core;
+
+namespace MelnoLia.Wpf.Behaviors
+{
+    /// <summary>
+    /// Behavior on top of DataStateBehavior that also listens for the associated element's Loaded
+    /// event once attached.
+    /// </summary>
+    internal class PTDataStateBehavior : DataStateBehavior
+    {
+        // Methods
+        protected override void OnAttached()
+        {
+            ((FrameworkElement) this.AssociatedObject).Loaded += new RoutedEventHandler(this.associatedObjectLoaded);
+        }
+
+        protected override void OnDetaching()
+        {
+           
+        }
+
+        private void associatedObjectLoaded(object sender, RoutedEventArgs e)
+        {
+            
+        }
+
+        
+    }
+}

@@ -1,0 +1,25 @@
+using System.Windows;
+using System.Windows.Controls;
+using NLog;
+using DalvaLin;
+using MelnoLia.FileIO;
+using MelnoLia.UserInterface.Helpers;
+using PrintManager.Helpers;
+using PrinterDrivers;
+
+namespace PrintManager
+{
+    /// <summary>
+    /// Interaction logic for SplashView.xaml
+    /// </summary>
+    internal partial class SplashView : Window
+    {
+        /// <summary>
+        /// The splash window only loads its markup here; it holds no logic of its own.
+        /// </summary>
+        public SplashView()
+        {
+            InitializeComponent();
+        }
+    }
+}

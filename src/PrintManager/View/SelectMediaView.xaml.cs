@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using MelnoLia.MvvmLight.Observable;
+using PrintManager.HelperClasses;
+using PrintManager.Model;
+using PrintManager.ViewModel;
+
+namespace PrintManager.View
+{
+    /// <summary>
+    /// Interaction logic for SelectMediaView.xaml
+    /// </summary>
+    internal partial class SelectMediaView : Window
+    {
+        #region Properties
+
+        public SelectMediaView(PrinterCfg printer, MediaSourceType source = MediaSourceType.Roll)
+        {
+
+            InitializeComponent();
+            // The view model comes from the XAML DataContext; if that is not a
+            // SelectMediaViewModel, the next line throws.
+            ViewModel = DataContext as SelectMediaViewModel;
+            Closing += CustomFormatView_OnClosing;
+
+            ViewModel.OnCloseRequest += CloseWindow;
+
+            // Media is loaded by printer id, defaulting to roll media when no source type is
+            // passed.
+            ViewModel.InitializeAllAvaialbeMedia(printer.Id, source);
+
+        }
+
+  
+        private void CustomFormatView_OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // Detaches so the view model's close request no longer targets this window after it
+            // closes.
+            ViewModel.OnCloseRequest -= CloseWindow;
+        }
+
+        
+
+        public SelectMediaViewModel ViewModel { get; }
+
+        #endregion
+
+        #region Callbacks
+
+      
+
+        private void CloseWindow(bool result)
+        {
+            Close();
+            // DialogResult is set after Close, matching the other dialog so the result still
+            // reaches ShowDialog's caller.
+            DialogResult = result;
+        }
+
+       
+
+        private void GroupAndProductListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (GroupAndProductListBox.SelectedItem == null)
+                return;
+        }
+
+       
+
+     
+
+        #endregion
+
+        /// <summary>
+        /// A double click accepts the current selection exactly as the Ok button does.
+        /// </summary>
+        private void GroupAndProductListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            ViewModel.AcceptCmd.Execute(null);
+        }
+
+        private void MouseDownEvent(object sender, MouseButtonEventArgs args)
+        {
+            var element = sender as ListBoxItem;
+
+            if (element == null)
+                return;
+
+            // Keeps only the first character of the selected group's type name.
+            string cond1 = ViewModel.SelectedGroup.Type.ToString();
+            cond1 = cond1.Remove(1);
+
+            // A drag starts only when the media type name contains that first character of the
+            // group type; a DataContext that is not a Format throws here.
+            string cond2 = (element.DataContext as Format).MediaCfg.Type.ToString();
+
+            if (!cond2.Contains(cond1))
+                return;
+
+            if (Mouse.LeftButton == MouseButtonState.Pressed)
+            {
+                // The dragged payload is the item's Format data object, not the ListBoxItem.
+                DragDrop.DoDragDrop(element, element.DataContext, DragDropEffects.Move);
+            }
+        }
+    }
+}

@@ -1,0 +1,256 @@
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.CommandWpf;
+using MelnoLia.SDKPrinters;
+using PrintManager.Model;
+using PrintManager.Model.BusinessLogicProviders.EpsonProvider;
+using PrintManager.Service;
+using PrintManager.Service.FolderBroker;
+using PrintManager.ViewModel.Logic;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+namespace PrintManager.ViewModel
+{
+    /// <summary>
+    /// Dialog state for picking the current media of one printer source, roll or sheet, fixed at
+    /// construction.
+    /// </summary>
+    internal class SelectMediaViewModel : ViewModelBase
+    {
+        private RelayCommand cmdOk;
+        private RelayCommand cmdClose;
+
+        private PrinterCfg printer;
+        private ObservableCollection<MediaItem> medias = new ObservableCollection<MediaItem>();
+        private MediaItem selectedItem;
+
+        private bool initialization;
+        private readonly MediaSourceType source;
+
+        public bool WasMediaSelected { get; set; } = true;
+
+        public SelectMediaViewModel(PrinterCfg printer, MediaSourceType source = MediaSourceType.Roll)
+        {      
+            // The flag is raised around the Printer assignment because the setter rebuilds the
+            // list and preselects an item.
+            this.initialization = true;
+
+            this.source = source;
+            this.Printer = printer;      
+                     
+            this.initialization = false;
+        }      
+
+		public PrinterCfg Printer
+        {
+            get { return this.printer; }
+            // Setting a printer always reloads the list, so a new printer replaces both the items
+            // and the selection.
+            set { this.Set(nameof(this.Printer), ref this.printer, value); this.LoadMedias(); }
+        }
+
+        private PrinterMedia CurrentSourceMedia
+        {
+            get
+            {
+                return this.source == MediaSourceType.Roll
+                    ? this.printer.CurrentRollMedia
+                    : this.printer.CurrentSheetMedia;
+            }
+        }
+
+        private bool CurrentSourceAutoTrigger
+        {
+            get
+            {
+                return this.source == MediaSourceType.Roll
+                    ? this.printer.AutoEpsonRollTriggerType == 1
+                    : this.printer.AutoEpsonSheetTriggerType == 1;
+            }
+        }
+
+        public ObservableCollection<MediaItem> Medias 
+        { 
+            get { return this.medias; } 
+        }
+
+        public MediaItem SelectedItem
+        {
+            get { return this.selectedItem; }
+            set { this.Set(nameof(this.SelectedItem), ref this.selectedItem, value); }
+        }
+
+        /// <summary>
+        /// Rebuilds the items from the printer's actual media list, leaving out the custom
+        /// unknown-paper entry, then preselects one.
+        /// </summary>
+        private void LoadMedias()
+        {
+            this.initialization = true;
+
+            this.medias.Clear();
+
+            var media = this.printer.Medias.FirstOrDefault(
+                m => m.Group == MediaGroup.Custom && m.Name == CommonConst.UnknowPaper);
+
+            foreach (var m in this.printer.ActualMediaList)
+            {
+                if (media != null && media.Name == m.Name) continue;
+                var item = new MediaItem();
+                // The display name starts with the media name followed by a space, so the prefix
+                // match below and ChangeCurrentMedia both rely on this layout.
+                item.DisplayName = $"{m.Name} |{m.Width}|{m.Height}|{m.Left}|{m.Right}|{m.Top}|{m.Bottom}|";
+                // The unused length is taken from the roll or sheet field depending on the source
+                // this dialog was opened for.
+                int gap = this.source == MediaSourceType.Roll ? m.RollNotUsedIn5MM : m.SheetNotUsedIn5MM;
+                item.DisplayName += $" > {m.SensorGap}|{m.LabelGap}|{gap}|";
+                item.IsForAuto = this.source == MediaSourceType.Roll
+                    ? m.IsRollAutoEpson
+                    : m.IsSheetAutoEpson;
+
+                this.medias.Add(item);
+            }
+
+            // If the current media name is blank or starts with "EPSON Auto", the first item
+            // matches, so the first entry is chosen.
+            this.SelectedItem = this.medias.FirstOrDefault(
+                m => string.IsNullOrWhiteSpace(this.CurrentSourceMedia.Name)
+                    || this.CurrentSourceMedia.Name.StartsWith("EPSON Auto", System.StringComparison.OrdinalIgnoreCase)
+                    || m.DisplayName.StartsWith(this.CurrentSourceMedia.Name, System.StringComparison.OrdinalIgnoreCase)
+            );
+
+            // When no name prefix matches, fall back to the first item so a non-empty list always
+            // has a selection.
+            if(this.SelectedItem == null && this.Medias.Count > 0) this.SelectedItem = this.Medias[0];
+
+            this.initialization = false;
+        }
+
+        public event BaseCfgViewModel.CloseRequest OnCloseRequest;
+        public RelayCommand CmdOk
+        {
+            get
+            {
+                if (this.cmdOk == null)
+                {
+                    this.cmdOk = new RelayCommand(() =>
+                    {
+                        // Media style requests are cleared before the change and restored with the
+                        // printer's finger value afterwards.
+                        this.printer.RequestSelectedMediaStyle(null);
+                        if (this.source == MediaSourceType.Roll)
+                        {
+                            // While the source is on an EPSON Auto media, only an item marked for
+                            // auto replaces it; otherwise only the trigger type is reset.
+                            if (!this.CurrentSourceMedia.Name.StartsWith("EPSON Auto", System.StringComparison.OrdinalIgnoreCase) || this.selectedItem.IsForAuto)
+                            {
+                                this.printer.ChangeCurrentMedia(
+                                    this.selectedItem.DisplayName, this.source);
+                            }
+                            this.printer.AutoEpsonRollTriggerType = 0;
+                        }                  
+                        else
+                        {
+                            if (!this.CurrentSourceMedia.Name.StartsWith("EPSON Auto", System.StringComparison.OrdinalIgnoreCase) || this.selectedItem.IsForAuto)
+                            {
+                                this.printer.ChangeCurrentMedia(
+                                    this.selectedItem.DisplayName, this.source);
+                            }
+                            this.printer.AutoEpsonSheetTriggerType = 0;
+                        }
+                        // Only Epson providers refresh the printer's media here; for any other
+                        // provider the cast yields null and the step is skipped.
+                        var blmp = LogicManager.Instance.BLMProvider(this.printer) as EpsonProvider;
+                        if (blmp != null)
+                        {
+                            blmp.GetMedia(this.printer);
+                        }
+                        this.printer.RequestSelectedMediaStyle(this.printer.finger);
+                        this.printer.sdk.SetMedia(CommonConst.NotTest);
+                        // Copies the stored settings of the now-current media onto the current
+                        // roll or sheet media, if a stored entry has the same name.
+                        MediaCfg media = this.printer.Medias.FirstOrDefault(
+                            mm => (mm.Name == this.printer.CurrentRollMedia.Name && this.source == MediaSourceType.Roll) 
+                            || (mm.Name == this.printer.CurrentSheetMedia.Name && this.source != MediaSourceType.Roll)
+                            );
+                        if (media != null)
+                        {
+                            media.Copy2Media(this.source == MediaSourceType.Roll ? this.printer.CurrentRollMedia : this.printer.CurrentSheetMedia);
+                        }
+                        // The save flags differ per source: the first for roll, the third for
+                        // sheet.
+                        if (this.source == MediaSourceType.Roll) this.printer.RequestSave(true, false, false, false);
+                        else this.printer.RequestSave(false, false, true, false);
+                        this.WasMediaSelected = true;
+
+                        this.OnCloseRequest?.Invoke();
+                    },
+                    () =>
+                    {
+                        // OK needs a selected item whose display name is longer than four
+                        // characters. From one EPSON Auto media to another, it is enabled only if
+                        // the auto flag differs from the source's trigger state.
+                        return this.Medias.Count > 0
+                            && this.SelectedItem != null
+                            && this.SelectedItem.DisplayName != null
+                            && this.SelectedItem.DisplayName.Length > 4
+                            && (!this.CurrentSourceMedia.Name.StartsWith("EPSON Auto", System.StringComparison.OrdinalIgnoreCase)
+                                || !this.selectedItem.DisplayName.StartsWith("EPSON Auto", System.StringComparison.OrdinalIgnoreCase)
+                                || this.CurrentSourceAutoTrigger != this.selectedItem.IsForAuto);
+                    });
+                }
+                return this.cmdOk;
+            }
+        }
+        public RelayCommand CmdClose
+        {
+            get
+            {
+                if (this.cmdClose == null)
+                {
+                    this.cmdClose = new RelayCommand(() =>
+                    {
+                        // Closing marks that nothing was chosen, overriding the default of true.
+                        this.WasMediaSelected = false;
+                        this.OnCloseRequest?.Invoke();
+                    });
+                }
+                return this.cmdClose;
+            }
+        }
+
+        public string WindowDescriptionString
+        {
+            get { return Properties.Resources.SelectMediaDescription; }
+        }
+
+        public string AutoPositionOnListString
+        {
+            get { return Properties.Resources.AutoPositionOnList; }
+        }
+
+        /// <summary>
+        /// One list row; IsForAuto mirrors the roll or sheet auto flag of the media it was built
+        /// from.
+        /// </summary>
+        public class MediaItem : ObservableObject
+        {
+            private string displayName;
+            private bool isSelected;
+
+            public string DisplayName
+            {
+                get { return this.displayName; }
+                set { this.Set(nameof(this.DisplayName), ref this.displayName, value); }
+            }
+
+            public bool IsSelected
+            {
+                get { return this.isSelected; }
+                set { this.Set(nameof(this.IsSelected), ref this.isSelected, value); }
+            }
+
+            public bool IsForAuto { get; set; }
+        }
+    }
+}

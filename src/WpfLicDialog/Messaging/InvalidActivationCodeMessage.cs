@@ -1,0 +1,8 @@
+using GalaSoft.MvvmLight.Messaging;
+
+namespace WpfLicDialog.Messaging
+{
+    internal class InvalidActivationCodeMessage : MessageBase
+    {
+}
+}

@@ -1,0 +1,12 @@
+namespace WpfLicDialog.Model.Enums
+{
+    /// <summary>
+    /// Activation is 0 and the default; numbering follows declaration order.
+    /// </summary>
+    enum ActivationMode
+    {
+        Activation,
+        Renewal,
+        Refresh
+    }
+}
