@@ -5,8 +5,6 @@ using System.ServiceModel;
 using System.Security;
 using System.Security.Cryptography.X509Certificates;
 using MelnoLia.Develop;
-using MelnoLia.WCF;
-using Communication.Helpers;
 
 /// <summary>
 /// Attaches the client certificate to secured WCF calls; the certificate is built once and then

@@ -6,7 +6,7 @@ namespace FentaLor
     /// Holds the serial-number, dealer and subscription licence state; the values are exposed
     /// read-only through the properties below.
     /// </summary>
-    public class pt322wfd28jsw29
+    public partial class pt322wfd28jsw29
     {
         private LIC3.LicenceManagment licManagment;
         private LIC3.RockeyDongleKey dongleKey;
@@ -93,6 +93,10 @@ namespace FentaLor
             ExpiredSubscription = 8,
             LicenceNotValid = 9,
             WrongDealerCode = 10,
+            yf11al2z19sl13ah1v = 11,
+            bh6nt34u4p10ef45 = 12,
+            la0ph5ft2l59or2fw = 13,
+            ng19v2fp25fsfr5i27 = 14,
         }
     }
 }

@@ -5,9 +5,6 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
-using NLog;
-using PrintManager.HelperClasses;
-using File = System.IO.File;
 
 namespace MelnoLia
 {
@@ -29,6 +26,7 @@ namespace MelnoLia
         public static string ProgramName;
         private static Dictionary<string, string> fontReplace;
         private static readonly char[] fontFileTrilingChars = { '\r', '\n', ' ' };
+        public const string EnglishFileName = "en.xml";
 
         #region private
 
@@ -70,8 +68,10 @@ namespace MelnoLia
 
             // The embedded English file is read as UTF-16. If it fails to parse, the reference
             // stays null and IsInitialized is false.
-            using (Stream str = Assembly.GetExecutingAssembly().GetManifestResourceStream(Assembly.GetExecutingAssembly().GetName().Name + ".EnIntlStrings." + LanguageFiles.EnglishFileName))
+            using (Stream str = Assembly.GetExecutingAssembly().GetManifestResourceStream(Assembly.GetExecutingAssembly().GetName().Name + ".EnIntlStrings." + EnglishFileName))
             {
+                // A library without the embedded file has no reference English.
+                if (str != null)
                 using (var sr = new StreamReader(str, Encoding.Unicode))
                 {
                     try
@@ -87,7 +87,7 @@ namespace MelnoLia
 
             // Every xml in the folder is loaded, including en.xml and ref.xml, so the same
             // language can appear more than once.
-            foreach (var fileName in Directory.GetFiles(LanguageFiles.LanguagesDirectory, "*.xml"))
+            foreach (var fileName in Directory.GetFiles(LanguagesDirectory, "*.xml"))
             {
                 var languageFile = new LanguageFile(fileName);
                 resources.Add(new LngResource(languageFile));
@@ -182,8 +182,8 @@ namespace MelnoLia
                 // affects number and date formatting on that thread.
                 if (currentResource.LanguageCode == "en-US")
                 {
-                    Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-UK");
-                    Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-UK");
+                    Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+                    Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-GB");
                 }
                 else
                 {
@@ -370,6 +370,8 @@ namespace MelnoLia
         public static LngResource CurrentResource => currentResource;
 
         public static string HomeDirectory => homeDirectory;
+
+        public static string LanguagesDirectory => Path.Combine(HomeDirectory, ProgramName, "Languages");
 
         public static LngResource[] Resources => resources.ToArray();
 

@@ -33,8 +33,57 @@ namespace MelnoLia
          * Constructeur par défaut
         ************************************************************************/
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private LngResource()
+        public LngResource()
         {
+            Items = new List<LngResourceItem>();
+        }
+
+        public LngResource(LanguageFile file) : this(file.Path, System.IO.Path.GetFileName(file.Path), file.CultureCode, file)
+        {
+        }
+
+        /// <summary>
+        /// Resource read from XML text, such as the reference English embedded in the library.
+        /// </summary>
+        public LngResource(string filePath, string fileName, string displayName, string languageCode, string xmlText, string version)
+            : this(filePath, fileName, displayName, new LanguageFile(filePath, xmlText))
+        {
+            LanguageCode = languageCode;
+            isReferenceEnglish = true;
+        }
+
+        private LngResource(string filePath, string fileName, string displayName, LanguageFile file)
+        {
+            this.filePath = filePath;
+            this.fileName = fileName;
+            LanguageCode = file.CultureCode;
+            Items = file.Items;
+        }
+
+        /// <summary>
+        /// Culture name of the resource, e.g. "de-DE".
+        /// </summary>
+        public string LanguageCode { get; set; }
+
+        /// <summary>
+        /// Adds a translation whose key is its id.
+        /// </summary>
+        public void Add(string key, string value)
+        {
+            Items.Add(new LngResourceItem("", key, value));
+        }
+
+        /// <summary>
+        /// Text of the item with this hash id, or null when the resource has none.
+        /// </summary>
+        public string GetString(LngResourceDictionary dictionary, string hashId)
+        {
+            return dictionary.Find(hashId)?.ResultText;
+        }
+
+        public string GetString(LngResourceDictionary dictionary, string section, string id)
+        {
+            return GetString(dictionary, LngResourceDictionary.HashKey(section, id));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -104,7 +104,7 @@ namespace MelnoLia
                 {
                     return TranslationStates.Untranslated;
                 }
-                else if (this.RefText == this.refText)
+                else if (this.localRefText == null)
                 {
                     return TranslationStates.Translated;
                 }

@@ -1,16 +1,12 @@
 using System;
 using NLog;
 using System.IO;
-using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using MelnoLia.Wpf;
-using System.Windows.Threading;
-using MelnoLia.Settings;
 using PrintManager.View;
 using System.Runtime.ExceptionServices;
-using PrintManager.Config;
 using PrintManager.Core;
 
 namespace PrintManager
@@ -25,6 +21,15 @@ namespace PrintManager
         private static Mutex _instanceMutex;
 
         private bool _contentLoaded;
+
+        /// <summary>
+        /// The main settings with the configured printers; set by ApplicationControler.PrepareCfgDb.
+        /// </summary>
+        public Model.Settings settings;
+
+        public static string AppVersion => CurrentVersion.ToString();
+
+        public static string DesktopPath { get; } = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
         protected override async void OnStartup(StartupEventArgs e)
         {
@@ -53,6 +58,12 @@ namespace PrintManager
             }
             ).ContinueWith((_) =>
             {
+                // Without a configuration the program can't go on.
+                if (_.Exception != null)
+                {
+                    AppLogger.Error(_.Exception, "Preparing the configuration failed");
+                    return;
+                }
 
                 Task.Factory.StartNew(AutoUpdateManager.DeleteNewSetupFileFromModel).ContinueWith((__) =>
                 {
@@ -65,13 +76,18 @@ namespace PrintManager
 
             await tsk;
 
+            if (settings == null)
+            {
+                splash.Close();
+                Shutdown(1);
+                return;
+            }
+
             AppLogger.Debug($"Tsk afer continue with in {sw.ElapsedMilliseconds} ms. from App Start");
 
             // Create mainWindow
             MainWindow mainWindow = new MainWindow();
 
-            // wire splash
-            mainWindow.Activated += (s, ev) => { splash.Activate(); };
             try
             {
                 AppLogger.Debug("-----------------------PrintManager finished initializing-------------------", "Initialize");
@@ -79,6 +95,10 @@ namespace PrintManager
 
                 mainWindow.Show();
                 mainWindow.Activate();
+
+                // The splash closes once the main window shows; the main window then ends the program.
+                MainWindow = mainWindow;
+                splash.Close();
             }
             catch (Exception ex)
             {
@@ -129,7 +149,7 @@ namespace PrintManager
 
         private void initializeApp()
         {
-            if (Config.Settings.Default.PrintingSpeedTest == true)
+            if (Properties.Settings.Default.PrintingSpeedTest == true)
             {
                 var err = $"Printing speed testing enabled. No content will be printed.{Constants.NEW_PARAGRAPH} You can do that in Tools - Settings.";
                 MyMessageBox.ShowWarningOkNoSound(err);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -644,22 +645,22 @@ namespace PrintManager
             xe2_3_12.InnerText = MachineParam.HalfKnifePress.ToString();
             xe2_3_2.AppendChild(xe2_3_12);
             XmlElement xe2_3_13 = m_XDA.CreateElement("AllKnifeCutLength");
-            xe2_3_13.InnerText = MachineParam.AllKnifeCutLength.ToString();
+            xe2_3_13.InnerText = MachineParam.AllKnifeCutLength.ToString(CultureInfo.InvariantCulture);
             xe2_3_2.AppendChild(xe2_3_13);
             XmlElement xe2_3_14 = m_XDA.CreateElement("HalfKnifeCutLength");
-            xe2_3_14.InnerText = MachineParam.HalfKnifeCutLength.ToString();
+            xe2_3_14.InnerText = MachineParam.HalfKnifeCutLength.ToString(CultureInfo.InvariantCulture);
             xe2_3_2.AppendChild(xe2_3_14);
             XmlElement xe2_3_15 = m_XDA.CreateElement("PrintCut_x");
-            xe2_3_15.InnerText = MachineParam.PrintCut_x.ToString();
+            xe2_3_15.InnerText = MachineParam.PrintCut_x.ToString(CultureInfo.InvariantCulture);
             xe2_3_2.AppendChild(xe2_3_15);
             XmlElement xe2_3_16 = m_XDA.CreateElement("PrintCut_y");
-            xe2_3_16.InnerText = MachineParam.PrintCut_y.ToString();
+            xe2_3_16.InnerText = MachineParam.PrintCut_y.ToString(CultureInfo.InvariantCulture);
             xe2_3_2.AppendChild(xe2_3_16);
             XmlElement xe2_3_17 = m_XDA.CreateElement("ClosedAngle_offset");
-            xe2_3_17.InnerText = MachineParam.ClosedAngle_offset.ToString();
+            xe2_3_17.InnerText = MachineParam.ClosedAngle_offset.ToString(CultureInfo.InvariantCulture);
             xe2_3_2.AppendChild(xe2_3_17);
             XmlElement xe2_3_18 = m_XDA.CreateElement("AdvanceIntoPaperLength");
-            xe2_3_18.InnerText = MachineParam.AdvanceIntoPaperLength.ToString();
+            xe2_3_18.InnerText = MachineParam.AdvanceIntoPaperLength.ToString(CultureInfo.InvariantCulture);
             xe2_3_2.AppendChild(xe2_3_18);
 
             XmlElement xePrintType = m_XDA.CreateElement("PrintType");
@@ -789,15 +790,15 @@ namespace PrintManager
             xe2_3_2.AppendChild(xeMaPanLeiXing);
 
             XmlElement xeHP45bili = m_XDA.CreateElement("HP45bili");
-            xeHP45bili.InnerText = MachineParam.m_fHP45bili.ToString();
+            xeHP45bili.InnerText = MachineParam.m_fHP45bili.ToString(CultureInfo.InvariantCulture);
             xe2_3_2.AppendChild(xeHP45bili);
 
             XmlElement xeTX800bili = m_XDA.CreateElement("TX800bili");
-            xeTX800bili.InnerText = MachineParam.m_fTX800bili.ToString();
+            xeTX800bili.InnerText = MachineParam.m_fTX800bili.ToString(CultureInfo.InvariantCulture);
             xe2_3_2.AppendChild(xeTX800bili);
 
             XmlElement xeTX806bili = m_XDA.CreateElement("TX806bili");
-            xeTX806bili.InnerText = MachineParam.m_fTX806bili.ToString();
+            xeTX806bili.InnerText = MachineParam.m_fTX806bili.ToString(CultureInfo.InvariantCulture);
             xe2_3_2.AppendChild(xeTX806bili);
 
             //IUT308
@@ -1009,19 +1010,19 @@ namespace PrintManager
             xmlelem.AppendChild(xe7);
 
             XmlElement xe2_1_9 = m_XDA.CreateElement("PaperDesignLength");
-            xe2_1_9.InnerText = DefaultParam.m_nPaperDesignLength.ToString();
+            xe2_1_9.InnerText = DefaultParam.m_nPaperDesignLength.ToString(CultureInfo.InvariantCulture);
             xe7.AppendChild(xe2_1_9);
 
             XmlElement xe2_2_1 = m_XDA.CreateElement("PaperRealLength");
-            xe2_2_1.InnerText = DefaultParam.m_nPaperRealLength.ToString();
+            xe2_2_1.InnerText = DefaultParam.m_nPaperRealLength.ToString(CultureInfo.InvariantCulture);
             xe7.AppendChild(xe2_2_1);
 
             XmlElement xe2_2_2 = m_XDA.CreateElement("PaperDesignWidth");
-            xe2_2_2.InnerText = DefaultParam.m_nPaperDesignWidth.ToString();
+            xe2_2_2.InnerText = DefaultParam.m_nPaperDesignWidth.ToString(CultureInfo.InvariantCulture);
             xe7.AppendChild(xe2_2_2);
 
             XmlElement xe2_2_3 = m_XDA.CreateElement("PaperRealWidth");
-            xe2_2_3.InnerText = DefaultParam.m_nPaperRealWidth.ToString();
+            xe2_2_3.InnerText = DefaultParam.m_nPaperRealWidth.ToString(CultureInfo.InvariantCulture);
             xe7.AppendChild(xe2_2_3);
 
             XmlElement xe2_4_4 = m_XDA.CreateElement("MotorLowSpeed");
@@ -1142,7 +1143,6 @@ namespace PrintManager
                                                 break;
                                             case "DevidePage":
                                                 SystemParam.m_bDevidePage = Convert.ToBoolean(xn4.InnerText);
-                                                SystemParam.m_bDevidePage = true;
                                                 break;
                                             case "ShowConnecter":
                                                 SystemParam.m_bShowConnecter = Convert.ToBoolean(xn4.InnerText);
@@ -1695,26 +1695,26 @@ namespace PrintManager
                                                     xn2_3_2.InnerText = xn2_3_2.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        MachineParam.AllKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.AllKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.AllKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.AllKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        MachineParam.AllKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.AllKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.AllKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.AllKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -1724,26 +1724,26 @@ namespace PrintManager
                                                     xn2_3_2.InnerText = xn2_3_2.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        MachineParam.HalfKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.HalfKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.HalfKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.HalfKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        MachineParam.HalfKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.HalfKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.HalfKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.HalfKnifeCutLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -1753,26 +1753,26 @@ namespace PrintManager
                                                     xn2_3_2.InnerText = xn2_3_2.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        MachineParam.PrintCut_x = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.PrintCut_x = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.PrintCut_x = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.PrintCut_x = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        MachineParam.PrintCut_x = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.PrintCut_x = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.PrintCut_x = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.PrintCut_x = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -1782,26 +1782,26 @@ namespace PrintManager
                                                     xn2_3_2.InnerText = xn2_3_2.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        MachineParam.PrintCut_y = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.PrintCut_y = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.PrintCut_y = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.PrintCut_y = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        MachineParam.PrintCut_y = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.PrintCut_y = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.PrintCut_y = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.PrintCut_y = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -1811,26 +1811,26 @@ namespace PrintManager
                                                     xn2_3_2.InnerText = xn2_3_2.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        MachineParam.ClosedAngle_offset = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.ClosedAngle_offset = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.ClosedAngle_offset = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.ClosedAngle_offset = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        MachineParam.ClosedAngle_offset = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.ClosedAngle_offset = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.ClosedAngle_offset = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.ClosedAngle_offset = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -1840,26 +1840,26 @@ namespace PrintManager
                                                     xn2_3_2.InnerText = xn2_3_2.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        MachineParam.AdvanceIntoPaperLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.AdvanceIntoPaperLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.AdvanceIntoPaperLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.AdvanceIntoPaperLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        MachineParam.AdvanceIntoPaperLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.AdvanceIntoPaperLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.AdvanceIntoPaperLength = Convert.ToDouble(xn2_3_2.InnerText);
+                                                        MachineParam.AdvanceIntoPaperLength = Convert.ToDouble(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -1878,26 +1878,26 @@ namespace PrintManager
                                                     xn2_3_2.InnerText = xn2_3_2.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        MachineParam.m_fHP45bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fHP45bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.m_fHP45bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fHP45bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        MachineParam.m_fHP45bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fHP45bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.m_fHP45bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fHP45bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -1907,26 +1907,26 @@ namespace PrintManager
                                                     xn2_3_2.InnerText = xn2_3_2.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        MachineParam.m_fTX800bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fTX800bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.m_fTX800bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fTX800bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        MachineParam.m_fTX800bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fTX800bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.m_fTX800bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fTX800bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -1936,26 +1936,26 @@ namespace PrintManager
                                                     xn2_3_2.InnerText = xn2_3_2.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        MachineParam.m_fTX806bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fTX806bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.m_fTX806bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fTX806bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        MachineParam.m_fTX806bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fTX806bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn2_3_2.InnerText = xn2_3_2.InnerText.Replace('.', ',');
-                                                        MachineParam.m_fTX806bili = Convert.ToSingle(xn2_3_2.InnerText);
+                                                        MachineParam.m_fTX806bili = Convert.ToSingle(xn2_3_2.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -2146,26 +2146,26 @@ namespace PrintManager
                                                     xn11.InnerText = xn11.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        DefaultParam.m_nPaperDesignLength = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperDesignLength = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn11.InnerText = xn11.InnerText.Replace('.', ',');
-                                                        DefaultParam.m_nPaperDesignLength = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperDesignLength = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        DefaultParam.m_nPaperDesignLength = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperDesignLength = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn11.InnerText = xn11.InnerText.Replace('.', ',');
-                                                        DefaultParam.m_nPaperDesignLength = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperDesignLength = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -2175,26 +2175,26 @@ namespace PrintManager
                                                     xn11.InnerText = xn11.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        DefaultParam.m_nPaperRealLength = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperRealLength = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn11.InnerText = xn11.InnerText.Replace('.', ',');
-                                                        DefaultParam.m_nPaperRealLength = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperRealLength = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        DefaultParam.m_nPaperRealLength = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperRealLength = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn11.InnerText = xn11.InnerText.Replace('.', ',');
-                                                        DefaultParam.m_nPaperRealLength = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperRealLength = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -2204,26 +2204,26 @@ namespace PrintManager
                                                     xn11.InnerText = xn11.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        DefaultParam.m_nPaperDesignWidth = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperDesignWidth = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn11.InnerText = xn11.InnerText.Replace('.', ',');
-                                                        DefaultParam.m_nPaperDesignWidth = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperDesignWidth = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        DefaultParam.m_nPaperDesignWidth = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperDesignWidth = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn11.InnerText = xn11.InnerText.Replace('.', ',');
-                                                        DefaultParam.m_nPaperDesignWidth = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperDesignWidth = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;
@@ -2233,26 +2233,26 @@ namespace PrintManager
                                                     xn11.InnerText = xn11.InnerText.Replace(',', '.');
                                                     try
                                                     {
-                                                        DefaultParam.m_nPaperRealWidth = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperRealWidth = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn11.InnerText = xn11.InnerText.Replace('.', ',');
-                                                        DefaultParam.m_nPaperRealWidth = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperRealWidth = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     try
                                                     {
-                                                        DefaultParam.m_nPaperRealWidth = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperRealWidth = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                     catch (Exception)
                                                     {
 
                                                         xn11.InnerText = xn11.InnerText.Replace('.', ',');
-                                                        DefaultParam.m_nPaperRealWidth = Convert.ToSingle(xn11.InnerText);
+                                                        DefaultParam.m_nPaperRealWidth = Convert.ToSingle(xn11.InnerText, CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                                 break;

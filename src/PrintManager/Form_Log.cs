@@ -96,6 +96,7 @@ namespace PrintManager
                     if (!Directory.Exists("D:\\"))
                     {
                         bSaveLogflag = false;
+                        sLogDirPath = textBox2.Text = strCurrentDirectory;
                     }
                 }
                 else
@@ -111,6 +112,7 @@ namespace PrintManager
                 if (!Directory.Exists("D:\\"))
                 {
                     bSaveLogflag = false;
+                    sLogDirPath = textBox2.Text = strCurrentDirectory;
                 }
             }
 
@@ -181,13 +183,13 @@ namespace PrintManager
         public string strAddchar(string str)
         {
             string strflage = str.Substring(str.Length - 1, 1);
-            if (strflage == @"\")
+            if (strflage == Path.DirectorySeparatorChar.ToString())
             {
                 strflage = str;
             }
             else
             {
-                strflage = str + @"\";
+                strflage = str + Path.DirectorySeparatorChar;
             }
             return strflage;
         }
@@ -433,9 +435,9 @@ namespace PrintManager
                     }
                     //检测是否存在当天文件夹，若没有则创建 
                     string Date = String.Format("{0:yyyyMMdd}", DateTime.Now);
-                    String strPath = sLogDirPath + "\\Log\\" + Date + "\\";
+                    String strPath = Path.Combine(sLogDirPath, "Log", Date);
                     CreateLogFilePath(strPath);
-                    String strPathName = strPath + strMemoName.Replace(gsMemoName, "") + ".txt";
+                    String strPathName = Path.Combine(strPath, strMemoName.Replace(gsMemoName, "") + ".txt");
                     CurrentTextBox.Tag = cs.Length;
                     if (cs.Length > tag)
                     {
@@ -656,8 +658,7 @@ namespace PrintManager
 
         private void Form_Log_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
-            Hide();
+            SaveMessage();
         }
 
         private static void TestDriveInfo(ref string MaxDirversSizeName)
@@ -800,6 +801,7 @@ namespace PrintManager
             this.Text = "日志";
             this.FormClosing += new FormClosingEventHandler(this.Form_Log_FormClosing);
             this.Load += new EventHandler(this.Form_Log_Load);
+            this.timer1.Tick += new EventHandler(this.timer1_Tick);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 using System.IO.Ports;
 using System.Media;
-using System.Management;
 
 namespace PrintManager
 {

@@ -21,7 +21,7 @@ namespace PrintManager
             {
 
                 FileSystemWatcher temp = sender as FileSystemWatcher;
-                string fileFullName = temp.Path + "\\" + e.Name;
+                string fileFullName = Path.Combine(temp.Path, e.Name);
                 LogManager.LogMessage("FileChange", "添加文件：" + fileFullName);
                 //阻塞至文件解析完毕
                 int waitTime = 0;
@@ -75,7 +75,7 @@ namespace PrintManager
                     //文件来源
                     FileFrom = temp.Path == SystemParam.m_strAutoPrintDire ? MyCommonClass.AutoFileName : MyCommonClass.HandFileName,
                     //文件状态
-                    FileStatus = GlobalVar.m_strWait,
+                    FileStatus = GlobalVar.m_EString4,
                     //文件内容个数
                     FileNumAndNumCount = "0/1",
                     Beginplace = "0mm",
@@ -101,9 +101,9 @@ namespace PrintManager
                     }
 
 
-                    // Only entries whose FileFrom equals GlobalVar.m_strInterceptSameHandTask take
+                    // Only entries whose FileFrom equals MyCommonClass.AutoFileName take
                     // part in placing an auto file.
-                    List<FileInfolClass> sortedFileList = GlobalVar.FileInfoList.FindAll(a => a.FileFrom == GlobalVar.m_strInterceptSameHandTask);
+                    List<FileInfolClass> sortedFileList = GlobalVar.FileInfoList.FindAll(a => a.FileFrom == MyCommonClass.AutoFileName);
 
                     //设置位置：自动任务接着上一个自动任务进行，如［a,b,d,e,c］,c接着b文件放到列表，不考虑正在打印的文件
                     int position = 0;
@@ -283,7 +283,7 @@ namespace PrintManager
             this.Invoke(new EventHandler(delegate
             {
                 FileSystemWatcher tempSend = sender as FileSystemWatcher;
-                string fileFullName = tempSend.Path + "\\" + e.Name;
+                string fileFullName = Path.Combine(tempSend.Path, e.Name);
                 LogManager.LogMessage("FileChange", "添加文件：" + fileFullName);
                 bool isFileFind = false;
                 DirectoryInfo dir = new DirectoryInfo(tempSend.Path);
@@ -327,7 +327,7 @@ namespace PrintManager
                     //文件来源
                     FileFrom = tempSend.Path == SystemParam.m_strAutoPrintDire ? MyCommonClass.AutoFileName : MyCommonClass.HandFileName,
                     //文件状态
-                    FileStatus = GlobalVar.m_strWait,
+                    FileStatus = GlobalVar.m_EString4,
                     //文件内容个数
                     FileNumAndNumCount = "0/1",
                     Beginplace = "0mm",
@@ -341,7 +341,7 @@ namespace PrintManager
                     FileWidthAndHeight = "0x0"
                 };
                 // From here the placement follows the same rules as in FileSystemWatcher_Created:
-                // the auto index is counted over m_strInterceptSameHandTask entries, and the hand
+                // the auto index is counted over MyCommonClass.AutoFileName entries, and the hand
                 // index is offset by the auto count.
                 if (tempSend.Path == SystemParam.m_strAutoPrintDire)
                 {
@@ -350,7 +350,7 @@ namespace PrintManager
                         LogManager.LogMessage("FileChange", "自动目录：return:" + tempClass.FileName);
                         return;
                     }
-                    List<FileInfolClass> sortedFileList = GlobalVar.FileInfoList.FindAll(a => a.FileFrom == GlobalVar.m_strInterceptSameHandTask);
+                    List<FileInfolClass> sortedFileList = GlobalVar.FileInfoList.FindAll(a => a.FileFrom == MyCommonClass.AutoFileName);
 
                     //设置位置：自动任务接着上一个自动任务进行，如［a,b,d,e,c］,c接着b文件放到列表，不考虑正在打印的文件
                     int position = 0;

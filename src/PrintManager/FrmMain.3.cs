@@ -29,7 +29,7 @@ namespace PrintManager
             this.Invoke(new EventHandler((object _sender, EventArgs _e) =>
             {
                 FileSystemWatcher fs = sender as FileSystemWatcher;
-                string filePath = fs.Path + @"\" + e.Name;
+                string filePath = Path.Combine(fs.Path, e.Name);
                 LogManager.LogMessage("FileChange", "修改文件：" + filePath);
                 // A rename whose old path is not in the queue is treated as a new file arriving,
                 // for example a program saving under a temporary name and then renaming; a known
@@ -299,7 +299,7 @@ namespace PrintManager
             lock (MyCommonClass.listlocker)//2014 8.08添加同样当线程使用时文件的路径不会被改变
             {
                 FileSystemWatcher fs = sender as FileSystemWatcher;
-                string filePath = fs.Path + @"\" + e.Name;
+                string filePath = Path.Combine(fs.Path, e.Name);
 
                 //驼峰章节：1.1扩展文件过滤
                 string fileType = SystemParam.m_strFileType;
@@ -360,11 +360,11 @@ namespace PrintManager
                         // queues it. Its name is built from the first and last source base names
                         // plus the file count. For example, a and c with 3 files give "a_c3.plt"
                         // after the m_EString42 segment.
-                        string fileerloadpath = SystemParam.m_strHandPrintDire + GlobalVar.m_EString42 + Path.GetFileNameWithoutExtension(m_ListMergeFile[0].FileName) + "_" + Path.GetFileNameWithoutExtension(m_ListMergeFile[m_ListMergeFile.Count - 1].FileName)  + m_ListMergeFile.Count().ToString() + ".plt";
+                        string fileerloadpath = Path.Combine(SystemParam.m_strHandPrintDire, GlobalVar.m_EString42 + Path.GetFileNameWithoutExtension(m_ListMergeFile[0].FileName) + "_" + Path.GetFileNameWithoutExtension(m_ListMergeFile[m_ListMergeFile.Count - 1].FileName)  + m_ListMergeFile.Count().ToString() + ".plt");
                         HPGLReaderDemo.MergePltFile(m_ListMergeFile, fileerloadpath);
-                        if (!Directory.Exists(SystemParam.m_strMergePrintDire + "\\MergeFile"))
+                        if (!Directory.Exists(Path.Combine(SystemParam.m_strMergePrintDire, "MergeFile")))
                         {
-                            Directory.CreateDirectory(SystemParam.m_strMergePrintDire + "\\MergeFile");
+                            Directory.CreateDirectory(Path.Combine(SystemParam.m_strMergePrintDire, "MergeFile"));
                         }
                         // Each source is moved into the MergeFile subfolder. If a file with that
                         // name is already there, the source is deleted instead, so File.Move never
@@ -374,13 +374,13 @@ namespace PrintManager
                         {
                             try
                             {
-                                if (File.Exists(SystemParam.m_strMergePrintDire + "\\MergeFile\\" + Path.GetFileName(m_ListMergeFile[i].FileName)))
+                                if (File.Exists(Path.Combine(SystemParam.m_strMergePrintDire, "MergeFile", Path.GetFileName(m_ListMergeFile[i].FileName))))
                                 {
                                     File.Delete(m_ListMergeFile[i].FileName);
                                 }
                                 else
                                 {
-                                    File.Move(m_ListMergeFile[i].FileName, SystemParam.m_strMergePrintDire + "\\MergeFile\\" + Path.GetFileName(m_ListMergeFile[i].FileName));
+                                    File.Move(m_ListMergeFile[i].FileName, Path.Combine(SystemParam.m_strMergePrintDire, "MergeFile", Path.GetFileName(m_ListMergeFile[i].FileName)));
                                 }
                                
                             }
@@ -412,7 +412,7 @@ namespace PrintManager
         public void FileSystemWatcher_Deleted(object sender, System.IO.FileSystemEventArgs e)
         {
             FileSystemWatcher fs = sender as FileSystemWatcher;
-            string filePath = fs.Path + @"\" + e.Name;
+            string filePath = Path.Combine(fs.Path, e.Name);
             // Deletes seen in folders other than the automatic or manual ones do not touch the
             // queue, but the flag after this block is still set for every delete.
             if (fs.Path == SystemParam.m_strHandPrintDire || fs.Path == SystemParam.m_strAutoPrintDire)
@@ -736,7 +736,7 @@ namespace PrintManager
             }
             // Paging needs points loaded by an earlier preview, so the toggle is ignored until a
             // file has been shown.
-            if (ShowHPGLPointTemp.Count <= 0)
+            if (ShowHPGLPointTemp.Count <= 0 || GetSelectRowIndex() == -1)
             {
                 return;
             }
@@ -754,8 +754,6 @@ namespace PrintManager
                 button_SetEndLine.BackColor = SystemColors.ControlLight;
                 GlobalVar.ShowLineStatus = false;                   //设置不显示分页线
                 int conn_nselect1 = GetSelectRowIndex();
-                // GetSelectRowIndex is used directly as a list index here, with none of the
-                // clamping that ShowPrintDataInfo applies.
                 GlobalVar.FileInfoList[conn_nselect1].IsPaginate = true;    //分页显示开关
                 toolStripButton_ShowPaginate.Image = imageList2.Images[9];
                 this.IsbuttontoolStripButton_ShowPaginate = true;

@@ -7,9 +7,7 @@ using System.Threading;
 using System.IO;
 using System.Net.NetworkInformation;
 using System.Diagnostics;
-using System.Management.Instrumentation;
 using AccountConfigNameSpace;
-using PrintManager.Properties;
 
 namespace PrintManager
 {
@@ -29,11 +27,17 @@ namespace PrintManager
 				LoadDll.Print_XiFeng(1);
 			}
 			ResustPLTDataPrint ResultData = HPGLReaderDemo.PLTReaderJCSH();
-			// Max throws InvalidOperationException when HPGLPointList is empty, so a file with no
-			// points fails here, before any device call for the job.
+			if (ResultData == null)
+			{
+				LoadDll.Print_XiFeng(0);
+				SetMachineStatus2(false);
+				return;
+			}
 			int Xnum = ResultData.HPGLPointList.Max(p => p.Order);
 			int HighSpeedYidongFlag = 0;
 			LoadDll.Print_StartPrintInfo(ResultData.PixelWidth, ResultData.PixelHeight);
+			// The progress poller reads m_PrintDataInfo, which no print may have set yet.
+			m_PrintDataInfo = new PrintDataInfo() { PaintCount = ResultData.PixelHeight, m_FileInfolClass = new FileInfolClass() };
 			m_GetPrintRatioIsStart = true;
 			GetPrintRatio();
 			// One buffer of PixelWidth bytes is reused for every line. Dimension 0 of CurrentData
@@ -90,11 +94,9 @@ namespace PrintManager
 						datain[x] = CurrentData[x, y];
 					}
 
-					ulong ptr = 0;
-					fixed (byte* p = &datain[0])
-					{
-						ptr = (ulong)p;
-					}
+					// The buffer stays pinned until the device call has read it.
+					System.Runtime.InteropServices.GCHandle pin = System.Runtime.InteropServices.GCHandle.Alloc(datain, System.Runtime.InteropServices.GCHandleType.Pinned);
+					ulong ptr = (ulong)pin.AddrOfPinnedObject();
 					// This counter runs across all bands, so the device gets one zero-based line
 					// index for the whole job.
 					HighSpeedYidongFlag++;
@@ -107,11 +109,13 @@ namespace PrintManager
 					{
 						LoadDll.Print_OneLineDataInput(ptr, HighSpeedYidongFlag - 1, false);
 					}
+					pin.Free();
 				}
 			}
 			// Print_XiFeng is cleared and the status is reset only after the machine reports that
 			// it has finished.
 			WaitMachinefinish();
+			m_GetPrintRatioIsStart = false;
 			LoadDll.Print_XiFeng(0);
 			SetMachineStatus2(false);
 		}
@@ -121,7 +125,7 @@ namespace PrintManager
 			LogManager.LogMessage("MMMMM", "MM:1");
 			// nLastDevicePrintEnable is updated on every exit path, so the falling-edge test below
 			// compares this tick with the one before it.
-			if (m_nLastLink == 0)
+			if (m_nLastLink == 0 && !GlobalVar.simulateTest)
 			{
 				IsPrintIn = 0;
 				nLastDevicePrintEnable = DevicePrintEnable;
@@ -195,7 +199,7 @@ namespace PrintManager
                 {
 					LogManager.LogMessage("MMMMM", "MM:2");
                     int waittimes = 15;
-                    int press = 0;
+                    int press = 1;
 		            while (press != 0)
 		            {
 		                try
@@ -312,17 +316,12 @@ namespace PrintManager
 									int nIndex = GlobalVar.FileInfoList.FindIndex( j => j == tempprintclass);
 									DataGridView_FileList.Rows.RemoveAt(nIndex);
 									GlobalVar.FileInfoList.Remove(tempprintclass);
-									string str_back = SystemParam.m_strAutoPrintDire + "\\back";
+									string str_back = Path.Combine(SystemParam.m_strAutoPrintDire, "back");
 									if (!Directory.Exists(str_back))
 									{
 										Directory.CreateDirectory(str_back);
 									}
-									int flength = tempprintclass.FileName.Length;
-									int ltempp = tempprintclass.FileName.LastIndexOf("\\");
-									// The substring keeps its leading backslash, so appending it
-									// to the back folder path gives a valid file path.
-									string tempname = tempprintclass.FileName.Substring(ltempp, flength - ltempp);
-									string strback = str_back + tempname;
+									string strback = Path.Combine(str_back, Path.GetFileName(tempprintclass.FileName));
 									// File.Move fails if the target exists, so an older archived
 									// copy of the same name is deleted first.
 									if (File.Exists(strback))
@@ -584,7 +583,7 @@ namespace PrintManager
 
 		private void 用户说明ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("iexplore.exe", Application.StartupPath + "\\help\\help.html");	
+			System.Diagnostics.Process.Start("iexplore.exe", Path.Combine(Application.StartupPath, "help", "help.html"));	
 		}
 
 	}

@@ -5,7 +5,6 @@ using System.Net.NetworkInformation;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Diagnostics;
-using System.Management;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 

@@ -166,9 +166,7 @@ namespace PrintManager
                             {
                                 if (DataGridView_FileList.Rows[ii].Cells["Column_FileName"].Value.ToString() == tempPrintvalue.m_FileInfolClass.FileName)
                                 {
-                                    // The size text is written to the row at tempPrintvalue.Index,
-                                    // whichever row matched the file name.
-                                    DataGridView_FileList.Rows[tempPrintvalue.Index].Cells[3].Value = PLTResult.RealWidth + "x" + PLTResult.RealHeight;
+                                    DataGridView_FileList.Rows[ii].Cells[3].Value = PLTResult.RealWidth + "x" + PLTResult.RealHeight;
                                 }
                             }
                         }
@@ -217,10 +215,12 @@ namespace PrintManager
                         {
                             LoadDll.Print_StopPrint();
                             m_bPrintOKContinue = true;
-                            // Relies on the file still being in FileInfoList. FindIndex returns -1
-                            // if it has been removed.
+                            // The file may have left FileInfoList meanwhile.
                             int fileindex = GlobalVar.FileInfoList.FindIndex(a => a == tempPrintvalue.m_FileInfolClass);
-                            GlobalVar.FileInfoList[fileindex].IsPaginate = false;
+                            if (fileindex >= 0)
+                            {
+                                GlobalVar.FileInfoList[fileindex].IsPaginate = false;
+                            }
                             IsPrintIn = 0;
                             MessageBox.Show(GlobalVar.m_EString17);
                             m_bCurPrintStatus = false;
@@ -375,27 +375,15 @@ namespace PrintManager
 
                                         bufferB[m] = DataB[m, j];
                                     }
-                                    ulong currentRR = 0;
                                     // Only the address of each buffer's first byte is passed, as a
                                     // ulong, because the device call takes raw addresses instead
-                                    // of arrays.
-                                    unsafe
-                                    {
-                                        fixed (byte* pbArray = &bufferR[0])
-                                            currentRR = (ulong)pbArray;
-                                    }
-                                    ulong currentGG = 0;
-                                    unsafe
-                                    {
-                                        fixed (byte* pbArray = &bufferG[0])
-                                            currentGG = (ulong)pbArray;
-                                    }
-                                    ulong currentBB = 0;
-                                    unsafe
-                                    {
-                                        fixed (byte* pbArray = &bufferB[0])
-                                            currentBB = (ulong)pbArray;
-                                    }
+                                    // of arrays. The buffers stay pinned until the call returns.
+                                    System.Runtime.InteropServices.GCHandle pinR = System.Runtime.InteropServices.GCHandle.Alloc(bufferR, System.Runtime.InteropServices.GCHandleType.Pinned);
+                                    System.Runtime.InteropServices.GCHandle pinG = System.Runtime.InteropServices.GCHandle.Alloc(bufferG, System.Runtime.InteropServices.GCHandleType.Pinned);
+                                    System.Runtime.InteropServices.GCHandle pinB = System.Runtime.InteropServices.GCHandle.Alloc(bufferB, System.Runtime.InteropServices.GCHandleType.Pinned);
+                                    ulong currentRR = (ulong)pinR.AddrOfPinnedObject();
+                                    ulong currentGG = (ulong)pinG.AddrOfPinnedObject();
+                                    ulong currentBB = (ulong)pinB.AddrOfPinnedObject();
 
                                     // The end flag is true only for the final line of the final
                                     // strip, which marks the end of the page for the device.
@@ -418,6 +406,9 @@ namespace PrintManager
                                                 false);
                                         LogManager.LogMessage("CurPrintPass2", "NNN:进入打印4-1");
                                     }
+                                    pinR.Free();
+                                    pinG.Free();
+                                    pinB.Free();
                                     // Skips the mono send below, so each line goes to the device
                                     // exactly once.
                                     continue;
@@ -430,12 +421,8 @@ namespace PrintManager
 
                                 buffer[m] = CurrentData[m, j];
                             }
-                            ulong current = 0;
-                            unsafe
-                            {
-                                fixed (byte* pbArray = &buffer[0])
-                                    current = (ulong)pbArray;
-                            }
+                            System.Runtime.InteropServices.GCHandle pin = System.Runtime.InteropServices.GCHandle.Alloc(buffer, System.Runtime.InteropServices.GCHandleType.Pinned);
+                            ulong current = (ulong)pin.AddrOfPinnedObject();
 
                             if ((i == EndLinePrintIndex) && (j == YY - 1))
                             {
@@ -450,6 +437,7 @@ namespace PrintManager
                                 LoadDll.Print_OneLineDataInput(current, xoffset - 1, false);
                                 LogManager.LogMessage("CurPrintPass2", "NNN:进入打印7-1");
                             }
+                            pin.Free();
 
 
                         }
@@ -500,11 +488,12 @@ namespace PrintManager
             }
             catch (Exception e)
             {
-                // Waits, polling every 500 ms, until a raster-position reading equals the first
-                // reading. After that the paper is moved 5 and the device is stopped.
+                // Waits, polling every 500 ms, until two raster-position readings in a row are
+                // equal. After that the paper is moved 5 and the device is stopped.
                 int pulsex = LoadDll.Print_GetRasterPos();
-                for (int j = pulsex + 1; pulsex != j; j = LoadDll.Print_GetRasterPos())
+                for (int j = pulsex + 1; pulsex != j; pulsex = LoadDll.Print_GetRasterPos())
                 {
+                    j = pulsex;
                     Thread.Sleep(500);
                 }
                 LoadDll.Print_PaperMotorMove(5);
@@ -523,7 +512,10 @@ namespace PrintManager
             // cleared always happen here.
             LoadDll.Print_XiFeng(0);
             int index = GlobalVar.FileInfoList.FindIndex(a => a == tempPrintvalue.m_FileInfolClass);
-            GlobalVar.FileInfoList[index].IsPaginate = false;
+            if (index >= 0)
+            {
+                GlobalVar.FileInfoList[index].IsPaginate = false;
+            }
             if (!(tempPrintvalue.IsAutoPrint))
             {
                 WaitMachinefinish();
@@ -830,9 +822,7 @@ namespace PrintManager
                     {
                         if (GlobalVar.FileInfoList[i].FileName == fileInfolClass.FileName)
                         {
-                            // Each matching file receives the previous global proportion, before
-                            // the new value replaces it below.
-                            GlobalVar.FileInfoList[i].MachinePrintProportion = GlobalVar.MachinePrintProportion;
+                            GlobalVar.FileInfoList[i].MachinePrintProportion = aa;
                         }
                     }
                     GlobalVar.MachinePrintProportion = aa;
@@ -1007,7 +997,7 @@ namespace PrintManager
 
         private void testingToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            new FrmTestTmp().ShowDialog();
         }
 
         private void toolStripMain_MouseMove(object sender, MouseEventArgs e)

@@ -304,9 +304,14 @@ namespace PrintManager
         }
         #endregion
 
+        private FrmMachineSet m_FrmMachineSet;
         private void 机器设置ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            if (m_FrmMachineSet == null || m_FrmMachineSet.IsDisposed)
+            {
+                m_FrmMachineSet = new FrmMachineSet();
+            }
+            m_FrmMachineSet.ShowDialog();
         }
 
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.IO;
-using MyXmlFileHelper;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
@@ -121,7 +120,7 @@ namespace PrintManager
                                 int index = strSplit.IndexOfAny(new char[] { ';', ' ', '\n' });
                                 if (index > 0)
                                 {
-                                    strSplit.Remove(0, index);
+                                    strSplit = strSplit.Remove(0, index);
                                 }
                             }
                             // ESC, V, Z and # act as separators, so letters V and Z inside the
@@ -135,7 +134,7 @@ namespace PrintManager
                                     int ll = s.IndexOfAny(new char[] { ';', ' ', '\n', ':' });
                                     if (ll > 0)
                                     {
-                                        s.Remove(0, ll);
+                                        s = s.Remove(0, ll);
                                     }
                                 }
                                 foreach (string rr in s.Split(new char[] { ';', ' ', '\n', ',' }, StringSplitOptions.RemoveEmptyEntries))
@@ -601,7 +600,7 @@ namespace PrintManager
                                 int index = strSplit.IndexOfAny(oooo3);
                                 if (index > 0)
                                 {
-                                    strSplit.Remove(0, index);
+                                    strSplit = strSplit.Remove(0, index);
                                 }
                             }
                             string[] ss = strSplit.Split(oooo4, StringSplitOptions.RemoveEmptyEntries);
@@ -1169,7 +1168,7 @@ namespace PrintManager
                                 int index = strSplit.IndexOfAny(new char[] { ';', ' ', '\n' });
                                 if (index > 0)
                                 {
-                                    strSplit.Remove(0, index);
+                                    strSplit = strSplit.Remove(0, index);
                                 }
                             }
                             string[] ss = strSplit.Split(new char[] { (char)0x1B, 'V', 'Z', '#' }, StringSplitOptions.RemoveEmptyEntries);
@@ -1181,7 +1180,7 @@ namespace PrintManager
                                     int ll = s.IndexOfAny(new char[] { ';', ' ', '\n', ':' });
                                     if (ll > 0)
                                     {
-                                        s.Remove(0, ll);
+                                        s = s.Remove(0, ll);
                                     }
                                 }
                                 foreach (string rr in s.Split(new char[] { ';', ' ', '\n', ',' }, StringSplitOptions.RemoveEmptyEntries))

@@ -46,7 +46,7 @@ namespace CALROREX.ApiClient
         /// Never throws for transport or API failures; each is returned as a failed result with a
         /// status.
         /// </summary>
-        protected async Task<CalrorexResult<T>> PostAsync<T>(string path, string jsonBody, Func<Dictionary<string, object>, T> map, CancellationToken ct)
+        protected async Task<CalrorexResult<T>> PostAsync<T>(string path, string jsonBody, Func<Dictionary<string, object>, T> map, CancellationToken ct, HttpMethod method = null)
         {
             try
             {
@@ -72,9 +72,9 @@ namespace CALROREX.ApiClient
                     hash = mac.ComputeHash(buffer);
                 }
 
-                var req = new HttpRequestMessage(HttpMethod.Post, path)
+                var req = new HttpRequestMessage(method ?? HttpMethod.Post, path)
                 {
-                    Content = new StringContent(jsonBody, Encoding.UTF8, "application/json")
+                    Content = method == HttpMethod.Get ? null : new StringContent(jsonBody, Encoding.UTF8, "application/json")
                 };
                 req.Headers.Add("X-TS", timestamp);
                 req.Headers.Add("X-NONCE", nonce);

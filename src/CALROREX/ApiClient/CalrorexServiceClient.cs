@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CALROREX.ApiModels;
@@ -8,11 +9,24 @@ namespace CALROREX.ApiClient
 {
     public class CalrorexServiceClient : BaseCalrorexClient
     {
+        public enum HttpMethodKind { Get, Post }
+
+        private const string P_HANDSHAKE = CalrorexRoutes.Handshake;
+        private const string CONT = "/api/v1";
+        private const string P_AVAIL = "/available-translations";
+        private const string P_GET = "/get-translation";
+        private const string P_ETAG = "/get-translation-etag";
+
+        public CalrorexServiceClient(string baseAddress, string keyId, string installationId, string secret, TimeSpan? timeout = null)
+            : base(baseAddress, keyId, installationId, secret, timeout)
+        {
+        }
+
         public Task<CalrorexResult<HandshakeResponse>> HandshakeAsync(
             string clientVersion, CancellationToken ct = default(CancellationToken))
         {
-            const string body =
-                "{\"schemaVersion\":1,\"clientVersion\":1,\"capabilities\":0}";
+            string body =
+                "{\"schemaVersion\":1,\"clientVersion\":" + (clientVersion == null ? "null" : JsonString(clientVersion)) + ",\"capabilities\":0}";
             return SendAsync<HandshakeResponse>(
                 HttpMethodKind.Post, P_HANDSHAKE, body,
                 d => new HandshakeResponse
@@ -43,16 +57,20 @@ namespace CALROREX.ApiClient
                 }, ct);
         }
 
+        /// <summary>
+        /// A reply without data means the pack named by currentETag is still current: the Value is then null.
+        /// </summary>
         public Task<CalrorexResult<TranslationData>> GetTranslationAsync(
-            string translationVersion, string cultureName,
+            string translationVersion, string cultureName, string currentETag = null,
             CancellationToken ct = default(CancellationToken))
         {
             return SendAsync<TranslationData>(
                 HttpMethodKind.Post,
                 CONT + "/" + translationVersion + P_GET,
-                CultureBody(translationVersion, cultureName),
+                CultureBody(translationVersion, cultureName, currentETag),
                 d =>
                 {
+                    if (d.Count == 0) return null;
                     var data = new TranslationData();
                     data.ETag = Str(d, "eTag");
                     data.Notifications = Str(d, "notifications");
@@ -83,11 +101,18 @@ namespace CALROREX.ApiClient
                 d => Str(d, "eTag"), ct);
         }
 
-        private static string CultureBody(string translationVersion, string cultureName)
+        private static string CultureBody(string translationVersion, string cultureName, string currentETag = null)
         {
-            return "{\"schemaVersion\":1,\"translationVersion\":\""
-                + (translationVersion ?? "") + "\",\"cultureName\":\""
-                + (cultureName ?? "") + "\",\"currentETag\":null}";
+            return "{\"schemaVersion\":1,\"translationVersion\":"
+                + JsonString(translationVersion ?? "") + ",\"cultureName\":"
+                + JsonString(cultureName ?? "") + ",\"currentETag\":"
+                + (currentETag == null ? "null" : JsonString(currentETag)) + "}";
+        }
+
+        private Task<CalrorexResult<T>> SendAsync<T>(HttpMethodKind method, string path, string body,
+            Func<Dictionary<string, object>, T> map, CancellationToken ct)
+        {
+            return PostAsync(path, body ?? "", map, ct, method == HttpMethodKind.Get ? System.Net.Http.HttpMethod.Get : null);
         }
 
         private static Dictionary<string, object> CaseInsensitive(Dictionary<string, object> d)
@@ -100,7 +125,7 @@ namespace CALROREX.ApiClient
 
         private static IEnumerable<object> List(Dictionary<string, object> d, string key)
         {
-            return (d != null && d.ContainsKey(key) ? d[key] as IEnumerable<object>
+            return (d != null && d.ContainsKey(key) ? (d[key] as System.Collections.IEnumerable)?.Cast<object>()
                                                     : null) ?? new List<object>();
         }
 

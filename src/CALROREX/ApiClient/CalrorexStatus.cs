@@ -11,6 +11,10 @@ namespace CALROREX.ApiClient
         Ok = 0,
         Unavailable = 1,
         Unauthorized = 2,
-        RateLimited = 3
+        RateLimited = 3,
+        HttpError = 4,
+        ApiError = 5,
+        Timeout = 6,
+        NetworkError = 7
     }
 }

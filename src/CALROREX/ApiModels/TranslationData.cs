@@ -10,7 +10,9 @@ namespace CALROREX.ApiModels
         public string ETag { get; set; }
         public string TranslationVersion { get; set; }
         public string Culture { get; set; }
-        public List<TranslationItem> Items { get; set; }
+        public string Notifications { get; set; }
+        public string Notice { get; set; }
+        public List<TranslationItem> Items { get; set; } = new List<TranslationItem>();
     }
 
     /// <summary>
@@ -21,5 +23,8 @@ namespace CALROREX.ApiModels
         public string Section { get; set; }
         public string Id { get; set; }
         public string Text { get; set; }
+        public int Priority { get; set; }
+        public string ShortPathName { get; set; }
+        public string TranslatedText { get; set; }
     }
 }

@@ -1,5 +1,4 @@
 using MelnoLia.IO;
-using System.ComponentModel.DataAnnotations;
 
 namespace Communication.Helpers
 {

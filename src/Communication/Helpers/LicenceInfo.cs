@@ -1,5 +1,3 @@
-using Communication.API;
-using MelnoLia.Develop;
 using MelnoLia.IO;
 
 namespace Communication.Helpers
@@ -111,6 +109,14 @@ namespace Communication.Helpers
             get { return this.error; }
             set { this.error = value; }
         }
+
+        public string SerialNumber { get; set; }
+
+        // Registration data sent to the online deactivation service.
+        public string firmname { get; set; }
+        public string address { get; set; }
+        public string dealerCode { get; set; }
+        public string serialnumber { get; set; }
         #endregion
     }
 }

@@ -1,8 +1,4 @@
-using System.ComponentModel.DataAnnotations;
-using System.Net.Http;
-using MelnoLia.WCF;
 using Communication.Helpers;
-using MelnoLia.IO;
 
 namespace Communication.Model
 {

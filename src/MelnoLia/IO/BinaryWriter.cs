@@ -1,4 +1,3 @@
-using MelnoLia.Develop;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -109,7 +109,10 @@ namespace MelnoLia.Imaging
     {
       var ret = new List<IcmProfile>();
 
-      foreach (var profile in Directory.GetFiles(path, searchPattern, searchOption))
+      // Directory.GetFiles takes one pattern, so a list such as "*.icc;*.icm" is searched pattern
+      // by pattern.
+      foreach (var pattern in searchPattern.Split(';'))
+      foreach (var profile in Directory.GetFiles(path, pattern, searchOption))
         try
         {
           ret.Add(new IcmProfile(profile));
@@ -123,8 +126,6 @@ namespace MelnoLia.Imaging
     }
     public static IcmProfile[] GetColorProfiles(string path)
     {
-      // Directory.GetFiles takes one pattern and no semicolon list, so this combined pattern is
-      // passed through as a single string.
       return GetColorProfiles(path, "*.icc;*.icm", SearchOption.AllDirectories);
     }
     public static IcmProfile[] GetInstalledColorProfiles()

@@ -115,19 +115,19 @@ namespace MelnoLia.Imaging
         isInstalledInSystem = false;
       else
       {
-        // Loads every installed profile, and each one runs this constructor again, so building one
-        // profile costs a full directory scan.
-        var colorProfiles = IcmEnvironment.GetInstalledColorProfiles();
+        // Lists the installed profile files; building profile objects here would run this
+        // constructor again for each of them.
+        var colorProfiles = IcmEnvironment.EnumColorProfiles();
         int profileIndex = -1;
         int index = colorProfiles.Length - 1;
-        IcmProfile profile;
+        string profile;
         while (index >= 0)
         {
           profile = colorProfiles[index];
 
           // A substring match, so a full path matches an installed profile whose file name it
           // contains.
-          if (profile != null && fileName.Contains(profile.FileName))
+          if (profile != null && fileName.Contains(profile))
           {
             profileIndex = index;
             break;
@@ -144,6 +144,11 @@ namespace MelnoLia.Imaging
           {
             Handle = Engine.OpenProfile(fileName);
             FileName = fileName;
+            Description = Engine.GetProfileInfo(Handle, 0);
+            Manufacturer = Engine.GetProfileInfo(Handle, 1);
+            Model = Engine.GetProfileInfo(Handle, 2);
+            Copyright = Engine.GetProfileInfo(Handle, 3);
+            IccVersion = Engine.GetProfileVersion(Handle);
           }
           else
           {
@@ -229,8 +234,6 @@ namespace MelnoLia.Imaging
     {
       get
       {
-        // Description is set only by the parameterless constructor, so profiles built from a file
-        // show an empty display name.
         return Description;
       }
     }

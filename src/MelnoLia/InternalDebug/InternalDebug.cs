@@ -1,13 +1,4 @@
-using MelnoLia.SDKPrinters.Enums;
 using System;
-using System.Windows;
-using MelnoLia.SDKPrinters.Citizen;
-using MelnoLia.Units;
-using System.Drawing.Printing;
-using System.ServiceProcess;
-using System.Windows.Forms;
-using System.Drawing.Imaging;
-using MelnoLia.SDKPrinters;
 
 namespace MelnoLia.InternalDebug {
     public static class InternalDebug {

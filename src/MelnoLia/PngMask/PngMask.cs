@@ -20,7 +20,7 @@ namespace MelnoLia.PngMask
         [NonSerialized]
         public bool IsInitialized;
         [NonSerialized]
-        public bool WaitForSave;
+        public volatile bool WaitForSave;
         [NonSerialized]
         public static int ContentLimit = 20;
         [NonSerialized]
@@ -50,8 +50,9 @@ namespace MelnoLia.PngMask
             public Field(int id)
             {
                 FieldId = id;
-                Left = ReferenceMaskWidth;
-                Top = ReferenceMaskHeight;
+                // Any pixel of a mask of any size lies left of and above these.
+                Left = int.MaxValue;
+                Top = int.MaxValue;
                 Bottom = 0;
                 Right = 0;
                 oldFieldId = -1;
@@ -83,7 +84,7 @@ namespace MelnoLia.PngMask
             }
             public bool IsToSmall()
             {
-                return (this.Bottom - this.Top+1 < ContentLimit || this.Right - this.Left < ContentLimit);
+                return (this.Bottom - this.Top+1 < ContentLimit || this.Right - this.Left+1 < ContentLimit);
             }
 
         }
@@ -175,19 +176,19 @@ namespace MelnoLia.PngMask
         {
             LastValueId = 0;
 
-            // Twenty fields are made up front because ids index straight into this list. A mask
-            // with more than 20 separate areas would index past the end.
+            // Twenty fields are made up front because ids index straight into this list; the
+            // parser adds one for each further id.
             Fields = new List<Field>(20);
             for (int i=0;i<20;i++)
             {
-                Fields.Add(new Field(i));
+                Fields.Add(new Field(i + 1));
             }//Добавим ожидаемое количество фотографий, действительное количество соберем в процессе
             if (ResArray == null)
             {
                 ResArray = new int[ResArrayWidth, ResArrayHeight];
             }
-            // The bitmap is locked as 32bpp, but pixels are read with a stride of 3 bytes per x.
-            // Only the first byte at that offset is tested against zero.
+            // The bitmap is locked as 32bpp, 4 bytes per x. Only the first byte of a pixel is
+            // tested against zero.
             BitmapData data = Mask.LockBits(new Rectangle(0, 0, ResArrayWidth, ResArrayHeight), System.Drawing.Imaging.ImageLockMode.ReadWrite, PixelFormat.Format32bppRgb);
             unsafe
             {
@@ -197,42 +198,45 @@ namespace MelnoLia.PngMask
                 int from = 1;
                 int to = ResArrayHeight;
 
+                // Foreground pixels start as -1, not yet claimed by any area.
+                for (int y = 0; y < ResArrayHeight; y++)
+                    for (int x = 0; x < ResArrayWidth; x++)
+                        ResArray[x, y] = pointer[x * 4 + y * data.Stride] != 0 ? -1 : 0;
+
                 void ParseMaskMap2(int fromRow, int toRow)
                 {
                     for (int y = fromRow; y < toRow; y++)
                     {
+                        // A row is labelled as a whole, so bands parsed on other threads see
+                        // each labelled pixel together with the equivalences it recorded.
+                        lock (Fields)
                         for (int x = 0; x < ResArrayWidth; x++)
                         {
                             // Any non-zero byte counts as part of a photo area. A zero byte is
                             // stored as 0, which means background.
-                            if (pointer[x * 3 + y * data.Stride] != 0)
+                            if (pointer[x * 4 + y * data.Stride] != 0)
                             {
-                                // The OR short-circuits, so only the first neighbour that gets
-                                // claimed starts a fill.
-                                if (RefreshSingleNeighbor(x - 1, y, 0) ||
-                                    RefreshSingleNeighbor(x + 1, y, 0) ||
-                                    RefreshSingleNeighbor(x, y - 1, 0) ||
-                                    RefreshSingleNeighbor(x, y + 1, 0) ||
-                                    RefreshSingleNeighbor(x - 1, y - 1, 0) ||
-                                    RefreshSingleNeighbor(x + 1, y - 1, 0) ||
-                                    RefreshSingleNeighbor(x - 1, y + 1, 0) ||
-                                    RefreshSingleNeighbor(x + 1, y + 1, 0))
-                                { }
-                                else
+                                if (ResArray[x, y] == -1)
                                 {
-                                    if (!(x > toRow || y > toRow))
-                                    {
-                                        // No neighbour could be claimed, so this pixel opens a new
-                                        // area with the next id. LastValueId is shared between
-                                        // threads without locking.
-                                        LastValueId++;
-                                        ResArray[x, y] = LastValueId;
-                                        Fields[LastValueId - 1].ExpandAreaIfNeeded(x, y);
-                                        RefreshNeighborValue(x, y, LastValueId);
-                                    }
-                                    else
-                                        Console.WriteLine(LastValueId);
+                                    // No neighbour claimed this pixel, so it opens a new area
+                                    // with the next id.
+                                    LastValueId++;
+                                    if (LastValueId > Fields.Count)
+                                        Fields.Add(new Field(LastValueId));
+                                    ResArray[x, y] = LastValueId;
+                                    Fields[LastValueId - 1].ExpandAreaIfNeeded(x, y);
+                                    RefreshNeighborValue(x, y, LastValueId);
                                 }
+                                // The area's id passes on to every neighbour not claimed yet.
+                                int id = ResArray[x, y];
+                                RefreshSingleNeighbor(x - 1, y, id);
+                                RefreshSingleNeighbor(x + 1, y, id);
+                                RefreshSingleNeighbor(x, y - 1, id);
+                                RefreshSingleNeighbor(x, y + 1, id);
+                                RefreshSingleNeighbor(x - 1, y - 1, id);
+                                RefreshSingleNeighbor(x + 1, y - 1, id);
+                                RefreshSingleNeighbor(x - 1, y + 1, id);
+                                RefreshSingleNeighbor(x + 1, y + 1, id);
                             }
                             else
                                 ResArray[x, y] = 0;
@@ -240,59 +244,21 @@ namespace MelnoLia.PngMask
                     }
                 }
 
-                // Rows are split into equal bands, one per thread. When the height does not divide
-                // evenly, the leftover bottom rows are skipped. For example, a height of 803 with
-                // 4 threads gives bands of 200 rows, and rows 800 to 802 are never parsed.
+                // Rows are split into equal bands, one per thread; the last band takes the rows
+                // left over by the division.
                 if (SettingsConfiguration.Instance.MultiThreadingAllowParsing && to > 50)
                 {
-                    Parallel.For(0, SettingsConfiguration.Instance.NumOfThreadsForParsing, (part) =>
+                    int threads = SettingsConfiguration.Instance.NumOfThreadsForParsing;
+                    Parallel.For(0, threads, (part) =>
                     {
-                        ParseMaskMap2(part * (ResArrayHeight / SettingsConfiguration.Instance.NumOfThreadsForParsing),
-                            (part + 1) * (ResArrayHeight / SettingsConfiguration.Instance.NumOfThreadsForParsing));
+                        ParseMaskMap2(part * (ResArrayHeight / threads),
+                            part == threads - 1 ? ResArrayHeight : (part + 1) * (ResArrayHeight / threads));
                     });
 
                 }
                 else
                 {
-                    ParallelLoopResult res;
-                    
-                    // This branch skips the first row and the first and last columns, so pixels on
-                    // the border are never labelled.
-                    res = Parallel.For(from, to, (y) =>
-                        {
-                            for (int x = 1; x < ResArrayWidth - 1; x++)
-                            {
-                                if (pointer[x * 3 + y * data.Stride] != 0)
-                                {
-                                    if (RefreshSingleNeighbor(x - 1, y, 0) ||
-                                        RefreshSingleNeighbor(x + 1, y, 0) ||
-                                        RefreshSingleNeighbor(x, y - 1, 0) ||
-                                        RefreshSingleNeighbor(x, y + 1, 0) ||
-                                        RefreshSingleNeighbor(x - 1, y - 1, 0) ||
-                                        RefreshSingleNeighbor(x + 1, y - 1, 0) ||
-                                        RefreshSingleNeighbor(x - 1, y + 1, 0) ||
-                                        RefreshSingleNeighbor(x + 1, y + 1, 0))
-                                    { }
-                                    else
-                                    {
-                                        if (!(x > to || y > to))
-                                        {
-                                            LastValueId++;
-                                            ResArray[x, y] = LastValueId;
-                                            Fields[LastValueId - 1].ExpandAreaIfNeeded(x, y);
-                                            RefreshNeighborValue(x, y, LastValueId);
-                                        }
-                                        else
-                                          Console.WriteLine(LastValueId);
-                                    }
-                                }
-                                else
-                                    ResArray[x, y] = 0;
-
-                            }
-                        }
-
-                    );
+                    ParseMaskMap2(0, to);
                 }//Общие иды назначены
                 while (WaitForSave == true) ;
                 // Unlocks only after any save in progress has cleared WaitForSave, because
@@ -427,12 +393,12 @@ namespace MelnoLia.PngMask
                   for (int y = 0; y < ResArrayHeight; y++)
                   {
                       byte* pointer = (byte*)(void*)data.Scan0.ToPointer();
-                      // Pixels still at -1 are written white and every other pixel black, giving a
-                      // plain black and white mask.
-                      int r = ResArray[x, y] == -1 ? 255 : 0;
-                      pointer[x * 3 + y * data.Stride] = (byte)r;
-                      pointer[x * 3 + y * data.Stride + 1] = (byte)r;
-                      pointer[x * 3 + y * data.Stride + 2] = (byte)r;
+                      // Pixels of a kept photo field are written white and every other pixel black,
+                      // giving a plain black and white mask.
+                      int r = ResArray[x, y] != 0 ? 255 : 0;
+                      pointer[x * 4 + y * data.Stride] = (byte)r;
+                      pointer[x * 4 + y * data.Stride + 1] = (byte)r;
+                      pointer[x * 4 + y * data.Stride + 2] = (byte)r;
                   }
               }
           });

@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Drawing.Printing;
-using System.Runtime.CompilerServices;
 
 namespace MelnoLia.SDKPrinters
 {
@@ -258,7 +256,13 @@ namespace MelnoLia.SDKPrinters
         /// <summary>
         /// Identifica el modo de trabajo de la impresora en SDK
         /// </summary>
-        Sdk = 2
+        Sdk = 2,
+
+        TransportAtLaststep = 3,
+
+        Unidirectional = 4,
+
+        Frontend = 5
     }
 
     /// <summary>

@@ -6,9 +6,7 @@ using System.Threading;
 using NLog;
 using NLog.Targets;
 using MelnoLia.MvvmLight.Observable;
-using MelnoLia.Settings;
 using MelnoLia.SDKPrinters.Enums;
-using MelnoLia.SDKPrinters.Libraries;
 using MelnoLia.SDKPrinters.Utils;
 
 namespace MelnoLia.SDKPrinters
@@ -17,11 +15,11 @@ namespace MelnoLia.SDKPrinters
     {
         protected Logger Logger;
         
-        public string PrinterName { get; private set; }
+        public string PrinterName { get; set; }
         public string PortName
         {
             get => portName;
-            protected set => portName = value;
+            protected internal set => portName = value;
         }
 
         private PrinterStatus generalStatus;
@@ -32,9 +30,17 @@ namespace MelnoLia.SDKPrinters
         private PrinterMedia currentMedia;
         private PrinterMedia sheetCurrentMedia;
 
-        public PrinterBrand PrinterBrand { get; }
-        public PrinterModel PrinterModel { get; }
-        public ConnectionTypes ConnectionType { get; }
+        public PrinterBrand PrinterBrand => PrinterDriver?.Brand ?? PrinterBrand.Other;
+        public PrinterModel PrinterModel => PrinterDriver?.Model ?? PrinterModel.Other;
+        public ConnectionTypes ConnectionType { get; internal set; }
+        /// <summary>
+        /// Name of the Windows driver the printer was discovered with.
+        /// </summary>
+        public string DriverName { get; internal set; }
+        /// <summary>
+        /// True when the last GetAvailablePrinters call created this printer.
+        /// </summary>
+        public bool IsNewPrinter { get; internal set; }
         public bool IsFilePrinter { get; protected set; }
         public bool IsVirtualPrinter { get; protected set; }
         public bool HasMediaTrigger { get; protected set; }
@@ -105,14 +111,10 @@ namespace MelnoLia.SDKPrinters
             }
         }
 
-        /// <summary>
-        /// Logger is not assigned here; a subclass must set it, since RefreshLoop calls
-        /// Logger.Error without a null check.
-        /// </summary>
         protected Printer(string printerName)
         {
+            Logger = LogManager.GetLogger(GetType().FullName);
             PrinterName = printerName;
-            PrinterBrand = PrinterBrand.Unknown;
             PrinterStatus = PrinterStatus.None;
             PrinterState = PrinterState.Unknown;
             RefreshCount = 0;
@@ -123,7 +125,16 @@ namespace MelnoLia.SDKPrinters
 
         internal virtual string GetPrinterModelText()
         {
-            return PrinterModel.GetAttribute<PrinterModelDescription>()?.Description ?? "";
+            return PrinterModel.GetAttribute<System.ComponentModel.DescriptionAttribute>()?.Description ?? "";
+        }
+
+        /// <summary>
+        /// Discovers the Windows printers and returns their Printer objects, kept in
+        /// PrintersManager.Default.
+        /// </summary>
+        public static Printer[] GetAvailablePrinters()
+        {
+            return PrintersManager.Default.RefreshPrinters();
         }
                      
         public virtual void StartAutoRefresh()
@@ -271,11 +282,12 @@ namespace MelnoLia.SDKPrinters
         public string CachedSerialNumber { get; set; }
         public int? CachedLifeCounter { get; set; }
 
-        public IReadOnlyList<PrinterWorkMode> SupportedWorkModes => DefaultSupportedWorkModes;
+        public IReadOnlyList<PrinterWorkMode> SupportedWorkModes => PrinterDriver?.SupportedWorkModes ?? DefaultSupportedWorkModes;
         /// <summary>
-        /// Never empty here, since the default list holds one entry, so First cannot throw.
+        /// The driver's default where the driver lists its modes; otherwise the first of the
+        /// default list, which holds one entry, so First cannot throw.
         /// </summary>
-        public PrinterWorkMode DefaultWorkMode => SupportedWorkModes.First();
+        public PrinterWorkMode DefaultWorkMode => PrinterDriver?.SupportedWorkModes != null ? PrinterDriver.DefaultWorkMode : SupportedWorkModes.First();
 
         public PrinterWorkMode WorkMode
         {
@@ -328,13 +340,13 @@ namespace MelnoLia.SDKPrinters
         public PrinterStatus PrinterStatus
         {
             get => generalStatus;
-            protected set => generalStatus = value;
+            protected set => Set(ref generalStatus, value);
         }
 
         public PrinterState PrinterState
         {
             get => printerState;
-            protected set => printerState = value;
+            protected set => Set(ref printerState, value);
         }
 
         // Useful for when printers have more than one state to be on warning.
@@ -343,14 +355,14 @@ namespace MelnoLia.SDKPrinters
         [DependsOn(nameof(PrinterStatus))]
         public string PrinterStatusText => PrinterStatus.GetText();
         [DependsOn(nameof(PrinterState))]
-        public string PrinterStateDetailsText => PrinterState.GetAttribute<EnumDescription>()?.Notes ?? "";
+        public string PrinterStateDetailsText => PrinterState.GetAttribute<LocalizedDescriptionAttribute>()?.Comment ?? "";
         [DependsOn(nameof(PrinterState))]
         public string PrinterStateText => PrinterState.GetText();
 
         public virtual PrinterMedia CurrentMedia
         {
             get => currentMedia;
-            set => currentMedia = value;
+            set => Set(ref currentMedia, value);
         }
 
         public virtual PrinterMedia[] SupportedMedias { get; } // Null assume no specific support
@@ -358,7 +370,7 @@ namespace MelnoLia.SDKPrinters
         public virtual PrinterMedia SheetCurrentMedia
         {
             get => sheetCurrentMedia;
-            set => sheetCurrentMedia = value;
+            set => Set(ref sheetCurrentMedia, value);
         }
         
         public bool HasSheetFeeder { get; protected set; }
@@ -378,8 +390,19 @@ namespace MelnoLia.SDKPrinters
         public int CurrentSpaceInBuffer
         {
             get => currentSpaceInBuffer;
-            protected set => currentSpaceInBuffer = value;
+            protected set => Set(ref currentSpaceInBuffer, value);
         }
+
+        /// <summary>
+        /// Prints left on the current media; null when the printer does not report it.
+        /// </summary>
+        public int? MediaRemains
+        {
+            get => mediaRemains;
+            protected set => Set(ref mediaRemains, value);
+        }
+
+        private int? mediaRemains;
 
         public bool SupportedMediaOverwritten { get; protected set; }
 
@@ -405,7 +428,7 @@ namespace MelnoLia.SDKPrinters
         public int SheetSpaceInBuffer
         {
             get => sheetSpaceInBuffer;
-            protected set => sheetSpaceInBuffer = value;
+            protected set => Set(ref sheetSpaceInBuffer, value);
         }
 
         private int currentSpaceInBuffer;
@@ -413,9 +436,9 @@ namespace MelnoLia.SDKPrinters
         private int sheetSpaceInBuffer;
 
         /// <summary>
-        /// True when the two model flag values share at least one set bit; a zero model is never
-        /// compatible with anything.
+        /// True when the other model is this printer's model; Other (zero) is never compatible
+        /// with anything.
         /// </summary>
-        public bool CompatibleWith(PrinterModel other) => (PrinterModel & other) > 0;
+        public bool CompatibleWith(PrinterModel other) => PrinterModel != PrinterModel.Other && PrinterModel == other;
     }
 }

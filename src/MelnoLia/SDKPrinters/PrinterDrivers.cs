@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security.Policy;
 
 namespace MelnoLia.SDKPrinters
 {
@@ -20,7 +19,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver CitizenCX2 { get; } = new PrinterDriver("Citizen CX2"
                                             , PrinterBrand.Citizen
                                             , PrinterModel.Citizen_CX02
-                                            , prn => { return new ClsCX02(); }                                            
+                                            , null                                            
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }                                            
                                             , PrinterWorkMode.Sdk);
@@ -28,7 +27,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver CitizenCX2W { get; } = new PrinterDriver("Citizen CX2W"
                                             , PrinterBrand.Citizen
                                             , PrinterModel.Citizen_CX02W
-                                            , prn => { return new ClsCX02W(); }                                            
+                                            , null                                            
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }                                            
                                             , PrinterWorkMode.Sdk);
@@ -36,7 +35,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver CitizenCX { get; } = new PrinterDriver("Citizen CX"
                                             , PrinterBrand.Citizen
                                             , PrinterModel.Citizen_CX
-                                            , prn => { return new ClsCX(); }                                            
+                                            , null                                            
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }                                            
                                             , PrinterWorkMode.Sdk);
@@ -44,7 +43,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver CitizenCXW { get; } = new PrinterDriver("Citizen CXW"
                                             , PrinterBrand.Citizen
                                             , PrinterModel.Citizen_CXW
-                                            , prn => { return new ClsCXw(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -52,7 +51,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver CitizenOP900II { get; } = new PrinterDriver("Citizen OP900II"
                                             , PrinterBrand.Citizen
                                             , PrinterModel.Citizen_OP900II
-                                            , prn => { return new ClsOP900(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -60,7 +59,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver CitizenCY { get; } = new PrinterDriver("Citizen CY"
                                             , PrinterBrand.Citizen
                                             , PrinterModel.Citizen_CY
-                                            , prn => { return new ClsCX_CY(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -68,7 +67,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver CitizenCZ01 { get; } = new PrinterDriver("Citizen CZ01"
                                             , PrinterBrand.Citizen
                                             , PrinterModel.Citizen_CZ01
-                                            , prn => { return new ClsCX_CZ01(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -76,7 +75,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver DNP_DS40 { get; } = new PrinterDriver("DNP DS40"
                                             , PrinterBrand.DNP
                                             , PrinterModel.DNP_DS40
-                                            , prn => { return new ClsDNP_DS40(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -84,7 +83,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver DNP_DS80 { get; } = new PrinterDriver("DNP DS80"
                                             , PrinterBrand.DNP
                                             , PrinterModel.DNP_DS80
-                                            , prn => { return new ClsDNP_DS80(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -92,7 +91,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver DNP_DS620 { get; } = new PrinterDriver("DNP DS620"
                                             , PrinterBrand.DNP
                                             , PrinterModel.DNP_DS620
-                                            , prn => { return new ClsDNP_DS620(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -100,7 +99,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver DNP_DS820 { get; } = new PrinterDriver("DNP DS820"
                                             , PrinterBrand.DNP
                                             , PrinterModel.DNP_DS820
-                                            , prn => { return new ClsDNP_DS820(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -113,7 +112,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver DNP_RX1 { get; } = new PrinterDriver("DNP RX1"
                                             , PrinterBrand.DNP
                                             , PrinterModel.DNP_RX1
-                                            , prn => { return new ClsDSRX1(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -122,7 +121,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver DNP_DSRX1 { get; } = new PrinterDriver("DNP DSRX1"
                                             , PrinterBrand.DNP
                                             , PrinterModel.DNP_RX1
-                                            , prn => { return new ClsDSRX1(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -133,7 +132,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver DNP_DPQW410 { get; } = new PrinterDriver("DNP DP-QW410"
                                             , PrinterBrand.DNP
                                             , PrinterModel.DP_QW410
-                                            , prn => { return new ClsDSRX1(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork
                                             , new PrinterWorkMode[] { PrinterWorkMode.Sdk }
                                             , PrinterWorkMode.Sdk);
@@ -145,7 +144,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver FUJI_DE100 { get; } = new PrinterDriver("Fujifilm DE100"
                                             , PrinterBrand.FUJIFILM
                                             , PrinterModel.DE100
-                                            , prn => { return new FujiDE100(); }
+                                            , null
                                             , ConnectionTypes.Local
                                             , new PrinterWorkMode[] { PrinterWorkMode.Generic, PrinterWorkMode.Log }
                                             , PrinterWorkMode.Log);
@@ -156,7 +155,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver FUJI_DX400 { get; } = new PrinterDriver("Fujifilm DX400"
                                             , PrinterBrand.FUJIFILM
                                             , PrinterModel.DX400
-                                            , prn => { return new FujiDX400(); }
+                                            , null
                                             , ConnectionTypes.Local
                                             , new PrinterWorkMode[] { PrinterWorkMode.Generic }
                                             , PrinterWorkMode.Generic);
@@ -164,7 +163,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver FUJI_DX100 { get; } = new PrinterDriver("Fujifilm DX100"
                                             , PrinterBrand.FUJIFILM
                                             , PrinterModel.DX100
-                                            , prn => { return new FujiDX100(); }
+                                            , null
                                             , ConnectionTypes.Local
                                             , new PrinterWorkMode[] { PrinterWorkMode.Generic, PrinterWorkMode.Log }
                                             , PrinterWorkMode.Log);
@@ -172,7 +171,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver FUJI_DX100EX { get; } = new PrinterDriver("Fujifilm DX100EX"
                                             , PrinterBrand.FUJIFILM
                                             , PrinterModel.DX100EX
-                                            , prn => { return new FUJI_DX100EX(); }
+                                            , null
                                             , ConnectionTypes.Local
                                             , new PrinterWorkMode[] { PrinterWorkMode.Generic, PrinterWorkMode.Log }
                                             , PrinterWorkMode.Log);
@@ -180,7 +179,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver EPSON_SL700 { get; } = new PrinterDriver("Epson SL700"
                                             , PrinterBrand.EPSON
                                             , PrinterModel.SL700
-                                            , prn => { return new EpsonSL700(); }
+                                            , null
                                             , ConnectionTypes.Local
                                             , new PrinterWorkMode[] { PrinterWorkMode.Generic, PrinterWorkMode.Log }
                                             ,PrinterWorkMode.Log);
@@ -188,7 +187,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver EPSON_SL700EX { get; } = new PrinterDriver("Epson SL700EX"
                                             , PrinterBrand.EPSON
                                             , PrinterModel.SL700EX
-                                            , prn => { return new EPSON_SL700EX(); }
+                                            , null
                                             , ConnectionTypes.Local
                                             , new PrinterWorkMode[] { PrinterWorkMode.Generic, PrinterWorkMode.Log }
                                             , PrinterWorkMode.Log);
@@ -200,7 +199,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver EPSON_SLD1000 { get; } = new PrinterDriver("Epson SLD1000"
                                             , PrinterBrand.EPSON
                                             , PrinterModel.SL1000
-                                            , prn => { return new EPSON_SLD1000(); }
+                                            , prn => { return new Epson.EpsonSL1000Printer(prn); }
                                             , ConnectionTypes.Local
                                             , new PrinterWorkMode[1] { PrinterWorkMode.Generic }
                                             , PrinterWorkMode.Generic);
@@ -208,7 +207,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver EPSON_SLD800 { get; } = new PrinterDriver("Epson SLD800"
                                             , PrinterBrand.EPSON
                                             , PrinterModel.SLD800
-                                            , prn => { return new EpsonSLD800(); }
+                                            , null
                                             , ConnectionTypes.Local
                                             , new PrinterWorkMode[] { PrinterWorkMode.Generic, PrinterWorkMode.Log }
                                             , PrinterWorkMode.Log);
@@ -220,7 +219,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver FUJI_DX100_NET { get; } = new PrinterDriver("Fujifilm DX100 (X)"
                                             , PrinterBrand.FUJIFILM
                                             , PrinterModel.DX100
-                                            , prn => { return new FUJI_DX100_NET(); }
+                                            , null
                                             , ConnectionTypes.Network);
 
         /// <summary>
@@ -230,7 +229,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver FUJI_DX100EX_NET { get; } = new PrinterDriver("Fujifilm DX100EX (X)"
                                             , PrinterBrand.FUJIFILM
                                             , PrinterModel.DX100EX
-                                            , prn => { return new FUJI_DX100EX_NET(); }
+                                            , null
                                             , ConnectionTypes.Network);
 
         /// <summary>
@@ -239,7 +238,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver EPSON_SL700_NET { get; } = new PrinterDriver("Epson SL700 (X)"
                                             , PrinterBrand.EPSON
                                             , PrinterModel.SL700
-                                            , prn => { return new EPSON_SL700_NET(); }
+                                            , null
                                             , ConnectionTypes.Network);
 
         /// <summary>
@@ -248,7 +247,7 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver EPSON_SL700EX_NET { get; } = new PrinterDriver("Epson SL700EX (X)"
                                             , PrinterBrand.EPSON
                                             , PrinterModel.SL700EX
-                                            , prn => { return new EPSON_SL700EX_NET(); }
+                                            , null
                                             , ConnectionTypes.Network);
 
         /// <summary>
@@ -267,19 +266,19 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver VIRTUAL_FILE { get; } = new PrinterDriver("Virtual printer via file (DSRX1, DE100)"
                                             , PrinterBrand.MelnoLia
                                             , PrinterModel.VIRTUAL_FILE
-                                            , prn => { return new VirtualVIaFile(); }
+                                            , null
                                             ,ConnectionTypes.LocalOrNetwork);
 
         public static PrinterDriver FUJI_MS_FILE { get; } = new PrinterDriver("Fuji (Minsitech) via file"
                                             , PrinterBrand.FUJIFILM
                                             , PrinterModel.FUJI_MS_FILE
-                                            , prn => { return new FUJI_MS_FILE(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork);
 
         public static PrinterDriver DRYLAB { get; } = new PrinterDriver("DryLab"
                                             , PrinterBrand.MelnoLia
                                             , PrinterModel.DRYLAB                                            
-                                            , prn => { return new DryLab(); }
+                                            , prn => { return new Drylab.DryLabPrinter(prn); }
                                             , ConnectionTypes.LocalOrNetwork);
         
         /// <summary>
@@ -289,13 +288,13 @@ namespace MelnoLia.SDKPrinters
         public static PrinterDriver Other { get; } = new PrinterDriver("Other unknown printer/driver"
                                             , PrinterBrand.Other
                                             , PrinterModel.Other
-                                            , prn => { return new Other(); }
+                                            , null
                                             , ConnectionTypes.LocalOrNetwork);
 
         public static PrinterDriver MelnoLiaTest { get; } = new PrinterDriver("Test printer"
                                             , PrinterBrand.MelnoLia
                                             , PrinterModel.MelnoLia_Test
-                                            , prn => { return new MelnoLiaTest(); }
+                                            , prn => { return new TestFakePrinter(prn); }
                                             , ConnectionTypes.LocalOrNetwork);
         
         /// <summary>
@@ -377,7 +376,7 @@ namespace MelnoLia.SDKPrinters
             {
                 // Names are compared case-insensitively by lowering both sides with the current
                 // culture. A null driverName throws here rather than falling back.
-                if (driver.Name.ToLower() != driverName.ToLower()) return false;
+                if (driver.DriverName.ToLower() != driverName.ToLower()) return false;
 
                 return (driver.ConnectionType & conType) != 0;
             })

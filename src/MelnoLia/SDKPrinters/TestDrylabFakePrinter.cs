@@ -1,6 +1,4 @@
-using MelnoLia.SDKPrinters.DNP;
 using MelnoLia.SDKPrinters.Drylab;
-using MelnoLia.SDKPrinters.Epson;
 using System;
 
 namespace MelnoLia.SDKPrinters
@@ -12,11 +10,16 @@ namespace MelnoLia.SDKPrinters
     {
         private int? mediaRemainsCount = null;
 
+        public TestDrylabFakePrinter(string printerName) : base(printerName)
+        {
+        }
+
         public override void Refresh()
         {
-            // Each draw is below the last, so the count falls toward 0 and then stays at 0.
-            if (mediaRemainsCount.HasValue) mediaRemainsCount = random.Next(mediaRemainsCount.Value);
+            // Each draw is below the last, so the count falls toward 0; at 0 a fresh media is loaded.
+            if (mediaRemainsCount > 0) mediaRemainsCount = random.Next(mediaRemainsCount.Value);
             else mediaRemainsCount = random.Next(PrinterConstants.DEFAULT_MEDIA_PRINT_LIMIT);
+            MediaRemains = mediaRemainsCount;
         }
 
         public override PrinterDriver PrinterDriver { get { return new FakePrinterDriver(); } }
@@ -25,8 +28,8 @@ namespace MelnoLia.SDKPrinters
         /// <summary>
         /// Random number in 0..99999998, set once per instance.
         /// </summary>
-        public string SerialNumber { get; } = Convert.ToString(new Random().Next(99999999));
+        public override string SerialNumber { get; protected set; } = Convert.ToString(new Random().Next(99999999));
 
-        public int? LifeCounter { get; } = 1024;
+        public override int? LifeCounter { get; protected set; } = 1024;
     }
 }

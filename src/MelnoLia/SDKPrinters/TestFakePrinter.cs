@@ -1,4 +1,3 @@
-using MelnoLia.SDKPrinters.Epson;
 using System;
 
 namespace MelnoLia.SDKPrinters
@@ -7,13 +6,22 @@ namespace MelnoLia.SDKPrinters
     {
         private int? mediaRemainsCount = null;
 
+        public TestFakePrinter(string printerName) : base(printerName)
+        {
+        }
+
         public override void Refresh()
         {
-            base.Refresh();
             // Each refresh draws a new count below the previous one, so the simulated media only
-            // shrinks; once it reaches 0, Next(0) keeps returning 0.
-            if (mediaRemainsCount.HasValue) mediaRemainsCount = random.Next(mediaRemainsCount.Value);
+            // shrinks; once it reaches 0 a fresh media is loaded.
+            if (mediaRemainsCount > 0) mediaRemainsCount = random.Next(mediaRemainsCount.Value);
             else mediaRemainsCount = random.Next(PrinterConstants.DEFAULT_MEDIA_PRINT_LIMIT);
+            MediaRemains = mediaRemainsCount;
+
+            // The fake printer is always idle and takes the next photo into its one free buffer.
+            PrinterStatus = Enums.PrinterStatus.Idle;
+            PrinterState = Enums.PrinterState.Ready;
+            CurrentSpaceInBuffer = 1;
         }
 
         public override PrinterDriver PrinterDriver { get { return new FakePrinterDriver(); } }
@@ -22,8 +30,8 @@ namespace MelnoLia.SDKPrinters
         /// <summary>
         /// Random number in 0..99999998, fixed per instance.
         /// </summary>
-        public string SerialNumber { get; } = Convert.ToString(new Random().Next(99999999));
+        public override string SerialNumber { get; protected set; } = Convert.ToString(new Random().Next(99999999));
 
-        public int? LifeCounter { get; } = 1024;
+        public override int? LifeCounter { get; protected set; } = 1024;
     }
 }

@@ -5,7 +5,6 @@ using System.Management;
 using System.Threading;
 using System.Threading.Tasks;
 using NLog;
-using MelnoLia.SDKPrinters.Windows;
 
 namespace MelnoLia.SDKPrinters
 {
@@ -27,7 +26,7 @@ namespace MelnoLia.SDKPrinters
             {
                 List<WmiPrinterInfo> wmiPrinterInfo = null;
                 ManagementScope managementScope = new ManagementScope(@"\\.\root\CIMV2", null);
-                managementScope.Options.Timeout = FentaLor.FromSeconds(10);  // 10 sec.
+                managementScope.Options.Timeout = TimeSpan.FromSeconds(10);  // 10 sec.
 
                 // Very slow
                 using (ManagementClass printersClass = new ManagementClass(managementScope, new ManagementPath("Win32_Printer"), null))
@@ -112,7 +111,6 @@ namespace MelnoLia.SDKPrinters
         public override string ToString()
         {
             return "Printer name: " + PrinterName + "\n"
-            + "Driver Name: " + DriverName + "\n"
             + "Driver Name: " + DriverName + "\n"
             + "Port Name: " + PortName + "\n"
             + "Window printer attributes: " + Attributes + "\n"

@@ -1,5 +1,3 @@
-using System;
-
 namespace MelnoLia.Units
 {
     /// <summary>
@@ -10,11 +8,11 @@ namespace MelnoLia.Units
         /// <summary>
         /// Array of the unit symbols
         /// </summary>
-        public static readonly string[] UnitSymbols = new string[] { "", "Mm", "Cm", "Inch", "Pixels" };
+        public static readonly string[] UnitSymbols = new string[] { "Mm", "Cm", "Inch", "Px", "Hi" };
         /// <summary>
         /// Array of the decimal precision for the unit
         /// </summary>
-        public static readonly int[] DefPrecision = new int[] { 0, 1, 1, 0, 0 };
+        public static readonly int[] DefPrecision = new int[] { 1, 2, 2, 0, 0 };
 
         private readonly UnitKind kind;
         private readonly decimal dpiResolution;
@@ -74,12 +72,19 @@ namespace MelnoLia.Units
                 return this;
         }
         /// <summary>
+        /// Value in this unit
+        /// </summary>
+        public UnitValue CreateFromDecimal(decimal value)
+        {
+            return new UnitValue(value, this);
+        }
+        /// <summary>
         /// Tag for the unit
         /// </summary>
         public UnitKind Kind { get { return kind; } }
         /// <summary>
         /// Symbol of the unit, can be one of the following:
-        /// "", "Mm", "Cm", "Inch", "Px"
+        /// "Mm", "Cm", "Inch", "Px", "Hi"
         /// </summary>
         public string Symbol { get { return UnitSymbols[(int)kind]; } }
         /// <summary>

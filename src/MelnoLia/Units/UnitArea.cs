@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Xml.Serialization;
 
 namespace MelnoLia.Units
@@ -25,7 +24,7 @@ namespace MelnoLia.Units
         {
             // Each value is printed with four decimals in the current culture, followed by its
             // unit name.
-            return string.Format("{0},{1} -> {2},{3}", from.Value.ToString("F4"), from.UnitName, to.Value.ToString("F4"), to.UnitName);
+            return string.Format("{0},{1} -> {2},{3}", from.Value.ToString("F4"), from.Unit.Symbol, to.Value.ToString("F4"), to.Unit.Symbol);
         }
 
         public UnitArea ConvertTo(Unit newUnit)

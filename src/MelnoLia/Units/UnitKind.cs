@@ -18,7 +18,7 @@ public enum UnitKind
     Inch = 2,
     
     [Description("px")]
-    Pixel = 3,
+    Pixels = 3,
     
     [Description("hin")]
     HundredOfInch = 4

@@ -1,5 +1,3 @@
-using System;
-using System.Drawing.Design;
 using System.Xml.Serialization;
 
 namespace MelnoLia.Units
@@ -45,8 +43,7 @@ namespace MelnoLia.Units
         }
         public static explicit operator System.Drawing.Point(UnitPoint point)
         {
-            // Each coordinate rounds half to even through Int16, so values beyond its range throw;
-            // the unit is dropped.
+            // Each coordinate rounds half to even; the unit is dropped.
             return new System.Drawing.Point(point.x.RoundToInt(), point.y.RoundToInt());
         }
         /// <summary>
@@ -105,6 +102,18 @@ namespace MelnoLia.Units
             // Offsets are in X's unit and the result uses X's unit for both coordinates; a Y in
             // another unit loses its unit here.
             return new UnitPoint(x.Value + offX, y.Value + offY, x.Unit);
+        }
+
+        /// <summary>
+        /// Both coordinates are equal after conversion to one unit
+        /// </summary>
+        public static bool operator ==(UnitPoint p1, UnitPoint p2)
+        {
+            return p1.x == p2.x && p1.y == p2.y;
+        }
+        public static bool operator !=(UnitPoint p1, UnitPoint p2)
+        {
+            return !(p1 == p2);
         }
 
         public override string ToString()

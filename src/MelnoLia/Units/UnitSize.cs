@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using MelnoLia.Units.Helpers;
-using MelnoLia.Units.UnitXmlIfaces;
 using MelnoLia.Utilities;
 
 namespace MelnoLia.Units
@@ -71,7 +69,7 @@ namespace MelnoLia.Units
         {
             // Only the numbers are written, without their units, so a mixed-unit size prints
             // ambiguously.
-            return this.width.RealValue.ToString(valueFormat) + " x " + this.height.RealValue.ToString(valueFormat);
+            return this.width.Value.ToString(valueFormat) + " x " + this.height.Value.ToString(valueFormat);
         }
 
         /// <summary>
@@ -130,8 +128,8 @@ namespace MelnoLia.Units
             // 12 mm and 12.5 mm becomes 12 mm, since Math.Round on decimal rounds halves to even.
             return new UnitSize
             (
-                Unit.Millimeter.CreateFromDecimal(Math.Round(this.Width.ConvertTo(Unit.Millimeter).RealValue, decimals)),
-                Unit.Millimeter.CreateFromDecimal(Math.Round(this.Height.ConvertTo(Unit.Millimeter).RealValue, decimals))
+                Unit.Mm.CreateFromDecimal(Math.Round(this.Width.ConvertTo(Unit.Mm).Value, decimals)),
+                Unit.Mm.CreateFromDecimal(Math.Round(this.Height.ConvertTo(Unit.Mm).Value, decimals))
             );
         }
 
@@ -141,7 +139,7 @@ namespace MelnoLia.Units
         /// <returns></returns>
         public static UnitSize ZeroMM()
         {
-            return new UnitSize(0m, 0m, Unit.Millimeter);
+            return new UnitSize(0m, 0m, Unit.Mm);
         }
 
         #endregion
@@ -189,7 +187,7 @@ namespace MelnoLia.Units
             get
             {
                 // Only the numbers are tested, so a zero size in any unit counts as empty.
-                return this.width.RealValue == 0 && this.height.RealValue == 0;
+                return this.width.Value == 0 && this.height.Value == 0;
             }
         }
 
@@ -260,7 +258,7 @@ namespace MelnoLia.Units
         {
             // Rounding to whole millimetres comes first so the integer Size is built from already
             // rounded values; the ConvertTo that follows keeps millimetres as they are.
-            return uSize.Round().ConvertTo(Unit.Millimeter).ToSize();
+            return uSize.Round().ConvertTo(Unit.Mm).ToSize();
         }
 
         /// <summary>
@@ -271,7 +269,7 @@ namespace MelnoLia.Units
         public static explicit operator SizeF(UnitSize uSize)
         {
             // Unlike the Size conversion, this keeps the fractional millimetres without rounding.
-            return uSize.ConvertTo(Unit.Millimeter).ToSizeF();
+            return uSize.ConvertTo(Unit.Mm).ToSizeF();
         }
 
         /// <summary>
@@ -294,6 +292,22 @@ namespace MelnoLia.Units
         public static bool operator !=(UnitSize v1, UnitSize v2)
         {
             return !(v1 == v2);
+        }
+
+        /// <summary>
+        /// Whole numbers of the width and height, each rounded half to even; the unit is dropped
+        /// </summary>
+        public Size ToSize()
+        {
+            return new Size(width.RoundToInt(), height.RoundToInt());
+        }
+
+        /// <summary>
+        /// Numbers of the width and height; the unit is dropped
+        /// </summary>
+        public SizeF ToSizeF()
+        {
+            return new SizeF((float)width, (float)height);
         }
 
         /// <summary>

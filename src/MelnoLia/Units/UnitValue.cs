@@ -1,5 +1,4 @@
 using System;
-using System.Drawing.Design;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
@@ -159,8 +158,7 @@ namespace MelnoLia.Units
         /// </summary>
         public int RoundToInt()
         {
-            // Rounds half to even and goes through Int16, so results outside -32768..32767 throw
-            // OverflowException.
+            // Rounds half to even.
             return RoundToInt(value);
         }
         /// <summary>
@@ -401,7 +399,48 @@ namespace MelnoLia.Units
         {
             return v1.CompareTo(v2) <= 0;
         }
+        /// <summary>
+        /// Sum in the unit of the left value; the right value is converted to it first
+        /// </summary>
+        public static UnitValue operator +(UnitValue v1, UnitValue v2)
+        {
+            return new UnitValue(v1.value + v2.ConvertTo(v1.unit).value, v1.unit);
+        }
+        /// <summary>
+        /// Difference in the unit of the left value; the right value is converted to it first
+        /// </summary>
+        public static UnitValue operator -(UnitValue v1, UnitValue v2)
+        {
+            return new UnitValue(v1.value - v2.ConvertTo(v1.unit).value, v1.unit);
+        }
+        /// <summary>
+        /// Adds a number given in the unit of the value
+        /// </summary>
+        public static UnitValue operator +(UnitValue v1, decimal v2)
+        {
+            return new UnitValue(v1.value + v2, v1.unit);
+        }
+        /// <summary>
+        /// Subtracts a number given in the unit of the value
+        /// </summary>
+        public static UnitValue operator -(UnitValue v1, decimal v2)
+        {
+            return new UnitValue(v1.value - v2, v1.unit);
+        }
+        public static UnitValue operator *(decimal factor, UnitValue v)
+        {
+            return new UnitValue(factor * v.value, v.unit);
+        }
+        public static UnitValue operator *(UnitValue v, decimal factor)
+        {
+            return new UnitValue(v.value * factor, v.unit);
+        }
         #endregion
+
+        /// <summary>
+        /// Zero millimetres, the same as a default UnitValue
+        /// </summary>
+        public static UnitValue Empty { get { return new UnitValue(0, Unit.Mm); } }
 
         #region Static utility methods
         /// <summary>
@@ -448,9 +487,7 @@ namespace MelnoLia.Units
         /// <returns></returns>
         public static int RoundToInt(decimal value)
         {
-            // Convert.ToInt16 throws OverflowException for values beyond the Int16 range although
-            // an int is returned.
-            return Convert.ToInt16(decimal.Round(value,MidpointRounding.ToEven));
+            return Convert.ToInt32(decimal.Round(value,MidpointRounding.ToEven));
         }
         #endregion
 

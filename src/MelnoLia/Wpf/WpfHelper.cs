@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
-using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using System.Windows.Interop;
 
 namespace MelnoLia.Wpf
 {
@@ -21,30 +19,33 @@ namespace MelnoLia.Wpf
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Version GetApplicationVersion()
         {            
-        
-            // As written this always returns null, so callers must handle a missing version.
-            return null;
+            return entryAssembly().GetName().Version;
+        }
+
+        /// <summary>
+        /// The program's assembly.
+        /// </summary>
+        private static System.Reflection.Assembly entryAssembly()
+        {
+            return System.Reflection.Assembly.GetEntryAssembly();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetApplicationName()
         {         
-
-            return null;
+            return entryAssembly().GetName().Name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetApplicationExecutablePath()
         {                        
-
-            return null;
+            return entryAssembly().Location;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetApplicationStartupPath()
         {
-
-            return null;
+            return System.IO.Path.GetDirectoryName(GetApplicationExecutablePath());
         }
         #endregion                        
 
@@ -57,15 +58,16 @@ namespace MelnoLia.Wpf
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T FindAncestorOrSelf<T>(DependencyObject obj) where T : DependencyObject
         {
-     
+            for (; obj != null; obj = GetParent(obj))
+                if (obj is T found)
+                    return found;
             return null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T FindAncestor<T>(DependencyObject obj) where T : DependencyObject
         {            
-
-            return null;
+            return obj == null ? null : FindAncestorOrSelf<T>(GetParent(obj));
         }
 
         /// <summary>
@@ -74,18 +76,23 @@ namespace MelnoLia.Wpf
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T FindDataContext<T>(FrameworkElement element) where T : class
         {   
-
+            for (DependencyObject obj = element; obj != null; obj = GetParent(obj))
+                if ((obj as FrameworkElement)?.DataContext is T context)
+                    return context;
             return null;
         }
        
         /// <summary>
-        /// Callers get null here and must stop any upward walk on it.
+        /// Callers get null at the top of the tree and must stop any upward walk on it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DependencyObject GetParent(DependencyObject obj)
         {            
-
-            return null;
+            if (obj == null)
+                return null;
+            // Visual parent first; content elements and detached elements have a logical one.
+            DependencyObject parent = obj is System.Windows.Media.Visual || obj is System.Windows.Media.Media3D.Visual3D ? System.Windows.Media.VisualTreeHelper.GetParent(obj) : null;
+            return parent ?? LogicalTreeHelper.GetParent(obj);
         }
         #endregion
     }

@@ -1,7 +1,4 @@
-using PrintManager.Model.Environment;
-using PrintManager.Properties;
 using MelnoLia.MvvmLight.Observable;
-using System.Windows.Forms;
 
 namespace PrintManager.HelperClasses
 {
@@ -23,7 +20,7 @@ namespace PrintManager.HelperClasses
         #region Public Properties
 
         /// <summary>
-        /// Plain field setter that raises no change notification, so bindings do not see updates.
+        /// Files of this format waiting in its hot folder.
         /// </summary>
         public int WaitingFiles
         {
@@ -31,6 +28,7 @@ namespace PrintManager.HelperClasses
             set
             {
                 waitingFiles = value;
+                RaisePropertyChanged(nameof(WaitingFiles));
             }
         }
 
@@ -41,6 +39,7 @@ namespace PrintManager.HelperClasses
             set
             {
                 isCurrentlyActive = value;
+                RaisePropertyChanged(nameof(IsCurrentlyActive));
             }
         }
 

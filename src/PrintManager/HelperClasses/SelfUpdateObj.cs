@@ -61,8 +61,7 @@ namespace PrintManager.HelperClasses
 
         private void webCl_DownloadProgressChanged(object sender, System.Net.DownloadProgressChangedEventArgs e)
         {
-            // Throws if nobody subscribed to OnDownloadStatus.
-            OnDownloadStatus(this, new DownloadStatusArgs(e.BytesReceived, e.TotalBytesToReceive));
+            OnDownloadStatus?.Invoke(this, new DownloadStatusArgs(e.BytesReceived, e.TotalBytesToReceive));
         }
 
         private void webCl_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
@@ -101,12 +100,11 @@ namespace PrintManager.HelperClasses
             }
             else
             {
-                OnDownloadFinish(this, new DownloadFinishArgs(DownloadFinishStatus.downloadSuccessful, string.Empty));
+                OnDownloadFinish?.Invoke(this, new DownloadFinishArgs(DownloadFinishStatus.downloadSuccessful, string.Empty));
                 return;
             }
-            // Reached only on cancel or error. On cancel e.Error is usually null, so
-            // e.Error.Message throws here.
-            OnDownloadFinish(this, new DownloadFinishArgs(stat, e.Error.Message));
+            // Reached only on cancel or error; on cancel e.Error is null.
+            OnDownloadFinish?.Invoke(this, new DownloadFinishArgs(stat, e.Error?.Message));
         }
 
         private void UpdateInfo_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
@@ -133,31 +131,31 @@ namespace PrintManager.HelperClasses
                     // Example: 1.2.0 vs 1.3.0 gives -1, so 1.3.0 is reported. The Version
                     // constructor throws on malformed text, and the catch below turns that into an
                     // Error result.
-                    if(new Version(Settings.Default.appVerze).CompareTo(new Version(avVersion)) == -1)
+                    if(new Version(App.AppVersion).CompareTo(new Version(avVersion)) == -1)
                     {
-                        OnCheckActualizationFinish(this, new CheckActualizationFinishArgs(CheckStatus.OK, string.Empty, avVersion));
+                        OnCheckActualizationFinish?.Invoke(this, new CheckActualizationFinishArgs(CheckStatus.OK, string.Empty, avVersion));
                     }
                     else
                     {
                         File.Delete(this.downloadDestinationPath);
                         // A null version in the args means the program is up to date.
-                        OnCheckActualizationFinish(this, new CheckActualizationFinishArgs(CheckStatus.OK, string.Empty, null));
+                        OnCheckActualizationFinish?.Invoke(this, new CheckActualizationFinishArgs(CheckStatus.OK, string.Empty, null));
                     }
                 }
                 else if (e.Error != null)
                 {
                     File.Delete(this.downloadDestinationPath);
-                    OnCheckActualizationFinish(this, new CheckActualizationFinishArgs(CheckStatus.Error, e.Error.Message, null));
+                    OnCheckActualizationFinish?.Invoke(this, new CheckActualizationFinishArgs(CheckStatus.Error, e.Error.Message, null));
                 }
                 else if (e.Cancelled)
                 {
                     File.Delete(this.downloadDestinationPath);
-                    OnCheckActualizationFinish(this, new CheckActualizationFinishArgs(CheckStatus.Error, "Download canceled", null));
+                    OnCheckActualizationFinish?.Invoke(this, new CheckActualizationFinishArgs(CheckStatus.Error, "Download canceled", null));
                 }
             }
             catch (Exception ex) //exception může nastat např v permissions ke smazání soubor
             {
-                OnCheckActualizationFinish(this, new CheckActualizationFinishArgs(CheckStatus.Error, ex.Message, null));
+                OnCheckActualizationFinish?.Invoke(this, new CheckActualizationFinishArgs(CheckStatus.Error, ex.Message, null));
 
             }
         }

@@ -37,6 +37,7 @@ namespace PrintManager.HelperClasses
     /// </summary>
     internal class NewVersionAvailableMessage
     {
+        public object Content { get; set; }
     }
 
     /// <summary>

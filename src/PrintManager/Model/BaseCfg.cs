@@ -123,6 +123,24 @@ namespace PrintManager.Model
 
         public virtual void Save() { 
         }
+
+        /// <summary>
+        /// Marks the node as edited before one of its values changes.
+        /// </summary>
+        protected void SelectForChanges()
+        {
+            IsModified = true;
+        }
+
+        protected static void PostNotificationMessage(string message)
+        {
+            NLog.LogManager.GetLogger(nameof(BaseCfg)).Info(message);
+        }
+
+        protected static string GetResourceString(string key)
+        {
+            return Settings.SetLanguageDictionary.FindResource(key);
+        }
         
         /// <summary>
         /// The tree shows this text, which is null until Name is set.
@@ -131,6 +149,12 @@ namespace PrintManager.Model
         {
             return name;
         }
+
+        /// <summary>
+        /// The settings tree's view model of this node.
+        /// </summary>
+        [XmlIgnore]
+        internal PrintManager.ViewModel.BaseCfgViewModel ViewModel { get; set; }
     }
 
 }

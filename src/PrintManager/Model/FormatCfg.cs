@@ -5,18 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Printing;
 using System.Reflection;
-using System.Windows;
 using System.Xml.Serialization;
 using System.Drawing;
-using System.Drawing.Imaging;
 using NLog;
-using MelnoLia.MvvmLight.ViewModel;
 using MelnoLia.MvvmLight.Observable;
 using MelnoLia.Units;
-using MelnoLia.Images;
-using MelnoLia.Win32;
 using MelnoLia.PngMask;
-using PrintManager.Model.Images;
 
 namespace PrintManager.Model
 {
@@ -114,7 +108,7 @@ namespace PrintManager.Model
             get
             {
                 // Throws when PrintingFormat is null; the value ignores PrintingDpi.
-                return PrintingFormat.Device.XResolution;
+                return PrintingFormat.DpiResolutionX;
             }
         }
 
@@ -166,18 +160,18 @@ namespace PrintManager.Model
             {
                 if (Type == FormatType.Standard || Type == FormatType.VirtualFile || Type == FormatType.VirtualIndex || Type == FormatType.Index)
                 {
-                    if (printingFormat == null || Math.Abs(printingFormat.DefaultSize.W - CustomFormatSize.Value.W) > 1 || Math.Abs(printingFormat.DefaultSize.H - CustomFormatSize.Value.H) > 1)
+                    if (printingFormat == null || Math.Abs((printingFormat.Size.Width - CustomFormatSize.Value.Width).Value) > 1 || Math.Abs((printingFormat.Size.Height - CustomFormatSize.Value.Height).Value) > 1)
                         return CustomFormatSize.Value;
                     else
-                        return printingFormat.DefaultSize;
+                        return printingFormat.Size;
                 }
                 else if (Type == FormatType.PanoramaCitizenCX02)
                 {
                     // Panorama: width grows by the margin, height loses the gap and overlay at
                     // both ends; e.g. 10x30 with gap 1 and overlay 2 gives 11.5x24.
-                    UnitSize internalSize = new UnitSize(CustomFormatSize.Value.W, CustomFormatSize.Value.H);
-                    internalSize.W +=  CITIZEN_MARGIN_SIZE;
-                    internalSize.H -= 2 * (CitizenPanoramaGap+CitizenPanoramaOverlay);
+                    UnitSize internalSize = new UnitSize(CustomFormatSize.Value.Width, CustomFormatSize.Value.Height);
+                    internalSize.Width +=  CITIZEN_MARGIN_SIZE;
+                    internalSize.Height -= 2 * (CitizenPanoramaGap+CitizenPanoramaOverlay);
                     return internalSize;
                 }
                 else
@@ -192,7 +186,7 @@ namespace PrintManager.Model
             get
             {
                 // Rebuilt from CorrectedSize each time, so it carries the same preconditions.
-                return "CXJR" + CorrectedSize.W.UnitValue.ToString("0.0") + "x" + CorrectedSize.H.UnitValue.ToString("0.0");
+                return "CXJR" + CorrectedSize.Width.Value.ToString("0.0") + "x" + CorrectedSize.Height.Value.ToString("0.0");
             }
         }
 
@@ -501,18 +495,18 @@ namespace PrintManager.Model
         {
             get
             {
-                // Type1 and Type2 pick fixed sizes; any other value falls back to 10x15.
-                if (CitizenPanoramaType == CitizenPanoramaTypes.Type1)
+                // x3 and x2 pick fixed sizes (cm); any other value falls back to 10x15.
+                if (CitizenPanoramaType == CitizenPanoramaTypes.x3)
                 {
-                    return new UnitSize(10, 30);
+                    return new UnitSize(10, 30, Unit.Cm);
                 }
-                else if (CitizenPanoramaType == CitizenPanoramaTypes.Type2)
+                else if (CitizenPanoramaType == CitizenPanoramaTypes.x2)
                 {
-                    return new UnitSize(10, 20);
+                    return new UnitSize(10, 20, Unit.Cm);
                 }
                 else
                 {
-                    return new UnitSize(10, 15);
+                    return new UnitSize(10, 15, Unit.Cm);
                 }
             }
         }
@@ -520,89 +514,40 @@ namespace PrintManager.Model
         [XmlIgnore]
         public MediaCfg ParentMedia { get; set; }
 
-        [XmlIgnore]
-        public string CalculatedSourcePath
-        {
-            get
-            {
-                string generatedHotFolderPath = string.Empty;
-
-                // Relative mode resolves HotFolderPath against the parent of the print manager's
-                // folder, so ParentMedia and its whole chain must be set.
-                if (PrintQueueCfg.Instance.HotFolderStorageMode == PrintQueueCfg.HotFolderStorageModeType.Relative)
-                {
-                    DirectoryInfo dirInfo = new DirectoryInfo(ParentMedia.ParentMachine.ParentPrintManager.SourcePath);
-                    generatedHotFolderPath = Path.Combine(dirInfo.Parent.FullName, HotFolderPath);
-                }
-                else
-                {
-                    generatedHotFolderPath = HotFolderPath;
-                }
-
-                return generatedHotFolderPath;
-            }
-        }
-
-        [XmlIgnore]
+        /// <summary>
+        /// The folder watched for this format's images. Unless one is stored, it is the format's
+        /// folder below the printer's hot folder: base path, printer, media, format.
+        /// </summary>
         public string HotFolderPath
         {
             get
             {
-                // All_Major derives the path from SourcePath: the folder three levels up must
-                // equal a queue name of some subsystem, and that prefix is replaced by the master
-                // hot folder plus the subsystem number (index + 1). Subsystems are searched from
-                // last to first and no match gives an empty string.
-                if (PrintQueueCfg.Instance.HotFolderStorageMode == PrintQueueCfg.HotFolderStorageModeType.All_Major)
+                if (!string.IsNullOrWhiteSpace(hotFolderPath) || ParentMedia?.ParentPrinter?.Parent == null)
+                    return hotFolderPath;
+                var printer = ParentMedia.ParentPrinter;
+                return Path.Combine(printer.Parent.HotFolderBasePath, printer.PrinterDirectoryName, ParentMedia.Name, Name);
+            }
+            set
+            {
+                if (hotFolderPath != value)
                 {
-                    string generatedHotFolderPath = string.Empty;
-                    for (int subSystemIndex = PrintQueueCfg.Instance.SubSystems.Count - 1; subSystemIndex >= 0; subSystemIndex--)
-                    {
-                        if (PrintQueueCfg.Instance.SubSystems[subSystemIndex].PrintQueueNames.FirstOrDefault(printQueue => printQueue == Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(SourcePath)))) != null)
-                        {
-                            int subsystemId = subSystemIndex + 1;
-                            generatedHotFolderPath = SourcePath.Replace(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(SourcePath))), PrintQueueCfg.Instance.MasterHotFolderPath);
-                            int index = generatedHotFolderPath.IndexOf(PrintQueueCfg.Instance.MasterHotFolderPath);
-                            generatedHotFolderPath = generatedHotFolderPath.Remove(index, PrintQueueCfg.Instance.MasterHotFolderPath.Length).Insert(index, PrintQueueCfg.Instance.MasterHotFolderPath + "\\" + subsystemId);
-                            break;
-                        }
-                    }
-                    return generatedHotFolderPath;
+                    hotFolderPath = value;
+                    NotifyPropertyChanged(nameof(HotFolderPath));
                 }
-                else if (PrintQueueCfg.Instance.HotFolderStorageMode == PrintQueueCfg.HotFolderStorageModeType.Only_Virtual)
-                {
-                    if (!string.IsNullOrWhiteSpace(hotFolderPath))
-                    {
-                        // Keeps the part from the first "\CALROREX" onward and puts it under the first
-                        // print queue's hot folder; a path without "\CALROREX" makes IndexOf return -1
-                        // and Remove throw.
-                        int startMediaIndex = hotFolderPath.IndexOf(@"\CALROREX");
-                        string tempHotFolderPath = hotFolderPath.Remove(0, startMediaIndex);
-                        return PrintQueueCfg.Instance.PrintQueues[0].HotFolderPath + tempHotFolderPath;
-                    }
-                    return PrintQueueCfg.Instance.PrintQueues[0].HotFolderPath;
-                }
-                else return hotFolderPath;
             }
         }
+
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public bool ShouldSerializeHotFolderPath() => !string.IsNullOrWhiteSpace(hotFolderPath);
 
         [XmlIgnore]
         public string OldHotFolderPath { get; set; }
 
+        /// <summary>
+        /// Print counters of this format, kept while the program runs.
+        /// </summary>
         [XmlIgnore]
-        public string RelativeCalrorexHotFolderPath
-        {
-            get
-            {
-
-                if (!string.IsNullOrWhiteSpace(hotFolderPath))
-                {
-                    int startMediaIndex = hotFolderPath.IndexOf(@"\CALROREX");
-                    string tempHotFolderPath = hotFolderPath.Remove(0, startMediaIndex);
-                    return PrintQueueCfg.Instance.PrintQueues[0].HotFolderPath + tempHotFolderPath;
-                }
-                return HotFolderPath;
-            }
-        }
+        public FormatStatistics FormatStatisticsCfg { get; } = new FormatStatistics();
 
         [XmlIgnore]
         public Bitmap LandscapeFrame
@@ -687,6 +632,8 @@ namespace PrintManager.Model
             Logger.Info("Format " + path + " LOADING");
             formatCfg = XmlUtils.Load<FormatCfg>(path, false);
             formatCfg.ParentMedia = parentMedia;
+            formatCfg.SourcePath = path;
+            formatCfg.IsModified = false;
 
             Logger.Info("Loaded " + formatCfg.LandscapeOverlayPath + " Overlay.");
 
@@ -701,14 +648,13 @@ namespace PrintManager.Model
 
         public override void Save()
         {
-            // The mask is written before the XML; the directory check uses SourcePath's folder,
-            // not PngMaskPath's.
+            // The mask is written before the XML, into PngMaskPath's folder.
             if (PngMask != null)
             {
-                if (!Directory.Exists(Path.GetDirectoryName(SourcePath)))
-                    Directory.CreateDirectory(Path.GetDirectoryName(SourcePath));
+                if (!Directory.Exists(Path.GetDirectoryName(PngMaskPath)))
+                    Directory.CreateDirectory(Path.GetDirectoryName(PngMaskPath));
 
-                PngMask.SaveMask(PngMaskPath);
+                PngMask.SaveToFile(PngMaskPath);
             }
 
 

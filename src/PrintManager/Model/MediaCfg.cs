@@ -1,13 +1,7 @@
-using GalaSoft.MvvmLight;
-using MobilePhotoKioskServer.KioskServer.Helpers;
 using MelnoLia.MvvmLight.Observable;
 using MelnoLia.MvvmLight.ObservableExtensions;
 using MelnoLia.SDKPrinters;
 using PrintManager.Helpers;
-using MobilePhotoKioskServer.KioskServer.Messages;
-using PrintManager.Messages;
-using PrintManager.ViewModel;
-using PrintManager.ViewModel.ParameterViewModels;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -65,13 +59,13 @@ namespace PrintManager.Model
         public string BaseTypeName
         {
             get => this.baseTypeName;
-            set => this.SetProperty<string>(ref this.baseTypeName, value, nameof(BaseTypeName));
+            set => this.Set<string>(ref this.baseTypeName, value, nameof(BaseTypeName));
         }
 
         public bool IsCustomMedia
         {
             get => this.isCustomMedia;
-            set => this.SetProperty<bool>(ref this.isCustomMedia, value, nameof(IsCustomMedia));
+            set => this.Set<bool>(ref this.isCustomMedia, value, nameof(IsCustomMedia));
         }
 
         public IccManagementType IccManagement
@@ -79,7 +73,7 @@ namespace PrintManager.Model
             get => this.iccManagement;
             set
             {
-                SetProperty(ref this.iccManagement, value, nameof(IccManagement));
+                Set(ref this.iccManagement, value, nameof(IccManagement));
             }
         }
 
@@ -88,7 +82,7 @@ namespace PrintManager.Model
             get => this.iccProfileFileName;
             set
             {
-                SetProperty(ref this.iccProfileFileName, value, nameof(IccProfileFileName));
+                Set(ref this.iccProfileFileName, value, nameof(IccProfileFileName));
             }
         }
 
@@ -97,7 +91,7 @@ namespace PrintManager.Model
             get => this.iccIntent;
             set
             {
-                SetProperty(ref this.iccIntent, value, nameof(IccIntent));
+                Set(ref this.iccIntent, value, nameof(IccIntent));
             }
         }
 
@@ -106,64 +100,64 @@ namespace PrintManager.Model
             get => this.iccBlackPointCompensation;
             set
             {
-                SetProperty(ref this.iccBlackPointCompensation, value, nameof(IccBlackPointCompensation));
+                Set(ref this.iccBlackPointCompensation, value, nameof(IccBlackPointCompensation));
             }
         }
 
         public MediaType Type
         {
             get => this.type;
-            set => this.SetProperty<MediaType>(ref this.type, value, nameof(Type));
+            set => this.Set<MediaType>(ref this.type, value, nameof(Type));
         }
 
 
         public bool EnableManualColorCorrection
         {
             get => this.enableManualColorCorrection;
-            set => this.SetProperty<bool>(ref this.enableManualColorCorrection, value, nameof(EnableManualColorCorrection));
+            set => this.Set<bool>(ref this.enableManualColorCorrection, value, nameof(EnableManualColorCorrection));
         }
 
         public int Yellow
         {
             get => this.yellow;
-            set => this.SetProperty<int>(ref this.yellow, value, nameof(Yellow));
+            set => this.Set<int>(ref this.yellow, value, nameof(Yellow));
         }
 
         public int Magenta
         {
             get => this.magenta;
-            set => this.SetProperty<int>(ref this.magenta, value, nameof(Magenta));
+            set => this.Set<int>(ref this.magenta, value, nameof(Magenta));
         }
 
         public int Cyan
         {
             get => this.cyan;
-            set => this.SetProperty<int>(ref this.cyan, value, nameof(Cyan));
+            set => this.Set<int>(ref this.cyan, value, nameof(Cyan));
         }
 
 
         public int Density
         {
             get => this.density;
-            set => this.SetProperty<int>(ref this.density, value, nameof(Density));
+            set => this.Set<int>(ref this.density, value, nameof(Density));
         }
 
         public int Contrast
         {
             get => this.contrast;
-            set => this.SetProperty<int>(ref this.contrast, value, nameof(Contrast));
+            set => this.Set<int>(ref this.contrast, value, nameof(Contrast));
         }
 
         public int Gamma
         {
             get => this.gamma;
-            set => this.SetProperty<int>(ref this.gamma, value, nameof(Gamma));
+            set => this.Set<int>(ref this.gamma, value, nameof(Gamma));
         }
 
         public int Saturation
         {
             get => this.saturation;
-            set => this.SetProperty<int>(ref this.saturation, value, nameof(Saturation));
+            set => this.Set<int>(ref this.saturation, value, nameof(Saturation));
         }
 
         /// <summary>
@@ -172,14 +166,14 @@ namespace PrintManager.Model
         public int IndexOnList
         {
             get => this.indexOnList;
-            set => this.SetProperty<int>(ref this.indexOnList, value, nameof(IndexOnList));
+            set => this.Set<int>(ref this.indexOnList, value, nameof(IndexOnList));
         }
 
         [XmlIgnore]
         public TrulyObservableCollection<FormatCfg> Formats
         {
             get => this.formats;
-            set => this.SetProperty<TrulyObservableCollection<FormatCfg>>(ref this.formats, value, nameof(Formats));
+            set => this.Set<TrulyObservableCollection<FormatCfg>>(ref this.formats, value, nameof(Formats));
         }
 
         [XmlIgnore]
@@ -231,9 +225,8 @@ namespace PrintManager.Model
                     if (loadFormats)
                     {
                         // The formats folder is the media file path with ".xml" removed, so
-                        // "Glossy.xml" owns the folder "Glossy". Replace strips every ".xml"
-                        // occurrence in the path, not just the extension.
-                        DirectoryInfo directoryInfo = new DirectoryInfo(path.Replace(".xml", null));
+                        // "Glossy.xml" owns the folder "Glossy".
+                        DirectoryInfo directoryInfo = new DirectoryInfo(Path.ChangeExtension(path, null));
                         // Formats is XmlIgnore, so it is rebuilt here from the folder; a missing
                         // folder leaves an empty collection, and a collection is only created when
                         // loadFormats is true.
@@ -244,9 +237,9 @@ namespace PrintManager.Model
                             foreach (FileInfo file in directoryInfo.GetFiles("*.xml"))
                                 loadedFormats.Add(FormatCfg.Load(file.FullName, media));
                             // File order from GetFiles is not relied on; formats are added sorted
-                            // by OrderOnList. Equal OrderOnList values keep their file enumeration
+                            // by IndexOnList. Equal IndexOnList values keep their file enumeration
                             // order.
-                            foreach (FormatCfg format in loadedFormats.OrderBy(f => f.OrderOnList))
+                            foreach (FormatCfg format in loadedFormats.OrderBy(f => f.IndexOnList))
                                 media.Formats.Add(format);
                         }
                     }
@@ -291,6 +284,8 @@ namespace PrintManager.Model
                 settings.Encoding = Encoding.UTF8;
                 // The file at SourcePath is overwritten in place; a failure part way through the
                 // write can leave it incomplete.
+                // A new media has no file yet and is written to its destination.
+                this.SourcePath = this.SourcePath ?? this.DestinationPath;
                 using (XmlWriter writer = XmlWriter.Create(this.SourcePath, settings))
                 {
                     try
@@ -326,12 +321,18 @@ namespace PrintManager.Model
             Logger = NLog.LogManager.GetCurrentClassLogger();
         }
         
-        private bool Filter(PrinterMedia m)
+        /// <summary>
+        /// A media whose place in the given list differs from its stored IndexOnList has been
+        /// moved: it takes the new place and is marked modified.
+        /// </summary>
+        public void CheckIfIsChanged(TrulyObservableCollection<MediaCfg> medias)
         {
-            // An unset Type (the enum default) is matched as PrintPaper; a media matches only when
-            // both the base type name and the resolved type agree.
-            MediaType mediaType = this.Type == default(MediaType) ? MediaType.PrintPaper : this.Type;
-            return m.Name == this.BaseTypeName && m.Type == mediaType;
+            int index = medias.IndexOf(this);
+            if (index >= 0 && index != IndexOnList)
+            {
+                IndexOnList = index;
+                IsModified = true;
+            }
         }
     }
 }

@@ -3,19 +3,14 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
-using System.Runtime.CompilerServices;
-using System.Windows;
+using System.IO;
 using System.Xml.Serialization;
 using NLog;
-using DalvaLin;
-using DalvaLin.EditableObject;
 using MelnoLia.MvvmLight.Observable;
 using MelnoLia.MvvmLight.ObservableExtensions;
 using MelnoLia.SDKPrinters;
 using MelnoLia.SDKPrinters.Drylab;
-using MelnoLia.SettingsManager.MvvmLight;
 using PrintManager.ViewModel;
-using PrinterDrivers;
 using PrintManager.Services;
 
 namespace PrintManager.Model
@@ -110,7 +105,7 @@ namespace PrintManager.Model
                 {
                     var old = workMode;
                     workMode = value;
-                    OnPropertyChanged(new PropertyChangedEventArgs(nameof(WorkMode)));
+                    RaisePropertyChanged(nameof(WorkMode));
 
                     // A failure to push the mode to the SDK is logged and ignored, so the new
                     // value is still kept unless the driver check below rejects it.
@@ -126,10 +121,10 @@ namespace PrintManager.Model
                     // Roll back when no usable driver is resolved; the SDK has already been given
                     // the new mode above, so only this object reverts and a second change
                     // notification restores any bound view.
-                    if (EffectiveDriver == null || EffectiveDriver.Brand == DriverBrand.Unknown || EffectiveDriver.Model == DriverModel.Unknown)
+                    if (EffectiveDriver == null || EffectiveDriver.Brand == MelnoLia.SDKPrinters.PrinterBrand.Other || EffectiveDriver.Model == MelnoLia.SDKPrinters.PrinterModel.Other)
                     {
                         workMode = old;
-                        OnPropertyChanged(new PropertyChangedEventArgs(nameof(WorkMode)));
+                        RaisePropertyChanged(nameof(WorkMode));
                         return;
                     }
                 }
@@ -146,7 +141,11 @@ namespace PrintManager.Model
 
         [XmlElement("WorkMode")]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public string WorkModeXml { get; set; }
+        public string WorkModeXml
+        {
+            get => workMode?.ToString();
+            set => SetWorkModeFromFile(Enum.TryParse(value, out PrinterWorkMode mode) ? mode : (PrinterWorkMode?)null);
+        }
         /// <summary>
         /// WorkModeXml is written only while a mode is set; a null mode leaves the element out of
         /// the file.
@@ -162,11 +161,8 @@ namespace PrintManager.Model
         {
             get
             {
-                // Null when no compatible printer exists or its id is Unknown.
-                var comp = DetectPrinterService.GetCompatiblePrinter(PrinterModel, PrinterBrand);
-                if (comp != null && comp.Id != PrinterId.Unknown)
-                    return PrinterDriver.FetchPrinterDriver(comp.Id);
-                return null;
+                // Null when the driver catalogue has no printer of this model and brand.
+                return DetectPrinterService.GetCompatiblePrinter(PrinterModel, PrinterBrand);
             }
         }
 
@@ -180,8 +176,8 @@ namespace PrintManager.Model
                 if (IsVirtualPrinter && !string.IsNullOrEmpty(physicalName))
                 {
                     var comp = DetectPrinterService.GetCompatiblePrinter(PrinterModel, PrinterBrand);
-                    if (comp != null && comp.Id != PrinterId.Unknown)
-                        return PrinterDriver.FetchPrinterDriver(comp.Id);
+                    if (comp != null)
+                        return comp;
                 }
                 return ConfigDriver;
             }
@@ -220,14 +216,14 @@ namespace PrintManager.Model
                     // can still be restored.
                     try
                     {
-                        PrinterWorkMode unidirectional = PrinterWorkMode.Unidirectional;
-                        supportsMode = FactoryForwarding.IsWorkModeSupported(drv, unidirectional);
+                        PrinterWorkMode unidirectional = PrinterWorkMode.Sdk;
+                        supportsMode = drv.SupportedWorkModes.Contains(unidirectional);
                     }
                     catch { }
 
                     // Assigning through the setter pushes the mode to the SDK and may still revert
                     // it if no usable driver is found.
-                    if (supportsMode || savedMode == PrinterWorkMode.Frontend)
+                    if (supportsMode || savedMode == PrinterWorkMode.Generic)
                     {
                         WorkMode = savedMode;
                         return;
@@ -240,10 +236,10 @@ namespace PrintManager.Model
             PrinterWorkMode? driverDefault = null;
             try
             {
-                PrinterWorkMode unidirectional = PrinterWorkMode.Unidirectional;
-                if (FactoryForwarding.IsWorkModeSupported(drv, unidirectional))
+                PrinterWorkMode unidirectional = PrinterWorkMode.Sdk;
+                if (drv.SupportedWorkModes.Contains(unidirectional))
                 {
-                    driverDefault = FactoryForwarding.GetDefaultWorkMode(drv);
+                    driverDefault = drv.DefaultWorkMode;
                 }
             }
             catch { }
@@ -388,8 +384,9 @@ namespace PrintManager.Model
         {
             get
             {
-                // Throws when Parent is null.
-                return Parent.DestinationPath;
+                // Throws when Parent is null. Ends with a separator: the media files are named
+                // by appending to it.
+                return Path.Combine(Parent.DestinationPath, PrinterDirectoryName) + Path.DirectorySeparatorChar;
             }
         }
 
@@ -474,7 +471,7 @@ namespace PrintManager.Model
                 if (IsUnselected
                     && Name == Settings.SettingsVM.PrinterList.SelectedPrinter.Name
                     && VirtualPrinterName == Settings.SettingsVM.PrinterList.SelectedPrinter.VirtualPrinterName)
-                    Settings.SettingsVM.PrinterList.SelectedPrinter.SelectedMedia.IsUnselected = false;
+                    Settings.SettingsVM.PrinterList.SelectedPrinter.SelectedMedia.IsSelected = true;
             }
         }
 
@@ -482,20 +479,84 @@ namespace PrintManager.Model
 
         private void AddNewItemsToVirtualPrinterSdk(IEnumerable<PrinterKeyDef> items)
         {
-            // Only virtual printers with an attached SDK take new items, and a dry-lab printer in
-            // OneJobTwoPrinters mode never does.
-            if (items == null || !IsVirtualPrinter || printerSdk == null || isDryLab && PrintMode == DryLabPrintMode.OneJobTwoPrinters)
+            // Only virtual (dry-lab) printers with an attached SDK take new items.
+            var dryLab = printerSdk as DryLabPrinter;
+            if (items == null || !IsVirtualPrinter || dryLab == null)
                 return;
             foreach (var newP in items)
             {
-                // A printer already listed with the same name and key is skipped, unless its name
-                // equals the name of a newly constructed PrinterCfg.
-                var hasP = printerSdk.Printers.FirstOrDefault(p => p.Name == newP.Name && p.Key == newP.Key);
-                if (hasP == null || hasP.Name == new PrinterCfg().Name)
-                    printerSdk.Printers.Add(newP);
+                // The slave is the SDK printer of the configured printer of that name; one already
+                // listed is skipped.
+                var slave = Parent?.PrintersCfg?.FirstOrDefault(p => p.Name == newP.PrinterName)?.PrinterSdk;
+                if (slave != null && !dryLab.SlavePrinters.Contains(slave))
+                    dryLab.SlavePrinters.Add(slave);
             }
             if (IsUnselected)
-                Settings.SettingsVM.PrinterList.SelectedPrinter.SelectedMedia.IsUnselected = false;
+                Settings.SettingsVM.PrinterList.SelectedPrinter.SelectedMedia.IsSelected = true;
+        }
+
+        /// <summary>
+        /// The media selected in the settings window.
+        /// </summary>
+        [XmlIgnore]
+        public MediaCfg SelectedMedia { get; set; }
+
+        /// <summary>
+        /// All formats of the printer, media by media.
+        /// </summary>
+        [XmlIgnore]
+        public List<FormatCfg> Formats => medias?.Where(m => m.Formats != null).SelectMany(m => m.Formats).ToList() ?? new List<FormatCfg>();
+
+        /// <summary>
+        /// Loads the medias (each with its formats) stored in DestinationPath, ordered by
+        /// IndexOnList.
+        /// </summary>
+        public void LoadMedias()
+        {
+            var loaded = Directory.Exists(DestinationPath)
+                ? Directory.GetFiles(DestinationPath, "*.xml").Select(f => MediaCfg.Load(f, this, true)).Where(m => m != null).OrderBy(m => m.IndexOnList).ToList()
+                : new List<MediaCfg>();
+            foreach (var m in loaded)
+                m.IsModified = false;
+            Medias = new TrulyObservableCollection<MediaCfg>(loaded);
+        }
+
+        /// <summary>
+        /// Loads a printer file (the printer folder's name plus ".xml", beside the folder) and its
+        /// medias; null when the file can't be read.
+        /// </summary>
+        public static PrinterCfg Load(string path, Settings parent)
+        {
+            try
+            {
+                var printer = (PrinterCfg)SerializingHelper.Load(path, typeof(PrinterCfg));
+                printer.Parent = parent;
+                printer.SourcePath = path;
+                printer.LoadMedias();
+                printer.IsModified = false;
+                return printer;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex, LoadPrinterError + " " + path);
+                return null;
+            }
+        }
+
+        public override void Reload()
+        {
+            var stored = Load(SourcePath, Parent);
+            if (stored != null)
+                Medias = stored.Medias;
+        }
+
+        public override void Save()
+        {
+            SourcePath = Path.Combine(Parent.DestinationPath, PrinterDirectoryName + ".xml");
+            SerializingHelper.Save(SourcePath, this);
+            Directory.CreateDirectory(DestinationPath);
+            IsModified = false;
+            IsNew = false;
         }
 
         /// <summary>Default constructor (required for serialization).</summary>

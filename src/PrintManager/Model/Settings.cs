@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using PrintManager.HelperClasses;
 using MelnoLia.MvvmLight.ObservableExtensions;
-using MelnoLia.Settings;
+using PrintManager.Core;
 using System.ServiceProcess;
 using System.Linq;
 using NLog;
@@ -16,7 +16,7 @@ namespace PrintManager.Model
     /// </summary>
     public class Settings : BaseCfg
     {
-        private string HOT_FOLDER_DEF_PATH;
+        private string HOT_FOLDER_DEF_PATH = Path.Combine(ProgramSettingsManager.SettingsFolder, "HotFolder");
 
         private static Version currentVersion;
 
@@ -113,17 +113,36 @@ namespace PrintManager.Model
         }
 
         /// <summary>
-        /// Clear runs before the loop walks the same collection, so the loop finds nothing to add
-        /// and the list ends up empty.
+        /// Replaces the list with the printers stored under DestinationPath: one printer file per
+        /// printer, ordered by IndexOnList.
         /// </summary>
         public void ReloadPrinters()
         {
             printers.Clear();
-            foreach (PrinterCfg dr in PrintersCfg)
+            foreach (PrinterCfg dr in loadPrinters())
             {
                 printers.Add(dr);
             }
         }
+
+        private IEnumerable<PrinterCfg> loadPrinters()
+        {
+            if (!Directory.Exists(DestinationPath))
+                return Enumerable.Empty<PrinterCfg>();
+            return Directory.GetFiles(DestinationPath, "*.xml").Select(f => PrinterCfg.Load(f, this)).Where(p => p != null).OrderBy(p => p.IndexOnList).ToList();
+        }
+
+        /// <summary>
+        /// Root folder of the printer configurations.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public string DestinationPath => Path.Combine(appDataDirectory, "Printers") + Path.DirectorySeparatorChar;
+
+        private static string appDataDirectory => ProgramSettingsManager.SettingsFolder;
+
+        public static string MainSettingsPath { get; set; }
+
+        public static string DefaultMainSettingsPath => Path.Combine(appDataDirectory, XmlSettings.MAIN_SETTINGS_NO_ROAMING_NAME);
 
         [System.Xml.Serialization.XmlIgnore]
         public bool IsSpoolerRunning
@@ -141,6 +160,10 @@ namespace PrintManager.Model
 
             return sc.Status == ServiceControllerStatus.Running;
         }
+
+        public static LanguageDictionary SetLanguageDictionary { get; } = new LanguageDictionary();
+
+        public static SettingsWindowState SettingsVM { get; } = new SettingsWindowState();
 
         public static string SpoolerNotRunningWarning
         {
@@ -169,6 +192,15 @@ namespace PrintManager.Model
             autoStart = false;
             enableTraceLogLevel = false;
             showUnknownPaperDialog = false;
+
+            try
+            {
+                IsSpoolerRunning = checkSpooler();
+            }
+            catch (Exception ex)
+            {
+                Logger.Warn(ex, "Print spooler state unknown");
+            }
 
             // App.AppVersion has to parse as a Version string, or this throws.
             currentVersion = new Version(App.AppVersion);
@@ -222,8 +254,6 @@ namespace PrintManager.Model
                 }
                 else
                 {
-                    // Only HotFolderBasePath is copied from the loaded object; every other loaded
-                    // value is dropped.
                     object obj = SerializingHelper.Load(Settings.MainSettingsPath, this.GetType());
 
                     Settings obSettings = (Settings)obj;
@@ -239,6 +269,14 @@ namespace PrintManager.Model
                     {
                         HotFolderBasePath = obSettings.HotFolderBasePath;
                     }
+                    Name = obSettings.Name;
+                    AutoStart = obSettings.AutoStart;
+                    EnableTraceLogLevel = obSettings.EnableTraceLogLevel;
+                    ForcedEpsonDllPath = obSettings.ForcedEpsonDllPath;
+                    ForcedFujiDllPath = obSettings.ForcedFujiDllPath;
+                    ShowUnknownPaperDialog = obSettings.ShowUnknownPaperDialog;
+                    LanguageETags = obSettings.LanguageETags;
+                    IsModified = false;
 
                     LogManager.Flush();
 
@@ -249,7 +287,7 @@ namespace PrintManager.Model
             {
                 // Any failure, including load or save I/O, is shown to the user and not rethrown,
                 // so the caller continues with the current values.
-                MessageBox.Warn(ex.Message);
+                MyMessageBox.Warn(ex.Message);
             }
         }
 
@@ -314,5 +352,11 @@ namespace PrintManager.Model
                 PrintersCfg = new TrulyObservableCollection<PrinterCfg>(PrintersCfg.OrderByDescending(p => p.Formats.Sum(f => f.FormatStatisticsCfg.TotalPrint)));
             }
         }
+
+        /// <summary>
+        /// The settings window's layout and tree nodes kept with these settings.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        internal PrintManager.ViewModel.SettingsConfig SettingsConfig { get; } = new PrintManager.ViewModel.SettingsConfig();
     }
 }

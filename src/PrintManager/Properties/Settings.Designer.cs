@@ -155,5 +155,31 @@ namespace PrintManager.Properties {
                 this["CalrorexInstallationGuid"] = value;
             }
         }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.SettingsProviderAttribute(typeof(PTSettingsProvider))]
+        public bool PrintingSpeedTest {
+            get {
+                return ((bool)(this["PrintingSpeedTest"]));
+            }
+            set {
+                this["PrintingSpeedTest"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.SettingsProviderAttribute(typeof(PTSettingsProvider))]
+        public string UpdateCheckLiceceReg {
+            get {
+                return ((string)(this["UpdateCheckLiceceReg"]));
+            }
+            set {
+                this["UpdateCheckLiceceReg"] = value;
+            }
+        }
     }
 }

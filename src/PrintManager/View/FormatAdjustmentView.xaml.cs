@@ -17,7 +17,9 @@ namespace PrintManager.View
         /// </summary>
         public FormatAdjustmentView(FormatCfg formatCfg)
         {            
-    
+            InitializeComponent();
+            ViewModel = new FormatAdjustmentViewModel(formatCfg);
+            DataContext = ViewModel;
         }
 
         /// <summary>

@@ -16,6 +16,7 @@ namespace PrintManager.View
 
         public void SetDataContext(FormatCfgViewModel pc)
         {
+            DataContext = pc;
 
         }
     }

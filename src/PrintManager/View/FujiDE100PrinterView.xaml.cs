@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using PrintManager.ViewModel;
 using System.Windows.Input;
-using PrintManager.Model.PrinterSpecialControl;
 
 namespace PrintManager.View
 {
@@ -18,6 +17,7 @@ namespace PrintManager.View
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FujiDE100PrinterView()
         {
+            InitializeComponent();
    
         }
 

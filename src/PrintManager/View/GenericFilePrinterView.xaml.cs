@@ -10,7 +10,6 @@ namespace PrintManager.View
         {
             // Set before InitializeComponent so XAML bindings resolve against this view model as
             // they are created; each view instance gets its own view model.
-            DataContext = new GenericPrinterViewModel();
             InitializeComponent();
         }
 

@@ -8,12 +8,10 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
+using GalaSoft.MvvmLight.Messaging;
 using MelnoLia.Wpf;
-using PrintManager.Config;
-using PrintManager.Config.ViewModel;
-using PrintManager.Database;
 using PrintManager.HelperClasses;
-using PrintManager.PriceTags;
+using PrintManager.ViewModel;
 
 namespace PrintManager.View
 {
@@ -22,12 +20,33 @@ namespace PrintManager.View
 
         public MainWindow()
         {
+            Messenger.Default.Register<ShowLicenseWindowMessage>(this, showLicenseWindow);
+            Messenger.Default.Register<NewVersionAvailableMessage>(this, onNewVersionAvailable);
+            Messenger.Default.Register<ShowContnetDialogMessage<string>>(this, onShowContentDialog);
+            Messenger.Default.Register<ShowMessageDialogMessage<MessageDialogResult>>(this, onShowMessageDialog);
+            Messenger.Default.Register<ShowInputDialogMessage<string>>(this, onShowInputDialog);
+
+            DataContextChanged += (s, e) =>
+            {
+                if (e.OldValue is MainViewModel oldViewModel)
+                {
+                    oldViewModel.OnShowSettingsWindow -= MainWindow_OnShowSettingsWindow;
+                    oldViewModel.OnCloseRequest -= MainWindow_OnCloseRequest;
+                }
+
+                if (e.NewValue is MainViewModel viewModel)
+                {
+                    viewModel.OnShowSettingsWindow += MainWindow_OnShowSettingsWindow;
+                    viewModel.OnCloseRequest += MainWindow_OnCloseRequest;
+                }
+            };
+
             InitializeComponent();
         }
 
         private void MainWindow_OnShowSettingsWindow(object sender, EventArgs e)
         {
-            ConfigWindow mainSettingView = new ConfigWindow { Owner = this };
+            SettingsView mainSettingView = new SettingsView { Owner = this };
             mainSettingView.ShowDialog();
         }
 

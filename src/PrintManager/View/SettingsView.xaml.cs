@@ -8,11 +8,7 @@ using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
 using System.Windows.Media.Effects;
 using Microsoft.Win32;
-using MelnoLia.Settings;
-using PrintManager.Dialogs;
-using PrintManager.Exceptions;
 using PrintManager.HelperClasses;
-using PrintManager.HelperClasses.Settings;
 using PrintManager.Logic;
 using PrintManager.Model;
 using PrintManager.ViewModel;
@@ -22,21 +18,14 @@ using Orientation = System.Windows.Controls.Orientation;
 
 namespace PrintManager.View
 {
-    internal class SettingsView : MetroWindow, System.Windows.Markup.IComponentConnector {
+    internal partial class SettingsView : MetroWindow {
         private static readonly NLog.Logger Logger = NLog.LogManager.GetLogger(PrintManagerSettingsCfgCfg.GetInstance().LogName); //logger
-        
-        internal System.Windows.Controls.Grid HeaderGrid;
-        internal System.Windows.Controls.StackPanel CloseMinimizeStackPanel;
-        internal System.Windows.Controls.StackPanel AppIconProgramName;
-        
-        internal System.Windows.Controls.ColumnDefinition TreeColumn;
-        
-        internal System.Windows.Controls.TreeView ConfigTreeView;
-        
-        private bool _contentLoaded;
         
         public SettingsView()  {
             this.InitializeComponent();
+            Messenger.Default.Register<ShowConfigMessageDialogMessage<MessageDialogResult>>(this, ShowConfigMessageDialog);
+            if (DataContext is SettingsViewModel viewModel)
+                viewModel.OnCloseRequest += OnCloseRequest;
         }
         private void OnCloseRequest(object sender, EventArgs eventArgs) {            
             if(this.Dispatcher.CheckAccess()) {
@@ -124,61 +113,6 @@ namespace PrintManager.View
                 callback(res);
             } else
                 this.Dispatcher.Invoke(new Action(()=> showMessageDialog(title,message,okButtonText,negativeButtonText,firstAuxiliaryButton,callback)));        
-        }
-        [System.Diagnostics.DebuggerNonUserCode()]
-        [System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent() {
-            if (_contentLoaded) {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/PrintManager;component/view/settingsview.xaml", System.UriKind.Relative);
-            #line 1 "..\..\..\View\SettingsView.xaml"
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-            #line default
-        }
-        [System.Diagnostics.DebuggerNonUserCode()]
-        [System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-            switch (connectionId)
-            {
-            case 1:
-            this.HeaderGrid = ((System.Windows.Controls.Grid)(target));
-            return;
-            case 2:
-            this.CloseMinimizeStackPanel = ((System.Windows.Controls.StackPanel)(target));
-            return;
-            case 3:
-            this.AppIconProgramName = ((System.Windows.Controls.StackPanel)(target));
-            return;
-            case 6:
-            this.TreeColumn = ((System.Windows.Controls.ColumnDefinition)(target));
-            return;
-            case 7:
-            this.ConfigTreeView = ((System.Windows.Controls.TreeView)(target));
-            
-            #line 493 "..\..\..\View\SettingsView.xaml"
-            this.ConfigTreeView.SelectedItemChanged += new System.Windows.RoutedPropertyChangedEventHandler<object>(this.ConfigTreeView_OnSelectedItemChanged);
-            
-            #line default
-            return;
-            case 10:
-            
-            #line 582 "..\..\..\View\SettingsView.xaml"
-            ((System.Windows.Controls.Border)(target)).SizeChanged += this.ContentBorder_OnSizeChanged;
-            
-            #line default
-            return;
-            case 11:
-            
-            #line 609 "..\..\..\View\SettingsView.xaml"
-            ((System.Windows.Controls.TextBlock)(target)).PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(this.InfoTextBlock_OnPreviewMouseDown);
-            
-            #line default
-            return;
-            }
-            this._contentLoaded = true;
         }
         private void ContentBorder_OnSizeChanged(object s, System.Windows.SizeChangedEventArgs e) {
         }

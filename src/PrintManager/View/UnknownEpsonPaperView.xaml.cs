@@ -1,5 +1,4 @@
 using PrintManager.ViewModel;
-using PrintManager.ViewModel.Logic;
 using System;
 using System.Windows;
 using System.Windows.Input;
@@ -36,7 +35,7 @@ namespace PrintManager.View
             }
             catch(Exception ex)
             {
-                LogHelper.Error(ex);
+                NLog.LogManager.GetCurrentClassLogger().Error(ex);
             }
         }      
     }

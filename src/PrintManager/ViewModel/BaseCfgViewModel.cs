@@ -16,7 +16,30 @@ namespace PrintManager.ViewModel
     /// </summary>
     internal class BaseCfgViewModel : DependencyViewModelBase, IDataErrorInfo
     {        
+        /// <summary>
+        /// Raised by the dialogs to ask their window to close; true when the dialog was accepted.
+        /// </summary>
+        public delegate void CloseRequest(bool result);
+
         private BaseCfg baseCfg;
+
+        /// <summary>
+        /// The configuration this node of the settings tree edits, and the node above it.
+        /// </summary>
+        public BaseCfg ConfigModel { get; set; }
+
+        public BaseCfgViewModel ParentViewModel { get; set; }
+
+        /// <summary>
+        /// The child node view models of this node, one collection per configuration type.
+        /// </summary>
+        public Dictionary<Type, dynamic> ViewModelElements { get; } = new Dictionary<Type, dynamic>();
+
+        public CfgSettingsViewModel ViewModel { get; set; }
+
+        public AppCfgViewModel AppCfgViewModel { get; set; }
+
+        public bool ShowRequiredLabel { get; set; }
         
         //Validation
         internal List<string> Errors = new List<string>();
@@ -26,7 +49,7 @@ namespace PrintManager.ViewModel
         internal bool HasErrors 
         { 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; } 
+            get { return Errors.Count > 0; } 
         }        
 
         /// <summary>
@@ -35,12 +58,15 @@ namespace PrintManager.ViewModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void addError(string fieldName)
         {            
+            if (!Errors.Contains(fieldName))
+                Errors.Add(fieldName);
 
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void removeError(string fieldName)
         {            
+            Errors.Remove(fieldName);
 
         }
 
@@ -51,7 +77,14 @@ namespace PrintManager.ViewModel
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal string validate(string propertyName, string customMessage, Func<bool> validateFunc)
         {
-            return null;
+            if (validateFunc())
+            {
+                removeError(propertyName);
+                return null;
+            }
+
+            addError(propertyName);
+            return customMessage;
         }                
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -102,12 +135,13 @@ namespace PrintManager.ViewModel
             get
             {                
 
-                return null;
+                return baseCfg;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {            
-
+                baseCfg = value;
+                RaisePropertyChanged(nameof(BaseCfg));
             }
         }
 

@@ -3,7 +3,8 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using MelnoLia.MvvmLight.Observable;
 using MelnoLia.SDKPrinters;
-using MelnoLia.SDKPrinters.CBM;
+using MelnoLia.SDKPrinters.Citizen;
+using GalaSoft.MvvmLight.Ioc;
 using PrintManager.Model;
 using System.Windows;
 using System.Windows.Threading;
@@ -30,6 +31,7 @@ namespace PrintManager.ViewModel
         /// usa PrinterCfg with card information
         /// </summary>
         /// <param name="cfg">printer cfg with card information</param>
+        [PreferredConstructor]
         public CitizenPrinterViewModel(PrinterCfg cfg) : base(cfg)
         {
         }
@@ -85,23 +87,23 @@ namespace PrintManager.ViewModel
                 if (MediaUsageGaugeAngel != null)
                 {
                     if (MediaUsageGaugeAngel >= 90)
-                        return MediaStatusLevel.CriticalAlert;
+                        return MediaStatusLevel.High;
                     else
                     {
                         if (MediaUsageGaugeAngel >= 60)
-                            return MediaStatusLevel.ErrorWarning;
+                            return MediaStatusLevel.Medium;
                         else
                         {
                             if (MediaUsageGaugeAngel >= 10)
-                                return MediaStatusLevel.NormalNotification;
+                                return MediaStatusLevel.Low;
                             else
-                                return MediaStatusLevel.Unknow;
+                                return MediaStatusLevel.Unknown;
                         }
                     }
                 }
                 else
                 {
-                    return MediaStatusLevel.Unknow;
+                    return MediaStatusLevel.Unknown;
                 }
             }
         }

@@ -7,7 +7,6 @@ using MelnoLia.SDKPrinters.NCP;
 using MelnoLia.SDKPrinters;
 using MelnoLia.SDKPrinters.Fuji;
 using PrintManager.Model;
-using MahApps.Metro.Controls;
 using System.Runtime.CompilerServices;
 using System.Timers;
 
@@ -35,6 +34,7 @@ namespace PrintManager.ViewModel
         /// usa PrinterCfg with card information
         /// </summary>
         /// <param name="cfg">printer cfg with card information</param>
+        [GalaSoft.MvvmLight.Ioc.PreferredConstructor]
         public DryLabPrinterViewModel(PrinterCfg cfg) : base(cfg)
         {
         }
@@ -43,29 +43,7 @@ namespace PrintManager.ViewModel
 
         #region CustomViewModel
 
-        #region Fields
-
-        /// <summary>
-        /// Stays null until it is set from outside. The slave fallbacks below depend on it, and
-        /// PrintingModeString reads it without a null check.
-        /// </summary>
-        private PrinterCfg printerCfg = null;
-
-        #endregion
-
         #region Properties
-        public PrinterCfg PrinterCfg
-        {
-            get
-            {
-                return this.printerCfg;
-            }
-            set
-            {
-                this.printerCfg = value;
-            }
-        }
-
         public DryLabPrinter DryLabPrinter
         {
             get
@@ -105,7 +83,7 @@ namespace PrintManager.ViewModel
                 if (DryLabPrinter != null)
                     p = DryLabPrinter.SlavePrinters.FirstOrDefault(Printer => Printer is NCPPrinter);
 
-                if (p == null && PrinterCfg != null && PrinterCfg.Slaves != null && PrinterCfg.Slaves.Count > 0)
+                if (p == null && PrinterCfg != null && PrinterCfg.DryLabPrinters != null && PrinterCfg.DryLabPrinters.Count > 0)
                     return Printer;
                 else
                     return p;
@@ -137,7 +115,7 @@ namespace PrintManager.ViewModel
                     }
                 }
 
-                if (p == null && PrinterCfg != null && PrinterCfg.Slaves != null && PrinterCfg.Slaves.Count > 0)
+                if (p == null && PrinterCfg != null && PrinterCfg.DryLabPrinters != null && PrinterCfg.DryLabPrinters.Count > 0)
                     return Printer;
                 else
                     return p;
@@ -168,7 +146,7 @@ namespace PrintManager.ViewModel
                     }
                 }
 
-                if (p == null && PrinterCfg != null && PrinterCfg.Slaves != null && PrinterCfg.Slaves.Count > 0)
+                if (p == null && PrinterCfg != null && PrinterCfg.DryLabPrinters != null && PrinterCfg.DryLabPrinters.Count > 0)
                     return Printer;
                 else
                     return p;
@@ -200,16 +178,16 @@ namespace PrintManager.ViewModel
                 {
                     NCPPrinter s1 = Slave1Printer as NCPPrinter;
                     if (s1.HasPrinterAlarm)
-                        return SlavePrinterStatus.InAlarm;
+                        return SlavePrinterStatus.Error;
                     else
                         if (s1.QualityWarning != QualityWarning.Nothing)
                             return SlavePrinterStatus.Warning;
                         else
-                            return SlavePrinterStatus.OK;
+                            return SlavePrinterStatus.Idle;
 
                 }
                 else
-                    return SlavePrinterStatus.UnknowState;
+                    return SlavePrinterStatus.Offline;
 
             }
         }
@@ -235,16 +213,16 @@ namespace PrintManager.ViewModel
                 {
                     NCPPrinter s2 = Slave2Printer as NCPPrinter;
                     if (s2.HasPrinterAlarm)
-                        return SlavePrinterStatus.InAlarm;
+                        return SlavePrinterStatus.Error;
                     else
                         if (s2.QualityWarning != QualityWarning.Nothing)
                             return SlavePrinterStatus.Warning;
                         else
-                            return SlavePrinterStatus.OK;
+                            return SlavePrinterStatus.Idle;
 
                 }
                 else
-                    return SlavePrinterStatus.UnknowState;
+                    return SlavePrinterStatus.Offline;
 
             }
         }
@@ -270,16 +248,16 @@ namespace PrintManager.ViewModel
                 {
                     NCPPrinter s3 = Slave3Printer as NCPPrinter;
                     if (s3.HasPrinterAlarm)
-                        return SlavePrinterStatus.InAlarm;
+                        return SlavePrinterStatus.Error;
                     else
                         if (s3.QualityWarning != QualityWarning.Nothing)
                             return SlavePrinterStatus.Warning;
                         else
-                            return SlavePrinterStatus.OK;
+                            return SlavePrinterStatus.Idle;
 
                 }
                 else
-                    return SlavePrinterStatus.UnknowState;
+                    return SlavePrinterStatus.Offline;
 
             }
         }

@@ -3,17 +3,11 @@ using System.Windows;
 using MelnoLia.MvvmLight.Observable;
 using GalaSoft.MvvmLight.CommandWpf;
 using PrintManager.Model;
-using PrintManager.Helper;
-using PrintManager.MvvmLightExtra;
-using PrintManager.Process;
 using System.Windows.Threading;
-using PrintManager.ViewModel.Validations;
 using PrintManager.HelperClasses;
-using PrintManager.Resources.Languages;
 using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
 using static MelnoLia.MvvmLight.Observable.DependencyViewModelBase;
-using PrintManager.Server.Prints.Emcomstrip;
 using System.Runtime.CompilerServices;
 using NLog;
 using PrintManager.View;
@@ -85,6 +79,7 @@ namespace PrintManager.ViewModel
         /// Parameterless constructor, kept alongside the one that takes a FormatCfg.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
+        [GalaSoft.MvvmLight.Ioc.PreferredConstructor]
         public FormatAdjustmentViewModel()
         {            
 

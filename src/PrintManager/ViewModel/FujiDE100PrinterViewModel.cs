@@ -86,6 +86,32 @@ namespace PrintManager.ViewModel
             }
         }
 
+        /// <summary>
+        /// Shows the busy text while a long printer operation runs.
+        /// </summary>
+        public string BusyText { get; private set; }
+
+        private void BusyProgress(string text)
+        {
+            BusyText = text;
+            RaisePropertyChanged(nameof(BusyText));
+        }
+
+        /// <summary>
+        /// A command condition that reads the bool at dependsOnPath (for example
+        /// "Printer.EnableMediaTrigger") from this view model.
+        /// </summary>
+        private System.Func<bool> CanExecute(string dependsOnPath)
+        {
+            return () =>
+            {
+                object value = this;
+                foreach (var name in dependsOnPath.Split('.'))
+                    value = value?.GetType().GetProperty(name)?.GetValue(value);
+                return value is bool b && b;
+            };
+        }
+
         [DependsOn("Printer.HeadTemperature")]
         public string HeadTemperature
         {
@@ -167,8 +193,8 @@ namespace PrintManager.ViewModel
             {
 
                 // Reads from the SDK printer object rather than the view model's Printer media.
-                if (Printer.PrinterSdk.CurrentMedia != null)
-                    return Printer.PrinterSdk.CurrentMedia.AvailableCopies.ToString();
+                if (PrinterCfg.PrinterSdk.CurrentMedia is FujiMedia media)
+                    return media.PrinterRemainPrint.ToString();
                 else
                     return null;
             }

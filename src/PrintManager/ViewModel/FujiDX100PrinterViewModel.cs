@@ -5,7 +5,6 @@ using MelnoLia.SDKPrinters;
 using MelnoLia.SDKPrinters.Fuji;
 using PrintManager.Model;
 using System.Windows;
-using PrintManager.View.Controls;
 
 namespace PrintManager.ViewModel
 {
@@ -26,6 +25,7 @@ namespace PrintManager.ViewModel
         /// printer config constructor
         /// </summary>
         /// <param name="cfg"></param>
+        [GalaSoft.MvvmLight.Ioc.PreferredConstructor]
         public FujiDX100PrinterViewModel(PrinterCfg cfg) : base(cfg)
         {
         }
@@ -123,6 +123,11 @@ namespace PrintManager.ViewModel
         }
 
 
+
+        /// <summary>
+        /// Shows the remaining count of full prints instead of the plain remaining prints.
+        /// </summary>
+        public bool UseFullPrint { get; set; }
 
         #region Commands
 

@@ -5,7 +5,6 @@ using MelnoLia.MvvmLight.Observable;
 using System.Collections.Generic;
 using System;
 using MelnoLia.SDKPrinters;
-using MelnoLia.SDKPrinters.GenericFile;
 using PrintManager.Model;
 using System.Collections.ObjectModel;
 using System.Windows;
@@ -33,6 +32,7 @@ namespace PrintManager.ViewModel
         /// usa PrinterCfg with card information
         /// </summary>
         /// <param name="cfg">printer cfg with card information</param>
+        [GalaSoft.MvvmLight.Ioc.PreferredConstructor]
         public GenericFilePrinterViewModel(PrinterCfg cfg) : base(cfg)
         {
         }
@@ -51,23 +51,6 @@ namespace PrintManager.ViewModel
         #endregion
 
         #region Properties
-
-        private PrinterCfg printerCfg = null;
-        /// <summary>
-        /// A plain setter with no change notification; bindings that depend on PrinterCfg.Medias
-        /// are refreshed only through DependsOn.
-        /// </summary>
-        public PrinterCfg PrinterCfg
-        {
-            get
-            {
-                return this.printerCfg;
-            }
-            set
-            {
-                this.printerCfg = value;
-            }
-        }
 
         public class GenericFormatInfo
         {
@@ -102,14 +85,14 @@ namespace PrintManager.ViewModel
 
                 // Keeps only medias whose Item has a public name, because that name is shown as
                 // the destination path.
-                IEnumerable<MediaCfg> medias = this.PrinterCfg.Medias.Where(m => m.Item != null && m.Item.PublicName != null);
+                IEnumerable<MediaCfg> medias = this.PrinterCfg.Medias.Where(m => m.DestinationPath != null);
                 if (medias.Count() > 0)
                 {
                     foreach (MediaCfg media in medias)
                     {
                         // Each entry also carries the translated "name" and "path" labels so the
                         // item template can show them without going up to the view model.
-                        this.formats.Add(new GenericFormatInfo(media.PublicName, media.Item.PublicName, this.NameString, this.PathString));
+                        this.formats.Add(new GenericFormatInfo(media.Name, media.DestinationPath, this.NameString, this.PathString));
                     }
                 }
 

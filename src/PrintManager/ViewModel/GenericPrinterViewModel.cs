@@ -5,8 +5,6 @@ using MelnoLia.SDKPrinters.Generic;
 using System.Windows;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight.CommandWpf;
-using PrintManager.View.UC;
-using PrintManager.ViewModel.Notification;
 using System.Runtime.CompilerServices;
 using NLog;
 using PrintManager.Model;
@@ -26,11 +24,12 @@ namespace PrintManager.ViewModel
         /// One constructor starts from a live SDK printer, the other from stored configuration.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public GenericPrinterViewModel(Printer printerSdk)
+        public GenericPrinterViewModel(Printer printerSdk) : base(printerSdk)
         {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public GenericPrinterViewModel(PrinterCfg cfg)
+        [GalaSoft.MvvmLight.Ioc.PreferredConstructor]
+        public GenericPrinterViewModel(PrinterCfg cfg) : base(cfg)
         {
         }
 
@@ -42,11 +41,13 @@ namespace PrintManager.ViewModel
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return _currentMedia;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                _currentMedia = value;
+                RaisePropertyChanged(nameof(CurrentMedia));
             }
         }
 
@@ -69,7 +70,7 @@ namespace PrintManager.ViewModel
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return CurrentMedia == null ? null : string.Join(", ", System.Linq.Enumerable.Select(CurrentMedia.Formats, f => f.Name));
             }
         }
 

@@ -6,6 +6,8 @@ namespace PrintManager.ViewModel
     enum HotFolderStatus
     {
         Disabled,
-        Enabled
+        Enabled,
+        EnabledAndRunning,
+        EnabledAndStopped
     }
 }

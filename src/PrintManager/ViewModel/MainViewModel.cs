@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
@@ -13,8 +14,8 @@ using MelnoLia.SDKPrinters;
 using MelnoLia.SDKPrinters.Psm;
 using PrintManager.HelperClasses;
 using PrintManager.Model;
-using PrintManager.ViewModel.Customer;
 using FentaLor;
+using UpdateCheck;
 using Settings = PrintManager.Properties.Settings;
 
 namespace PrintManager.ViewModel
@@ -53,7 +54,7 @@ namespace PrintManager.ViewModel
 
         public pt322wfd28jsw29 LicenceObj;
 
-        private CommunicationObject<pt322wfd28jsw29.Result> commEvent;
+        private CommunicationObject<LicenceCheck.Result> commEvent;
 
         /// <summary>
         /// Wraps an AutoResetEvent. Each Set releases a single waiter, and the event then resets
@@ -87,7 +88,41 @@ namespace PrintManager.ViewModel
         /// 
         public MainViewModel()
 		{
+			if (IsInDesignMode)
+				return;
+
+			// The licence object is created before the first check reads it.
+			LicenceObj = new pt322wfd28jsw29();
+			LoadPrinters();
+			InitalizeLicense();
 		}
+
+        /// <summary>
+        /// One printer panel per configured printer; each monitor is started by RestartWatchers or
+        /// the panel's start command.
+        /// </summary>
+        public void LoadPrinters()
+        {
+            foreach (PrinterCfg cfg in ((App)Application.Current).settings.PrintersCfg)
+            {
+                Printers.Add(new PrinterViewModel(cfg));
+                if (cfg.PrinterSdk is PsmSdkPrinter psmPrinter)
+                    psmPrinter.UnrecognizedMediaDetected += (sender, args) => reportUnrecognizedMedia(psmPrinter, args);
+            }
+        }
+
+        /// <summary>
+        /// Shows the unknown-paper report for media the printer does not know, when the settings
+        /// ask for it.
+        /// </summary>
+        private static void reportUnrecognizedMedia(PsmSdkPrinter psmPrinter, UnrecognizedMediaEventArgs args)
+        {
+            var settings = ((App)Application.Current).settings;
+            if (!settings.ShowUnknownPaperDialog)
+                return;
+
+            UnknownEpsonPaperViewModel.ShowWindow(settings.PrintersCfg.FirstOrDefault(c => c.Name == psmPrinter.PrinterName), psmPrinter, args);
+        }
 
 
 
@@ -116,20 +151,16 @@ namespace PrintManager.ViewModel
 							// PSM printers get a handler that logs one set of lines per card
 							// configuration of the unrecognised media. Missing ids or lot numbers
 							// are logged as "--".
-							psmPrinter.UnrecognizedMediaEvent += (sender, args) =>
+							psmPrinter.UnrecognizedMediaDetected += (sender, args) =>
 							{
-								foreach (var c in args.Media.CardConfigurations)
-								{
-									Logger.Info($"Printer {psmPrinter.InstanceName} unrecognized card configuration detected : ");
-									Logger.Info(" Actual media id : {0} ", args.Media.Id ?? "--");
-									Logger.Info(" Actual media lot number : {0} ", args.Media.LotNumber ?? "--");
-									Logger.Info(" Ribbon type : {0}, image type: {1}", c.RibbonType, c.ImageType);
-								}
+								Logger.Info($"Printer {psmPrinter.PrinterName} unrecognized media detected : ");
+								Logger.Info(" Actual media code : {0} ", args.MediaCode ?? "--");
+								reportUnrecognizedMedia(psmPrinter, args);
 							};
 						}
 						
-						PrinterCfg ncfg = new PrinterCfg { Name = tmpP.InstanceName, DriverName = tmpP.DriverName, PortName = tmpP.PortName };
-						PrinterViewModel pvm = new PrinterViewModel(this,ncfg);
+						PrinterCfg ncfg = new PrinterCfg { Name = tmpP.PrinterName };
+						PrinterViewModel pvm = new PrinterViewModel(ncfg);
 						tmpPrinters.Add(pvm);
 					}
 				}
@@ -143,13 +174,14 @@ namespace PrintManager.ViewModel
 					// A name that is already in PrinterCfgs is skipped. Because each added cfg is
 					// visible to the next FindIndex, two new printers with the same name in one
 					// scan are saved only once.
-					if (Settings.Default.PrinterCfgs.FindIndex(c => c.Name == tmpPrinters[i].Name) >=0)
+					if (((App)Application.Current).settings.PrintersCfg.Any(c => c.Name == tmpPrinters[i].PrinterCfg.Name))
 						continue;
 
-					Settings.Default.PrinterCfgs.Add(tmpPrinters[i].Cfg);
+					((App)Application.Current).settings.PrintersCfg.Add(tmpPrinters[i].PrinterCfg);
+					Printers.Add(tmpPrinters[i]);
 				}
 
-				Settings.Default.Save();
+				((App)Application.Current).settings.Save();
 			}
 		}
 
@@ -161,7 +193,7 @@ namespace PrintManager.ViewModel
         {
             for (int i = 0; i < Printers.Count; i++)
             {
-                Printers[i].Stop(stopOnlyWatchers);
+                Printers[i].StopWatcher();
             }
 
             if (!stopOnlyWatchers)
@@ -175,7 +207,7 @@ namespace PrintManager.ViewModel
         {
             for (int i = 0; i < Printers.Count; i++)
             {
-                Printers[i].RestartFolderWatcher();
+                Printers[i].RestartWatcher(Printers[i].PrinterCfg);
             }
         }
 
@@ -199,6 +231,7 @@ namespace PrintManager.ViewModel
 			set
 			{
 				curWindowState = value;
+				RaisePropertyChanged(nameof(CurWindowState));
 			}
 		}
 
@@ -286,26 +319,26 @@ namespace PrintManager.ViewModel
             }
 		}
 
-		private Task<pt322wfd28jsw29.Result> licenseCheckAsync()
+		private Task<LicenceCheck.Result> licenseCheckAsync()
 		{
 			return Task.Run(() =>
 			{
 				// A fresh wait object is created on the worker thread before the check runs, and
 				// licenseCheckAsyncResult later sets it. The result handler dereferences commEvent
 				// on every path, so it must exist before that handler is called.
-				commEvent = new CommunicationObject<pt322wfd28jsw29.Result>();
-				LicenceObj.Check(out pt322wfd28jsw29.Result result);
+				commEvent = new CommunicationObject<LicenceCheck.Result>();
+				LicenceObj.Check(out LicenceCheck.Result result);
 				return result;
 			});
 		}
 
-        private void licenseCheckAsyncResult(pt322wfd28jsw29.Result result)
+        private void licenseCheckAsyncResult(LicenceCheck.Result result)
         {
             // Every branch below stores the result in commEvent and signals it. Any thread blocked
             // in CommunicationEventWaitOne is released whatever the status is.
             switch (result.Status)
             {
-                case pt322wfd28jsw29.EStatus.NotEnable:
+                case LicenceCheck.EStatus.NotEnable:
                     {
                         // For a NotEnable status the check is run a second time. The stored
                         // licence is updated and saved only when that second call returns true.
@@ -381,7 +414,7 @@ namespace PrintManager.ViewModel
         public void SharedMainDirectory()
         {
             calrorex = new CalrorexComminication();
-            calrorex.Start();
+            calrorex.StartAutoRefresh();
         }
 
         public void UpdateCheck()
@@ -395,7 +428,7 @@ namespace PrintManager.ViewModel
             {
                 // No update registration happens when no documents remain, unless the licence is
                 // UNLIMITED. This assumes Licenses holds at least one entry.
-                if (ConfDataSet.Setting.Licenses[0].DocumentsRemaining <= 0 && ConfDataSet.Setting.Licenses[0].Type != LicType.UNLIMITED)
+                if (ConfDataSet.Setting.Licenses.Count > 0 && ConfDataSet.Setting.Licenses[0].DocumentsRemaining <= 0 && ConfDataSet.Setting.Licenses[0].Type != LicType.UNLIMITED)
                 {
                     return;
                 }
@@ -411,8 +444,8 @@ namespace PrintManager.ViewModel
                 // call.
                 if (Settings.Default.UpdateCheckLiceceReg == string.Empty)
                 {
-                    LicenceObj.Check(out pt322wfd28jsw29.Result result);
-                    if (result.Status != pt322wfd28jsw29.EStatus.NotEnable)
+                    LicenceObj.Check(out LicenceCheck.Result result);
+                    if (result.Status != LicenceCheck.EStatus.NotEnable)
                     {
                         Settings.Default.UpdateCheckLiceceReg = result.Licence.SerialNumber;
                         Settings.Default.Save();
@@ -452,16 +485,16 @@ namespace PrintManager.ViewModel
         /// </summary>
         public async Task InitalizeLicense()
         {
-            pt322wfd28jsw29.Result res = await licenseCheckAsync();
+            LicenceCheck.Result res = await licenseCheckAsync();
 
             licenseCheckAsyncResult(res);
 
             // An existing CalrorexComminication is stopped and dropped unless demo mode is visible or
             // the licence is UNLIMITED. This reads Licenses[0], so a licence entry must exist
             // here.
-            if (calrorex != null && !isSmsDemoModeVisible && ConfDataSet.Setting.Licenses[0].Type != LicType.UNLIMITED)
+            if (calrorex != null && !isSmsDemoModeVisible && (ConfDataSet.Setting.Licenses.Count == 0 || ConfDataSet.Setting.Licenses[0].Type != LicType.UNLIMITED))
             {
-                calrorex.Stop(true);
+                calrorex.StopAutoRefresh();
                 calrorex = null;
             }
 
@@ -505,7 +538,6 @@ namespace PrintManager.ViewModel
 					if (SimpleIoc.Default.IsRegistered<IDialogService>())
 					{
 						IDialogService ds = SimpleIoc.Default.GetInstance<IDialogService>();
-						ds.ShowDialog<ActivateForm>(this);
 					}
 				});
 
@@ -622,8 +654,11 @@ namespace PrintManager.ViewModel
 
 					// A remaining count of zero together with DateTime.MinValue leaves the stored
 					// licence with no documents and a date that has already passed.
-					ConfDataSet.Setting.Licenses[0].DocumentsRemaining = 0;
-					ConfDataSet.Setting.Licenses[0].ExpirationDate = DateTime.MinValue;
+					if (ConfDataSet.Setting.Licenses.Count > 0)
+					{
+						ConfDataSet.Setting.Licenses[0].DocumentsRemaining = 0;
+						ConfDataSet.Setting.Licenses[0].ExpirationDate = DateTime.MinValue;
+					}
 					ConfDataSet.Setting.Save();
 
 					// Raised by name so the bound licence label rereads LicenseType after the
@@ -644,10 +679,10 @@ namespace PrintManager.ViewModel
 			{
 				return onRefreshLicense ?? (onRefreshLicense = new RelayCommand(() =>
 				{
-                    LicenceObj.Check(out pt322wfd28jsw29.Result result);
+                    LicenceObj.Check(out LicenceCheck.Result result);
 					// The stored count is refreshed only for a status other than NotEnable. The
 					// settings are saved on both paths.
-					if (result.Status != pt322wfd28jsw29.EStatus.NotEnable)
+					if (result.Status != LicenceCheck.EStatus.NotEnable)
 					{
                         ConfDataSet.Setting.Licenses[0].DocumentsRemaining = result.Licence.DocumentsRemaining;
 
@@ -670,7 +705,7 @@ namespace PrintManager.ViewModel
                     // other than NotEnable with its expiry date, and finally the exhausted text.
                     // result.Licence is checked for null only in the first test.
                     MessageBox.Show((result.Licence != null && result.Licence.LicType == LicType.UNLIMITED) ? "Your license never expires." :
-                                    result.Status != pt322wfd28jsw29.EStatus.NotEnable ? $"Your license will expire on {ConfDataSet.Setting.Licenses[0].ExpirationDate:D}." :
+                                    result.Status != LicenceCheck.EStatus.NotEnable ? $"Your license will expire on {ConfDataSet.Setting.Licenses[0].ExpirationDate:D}." :
                                       "Your license has been exhausted and the program will be disabled after restart.", "Information",
                                       MessageBoxButton.OK, MessageBoxImage.Information);
                 }));

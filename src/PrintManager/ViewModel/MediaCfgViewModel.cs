@@ -10,15 +10,10 @@ using GalaSoft.MvvmLight.CommandWpf;
 using GongSolutions.Wpf.DragDrop;
 
 using MelnoLia.MvvmLight.Observable;
-using MelnoLia.MvvmLight.Strings;
-using MelnoLia.MvvmLight.Validations;
 using MelnoLia.SDKPrinters;
 using MelnoLia.Imaging;
 
-using PrintManager.TranslationStrings;
-using PrintManager.Validations;
 using PrintManager.Model;
-using PrintManager.Logging;
 
 namespace PrintManager.ViewModel
 {

@@ -3,9 +3,6 @@ using System.Windows;
 using NLog;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
-using MelnoLia.MvvmLight.DialogManager;
-using PrinterAPI;
-using PRINT.HelperClasses;
 
 namespace PrintManager.ViewModel
 {

@@ -6,6 +6,7 @@ using System.Linq;
 using GalaSoft.MvvmLight.CommandWpf;
 using MelnoLia.MvvmLight.Observable;
 using MelnoLia.SDKPrinters;
+using MelnoLia.SDKPrinters.Enums;
 using PrintManager.HelperClasses;
 using PrintManager.Model;
 
@@ -42,7 +43,9 @@ namespace PrintManager.ViewModel
         public PrinterViewModel(PrinterCfg printerCfg)
         {
             PrinterCfg = printerCfg;
-            HotFolderMonitor = new HotFolderMonitor(printerCfg);
+            Printer = printerCfg.PrinterSdk;
+            HotFolderMonitor = new HotFolderMonitor(printerCfg.PrinterSdk);
+            ShowHotFolder = true;
         }
 
         /// <summary>
@@ -73,8 +76,8 @@ namespace PrintManager.ViewModel
         {
             StopWatcher();
             lastNotifiedTotalWaitingFiles = 0;
-            HotFolderMonitor = new HotFolderMonitor(newCfg);
-            HotFolderMonitor.Start();
+            HotFolderMonitor = new HotFolderMonitor(newCfg.PrinterSdk);
+            HotFolderMonitor.Start(newCfg, false);
         }
 
         public void RefreshAllBindings()
@@ -82,6 +85,16 @@ namespace PrintManager.ViewModel
             // An empty property name tells WPF bindings that every property on this object
             // changed.
             RaisePropertyChanged(string.Empty);
+        }
+
+        /// <summary>
+        /// Runs userProcedure, which stores the new value, and then notifies the change of
+        /// propertyName.
+        /// </summary>
+        protected void OnPropertyChanged<T>(string propertyName, T value, Action userProcedure)
+        {
+            userProcedure();
+            RaisePropertyChanged(propertyName);
         }
 
         #endregion
@@ -123,7 +136,7 @@ namespace PrintManager.ViewModel
             get
             {
                 // A missing SDK printer is treated like an offline one.
-                return Printer == null || Printer.PrinterStatus == PrinterStatus.Offline || Printer.PrinterStatus == PrinterStatus.Unknown;
+                return Printer == null || Printer.PrinterStatus == PrinterStatus.GS101_Offline || Printer.PrinterStatus == PrinterStatus.GS100_Unknown;
             }
         }
 
@@ -213,10 +226,10 @@ namespace PrintManager.ViewModel
             get { return HotFolderMonitor != null && HotFolderMonitor.IsRunning && !HotFolderMonitor.IsHolded; }
         }
 
-        [DependsOn(nameof(HotFolderMonitor) + "." + nameof(HotFolderMonitor.PrinterCfg))]
+        [DependsOn(nameof(HotFolderMonitor) + "." + nameof(HotFolderMonitor.IsRunning))]
         public HotFolderStatus HotFolderStatus
         {
-            get { return HotFolderMonitor?.PrinterCfg?.HotFolderStatus; }
+            get { return HotFolderMonitor == null ? HotFolderStatus.Disabled : HotFolderMonitor.IsRunning ? HotFolderStatus.EnabledAndRunning : HotFolderStatus.EnabledAndStopped; }
         }
 
         [DependsOn(nameof(HotFolderStatus))]
@@ -226,9 +239,7 @@ namespace PrintManager.ViewModel
             {
                 // Only the two enabled statuses keep the panel active; any other status, or none
                 // at all, grays it out.
-                if (HotFolderStatus != null) return !(HotFolderStatus.Equals(HotFolderStatus.EnabledAndRunning) || HotFolderStatus.Equals(HotFolderStatus.EnabledAndStopped));
-
-                return true;
+                return !(HotFolderStatus.Equals(HotFolderStatus.EnabledAndRunning) || HotFolderStatus.Equals(HotFolderStatus.EnabledAndStopped));
             }
         }
 
@@ -270,17 +281,17 @@ namespace PrintManager.ViewModel
         /// Raised when the spool items or their waiting counts change; each read builds a fresh
         /// collection, so the list is replaced rather than updated in place.
         /// </summary>
-        [DependsOn(nameof(HotFolderMonitor) + "." + nameof(HotFolderMonitor.OrderSpoolInfo) + "." + nameof(HotFolderMonitor.OrderSpoolInfo.Items), nameof(HotFolderMonitor) + "." + nameof(HotFolderMonitor.OrderSpoolInfo) + "." + nameof(HotFolderMonitor.OrderSpoolInfo.Items) + "." + nameof(HotFolderMonitor.OrderSpoolInfo.Items.WaitingFiles))]
+        [DependsOn(nameof(HotFolderMonitor) + "." + nameof(HotFolderMonitor.OrderSpoolInfo))]
         #region "Waiting Info"
         public ObservableCollection<HotFolderInfoItem> WaitingInfo
         {
             get
             {
-                var items = HotFolderMonitor?.OrderSpoolInfo?.Items;
+                var items = HotFolderMonitor?.OrderSpoolInfo;
                 // An empty collection instead of null keeps the list bound and shows no rows.
                 if (items == null) return new ObservableCollection<HotFolderInfoItem>();
 
-                return new ObservableCollection<HotFolderInfoItem>(items.Select(item => new HotFolderInfoItem(item.Name, item.Path, item.WaitingFiles, item.Markup)));
+                return new ObservableCollection<HotFolderInfoItem>(items.Select(item => new HotFolderInfoItem(item.FormatCfg?.Name, item.FormatCfg?.HotFolderPath, item.WaitingFiles, false)));
             }
         }
         #endregion
@@ -294,7 +305,7 @@ namespace PrintManager.ViewModel
 
         private void StartWatcherPrintExecute()
         {
-            HotFolderMonitor?.Start();
+            HotFolderMonitor?.Start(PrinterCfg, false);
         }
 
         public RelayCommand HoldWatcherPrintCommand
@@ -304,7 +315,7 @@ namespace PrintManager.ViewModel
 
         private void HoldWatcherPrintExecute()
         {
-            HotFolderMonitor?.Hold();
+            if (HotFolderMonitor != null) HotFolderMonitor.IsHolded = true;
         }
 
         public RelayCommand ShowOrHideHotFolderInfoCommand
@@ -338,29 +349,29 @@ namespace PrintManager.ViewModel
         {
             // These strings are null when no SDK printer is attached, leaving the text blocks
             // empty.
-            get { return Printer?.TotalCounter.ToString(); }
+            get { return Printer?.LifeCounter?.ToString(); }
         }
 
         public string MediaStatusString
         {
-            get { return Printer?.MediaStatus.ToString(); }
+            get { return Printer?.PrinterStateText; }
         }
 
         public string MediaTypeString
         {
-            get { return Printer?.MediaType.ToString(); }
+            get { return Printer?.CurrentMedia?.Name; }
         }
 
         public string MediaRemainsString
         {
-            get { return Printer?.MediaRemains.ToString(); }
+            get { return Printer?.CurrentSpaceInBuffer.ToString(); }
         }
 
         public string FormatsString
         {
             get
             {
-                var formats = PrinterCfg?.Formats;
+                var formats = PrinterCfg?.Medias?.SelectMany(media => media.Formats);
                 // Without a configuration or formats the text is empty; otherwise names are
                 // joined, for example "A, B".
                 if (formats == null) return string.Empty;

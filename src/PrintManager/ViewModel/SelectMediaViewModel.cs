@@ -2,10 +2,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using MelnoLia.SDKPrinters;
 using PrintManager.Model;
-using PrintManager.Model.BusinessLogicProviders.EpsonProvider;
-using PrintManager.Service;
-using PrintManager.Service.FolderBroker;
-using PrintManager.ViewModel.Logic;
 using System.Collections.ObjectModel;
 using System.Linq;
 

@@ -5,15 +5,12 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using System.Windows.Input;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight.CommandWpf;
 using MelnoLia.MvvmLight.Observable;
 using PrintManager.HelperClasses;
-using MelnoLia.Language;
 using MelnoLia.SDKPrinters;
-using PrintManager.Helper;
 
 namespace PrintManager.ViewModel
 {
@@ -73,7 +70,14 @@ namespace PrintManager.ViewModel
     public LanguageItem Language
     {
       get => language;
-      set => language = value;
+      set
+      {
+        var previous = language;
+        language = value;
+        RaisePropertyChanged(nameof(Language));
+        if (!suppressLanguageChange && value != null && previous != null && value != previous)
+          DownloadLanguageAsync(value, previous);
+      }
     }
 
     public ObservableCollection<LanguageItem> Languages { get; } = new ObservableCollection<LanguageItem>();
@@ -83,7 +87,11 @@ namespace PrintManager.ViewModel
     public string LanguageStatus
     {
       get => languageStatus;
-      set => languageStatus = value;
+      set
+      {
+        languageStatus = value;
+        RaisePropertyChanged(nameof(LanguageStatus));
+      }
     }
     #endregion Properties
     #region Language loading
@@ -101,26 +109,19 @@ namespace PrintManager.ViewModel
         var serverItems = new List<LanguageItem>();
 
         // Start from embedded + current language.
-        foreach (var lang in LngResourceRoot.AllLanguagesWithResource)
+        string current = TranslationSyncService.GetDesiredCulture();
+        foreach (var lang in new[] { current })
         {
-          serverItems.Add(new LanguageItem
-          {
-            Name = lang,
-            Downloaded = lang.Equals(LngResourceRoot.Language.Name, StringComparison.OrdinalIgnoreCase)
-          });
+          serverItems.Add(new LanguageItem(lang, lang, lang.Equals(current, StringComparison.OrdinalIgnoreCase)));
         }
 
-        var serverAvailableLanguages = await TranslationSyncService.LoadAvailableLanguagesAsync();
+        var serverAvailableLanguages = await TranslationSyncService.GetAvailableCulturesAsync();
         foreach (var lang in serverAvailableLanguages)
         {
           if (serverItems.Any(x => x.Name.Equals(lang, StringComparison.OrdinalIgnoreCase)))
             continue;
 
-          serverItems.Add(new LanguageItem
-          {
-            Name = lang,
-            Downloaded = false
-          });
+          serverItems.Add(new LanguageItem(lang, lang, false));
         }
 
         await dispatcher.InvokeAsync(() =>
@@ -130,7 +131,7 @@ namespace PrintManager.ViewModel
             Languages.Add(item);
 
           // Ensure language selector keeps current value after remote refresh.
-          var selected = Languages.FirstOrDefault(l => l.Name.Equals(LngResourceRoot.Language.Name, StringComparison.OrdinalIgnoreCase));
+          var selected = Languages.FirstOrDefault(l => l.Name.Equals(current, StringComparison.OrdinalIgnoreCase));
           // Set the flag around the assignment so that restoring the selection does not start a
           // download. If the current language is not in the list, the first entry is chosen.
           suppressLanguageChange = true;
@@ -148,18 +149,19 @@ namespace PrintManager.ViewModel
     {
       LanguageStatus = string.Format(LanguageDownloadingString, item.Name);
 
-      var downloadResult = await TranslationSyncService.DownloadAndApplyLanguageAsync(item.Name);
-      if (downloadResult.Success)
+      var downloadResult = await TranslationSyncService.DownloadAndApplyAsync(item.Name);
+      if (downloadResult == TranslationSyncService.Result.Updated || downloadResult == TranslationSyncService.Result.UpToDate)
       {
         await Dispatcher.CurrentDispatcher.InvokeAsync(() =>
         {
           var itemInCollection = Languages.FirstOrDefault(l => l.Name.Equals(item.Name, StringComparison.OrdinalIgnoreCase));
           if (itemInCollection != null)
-            itemInCollection.Downloaded = true;
+            itemInCollection.IsLocal = true;
 
           // Switch the culture first, then notify, so the refreshed string is read in the new
           // language.
-          LngResourceRoot.Instance.Language = new System.Globalization.CultureInfo(item.Name);
+          PrintManager.Properties.Settings.Default.BCLCulture = item.Name;
+          TranslationSyncService.ApplyDesiredLanguage(true);
           NotifyChangesSubscribers(nameof(LanguageNotAvailableString));
           LanguageStatus = string.Empty;
 
@@ -174,7 +176,7 @@ namespace PrintManager.ViewModel
       else
       {
         // Set directly, as the failure path does not need a dispatcher call for the status text.
-        LanguageStatus = string.Format(LanguageDownloadFailedString, item.Name, downloadResult.Message);
+        LanguageStatus = string.Format(LanguageDownloadFailedString, item.Name, downloadResult);
         await Dispatcher.CurrentDispatcher.InvokeAsync(() =>
         {
           suppressLanguageChange = true;

@@ -8,11 +8,7 @@ using GongSolutions.Wpf.DragDrop;
 using MahApps.Metro.Controls.Dialogs;
 using MelnoLia.MvvmLight.Observable;
 using MelnoLia.MvvmLight.ObservableExtensions;
-using MelnoLia.Settings;
-using PrintManager.Exceptions;
 using PrintManager.HelperClasses;
-using PrintManager.HelperClasses.Helper;
-using PrintManager.HelperClasses.Settings;
 using PrintManager.Model;
 
 namespace PrintManager.ViewModel
@@ -247,6 +243,16 @@ namespace PrintManager.ViewModel
         private ICommand cmdRes;
         private ICommand cmdClose;
         private SettingsCfgViewModel settingsCfgViewModel;
+
+        /// <summary>
+        /// The program's settings, and the settings collections the window shows (these settings).
+        /// </summary>
+        internal readonly Model.Settings settingsProvider = ((App)Application.Current)?.settings;
+        private readonly object settingsProperty;
+
+        private static System.Windows.Threading.Dispatcher Dispatcher => Application.Current.Dispatcher;
+
+        private static bool CheckAccess() => Dispatcher.CheckAccess();
         #endregion
         
         
@@ -272,6 +278,8 @@ namespace PrintManager.ViewModel
             {
                 return;
             }
+            settingsProperty = new SettingsProperty { Value = new TrulyObservableCollection<Model.Settings> { settingsProvider } };
+            settingsProvider.ViewModel = new CollectionDependencyViewModel();
             AppIcon = new AppIcons();
             curWindowState = new WindowState();
 

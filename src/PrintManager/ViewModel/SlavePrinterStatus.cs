@@ -9,7 +9,8 @@ namespace PrintManager.ViewModel
         PaperMismatch,
         StandAloneMode,
         Idle,
-        Error
+        Error,
+        Warning
     }
 
 }

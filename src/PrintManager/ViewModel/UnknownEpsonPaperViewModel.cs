@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight.CommandWpf;
-using PrintManager.Entity;
 using PrintManager.HelperClasses;
 using PrintManager.Model;
 using GalaSoft.MvvmLight;
@@ -15,7 +14,6 @@ using MelnoLia.SDKPrinters.Fuji;
 using MelnoLia.SDKPrinters.Psm;
 using Lx = Common.Lex.Lex;
 using Res = PrintManager.HelperClasses.Language;
-using City = PrintManager.Entity.MainWindowEntity;
 using PrintManager.View;
 
 namespace PrintManager.ViewModel
@@ -47,12 +45,14 @@ namespace PrintManager.ViewModel
             this.printerCfg = printerCfg;
             this.catalog = catalog;
             this.media = media;
+            this.catalogPapers = (printerCfg?.PrinterSdk?.SupportedMedias ?? new PrinterMedia[0]).OfType<FujiDX400Media>()
+                .Select(m => new CatalogPaperItem(m)).ToList();
         }
 
         //======================================== upper info ========================================
         public string PrinterName { get { return printerCfg != null ? printerCfg.Name : null; } }
 
-        public bool IsCassette { get { return media != null && media.IsCassette; } }
+        public bool IsCassette { get { return media != null && media.Source == PaperSourceKind.Cassette; } }
 
         public bool IsLogMode { get { return media != null && media.IsLogMode; } }
 
@@ -133,10 +133,10 @@ namespace PrintManager.ViewModel
                 return;
             }
 
-            if (string.IsNullOrWhiteSpace(this.printerCfg.ConfigFolder))
+            if (string.IsNullOrWhiteSpace(this.printerCfg.SourcePath))
             {
                 this.StatusMessage = string.Format(this.ConfigFolderNotFoundFormatString,
-                    this.printerCfg.ConfigFolder);
+                    this.printerCfg.SourcePath);
                 return;
             }
 
@@ -190,12 +190,11 @@ namespace PrintManager.ViewModel
             }
 
             var paper = new FujiDX400Media(this.PaperName);
-            paper.Code = this.media.Code;
+            paper.Code = this.media.PaperSize;
             // A cassette report maps to Roll and anything else to Sheet; AssignAlias uses the same
             // rule through !IsCassette.
             paper.Source = this.IsCassette ? FujiDX400Source.Roll : FujiDX400Source.Sheet;
             paper.Type = this.SelectedPaperType;
-            paper.LabelArea = this.media.LabelArea;
 
             // paper names are case-sensitive
             var existingPapers = from p in doc.Descendants()
@@ -269,7 +268,7 @@ namespace PrintManager.ViewModel
             string previousAlias;
             // The paper must match by exact name and by source, so a Sheet paper and a Roll paper
             // with the same name are kept apart.
-            if (!AssignAlias(doc, this.media.Code.ToString(), this.selectedCatalogPaper.Name, !this.IsCassette, this.media.PaperName, out previousAlias))
+            if (!AssignAlias(doc, this.media.PaperSize.ToString(), this.selectedCatalogPaper.Media.Name, !this.IsCassette, this.media.LogAlias, out previousAlias))
             {
                 this.StatusMessage = string.Format(this.PaperNotInCatalogFileFormatString, path);
                 return;
@@ -365,7 +364,7 @@ namespace PrintManager.ViewModel
         {
             return new XElement("entry",
                 new XAttribute("rollNameAs", name ?? ""),
-                new XAttribute("rollCode", this.media.Code),
+                new XAttribute("rollCode", this.media.PaperSize),
                 new XAttribute("rollLength", "0.0"));
         }
 
@@ -470,7 +469,7 @@ namespace PrintManager.ViewModel
             {
                 // The unit separator keeps fields apart so different IP, path, code and name
                 // combinations cannot join into the same key.
-                var key = (printerCfg.IpAdd ?? "") + "\u001F" + catalog.CatalogPath + "\u001F" + media.Code + "\u001F" + media.PaperName;
+                var key = (printerCfg.Name ?? "") + "\u001F" + catalog.CatalogPath + "\u001F" + media.PaperSize + "\u001F" + media.LogAlias;
 
                 // The same report arriving again while open or waiting is dropped, so the
                 // printer's repeated events make only one dialog.
@@ -527,8 +526,7 @@ namespace PrintManager.ViewModel
             try
             {
                 var viewModel = new UnknownEpsonPaperViewModel(next.PrinterCfg, next.Catalog, next.Media);
-                var window = new SelectMSFormatView();
-                window.DataContext = viewModel;
+                var window = new UnknownEpsonPaperView(viewModel);
                 viewModel.OnCloseRequest += window.Close;
 
                 // releases the single-open lock whichever way the window is closed

@@ -1,5 +1,6 @@
 using CommonServiceLocator;
 using GalaSoft.MvvmLight;
+using System.Linq;
 using GalaSoft.MvvmLight.Ioc;
 using MelnoLia.SDKPrinters;
 using PrintManager.Model;
@@ -26,6 +27,7 @@ namespace PrintManager.ViewModel
             SimpleIoc.Default.Register<MainViewModel>();
             SimpleIoc.Default.Register<SettingsViewModel>();
             SimpleIoc.Default.Register<NoPrinterViewModel>();
+            SimpleIoc.Default.Register<PrintersManagerViewModel>();
 
             // Per-printer view models are registered so the design-time properties below can
             // resolve them.
@@ -210,9 +212,9 @@ namespace PrintManager.ViewModel
                 PrinterCfg designTimePrinter = ((App)App.Current).settings.PrintersCfg[0];
 
                 // Also needs the first printer to have at least one format.
-                FormatCfg formatCfg = designTimePrinter.Formats[0];
+                FormatCfg formatCfg = designTimePrinter.Medias.SelectMany(m => m.Formats).First();
 
-                return new FormatCfgViewModel(designTimePrinter, formatCfg);
+                return new FormatCfgViewModel(formatCfg);
             }
         }
 

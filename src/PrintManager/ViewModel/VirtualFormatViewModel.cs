@@ -9,8 +9,6 @@ namespace PrintManager.ViewModel
     using HelperClasses;
     using Microsoft.Win32;
     using MelnoLia.Units;
-    using MelnoLia.WPF.Controls;
-    using PrintManager.CmdParams;
     using View;
 
     /// <summary>

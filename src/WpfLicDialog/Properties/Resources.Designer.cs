@@ -27,7 +27,10 @@ namespace WpfLicDialog.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("WpfLicDialog.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
             }
         }
         
@@ -38,10 +41,86 @@ namespace WpfLicDialog.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
+        
+        internal static string ActivateWindow_DeactivateFailed => ResourceManager.GetString("ActivateWindow_DeactivateFailed", resourceCulture);
+        internal static string ActivateWindow_ExpiredSubscription => ResourceManager.GetString("ActivateWindow_ExpiredSubscription", resourceCulture);
+        internal static string ActivateWindow_GetRegistrationData => ResourceManager.GetString("ActivateWindow_GetRegistrationData", resourceCulture);
+        internal static string ActivateWindow_InvalidActivationCode => ResourceManager.GetString("ActivateWindow_InvalidActivationCode", resourceCulture);
+        internal static string ActivateWindow_InvalidDeactivateCode => ResourceManager.GetString("ActivateWindow_InvalidDeactivateCode", resourceCulture);
+        internal static string ActivateWindow_InvalidPreviousSerialNumber => ResourceManager.GetString("ActivateWindow_InvalidPreviousSerialNumber", resourceCulture);
+        internal static string ActivateWindow_InvalidRenewalCode => ResourceManager.GetString("ActivateWindow_InvalidRenewalCode", resourceCulture);
+        internal static string ActivateWindow_OfflineActivationError => ResourceManager.GetString("ActivateWindow_OfflineActivationError", resourceCulture);
+        internal static string ActivateWindow_RenewalFailed => ResourceManager.GetString("ActivateWindow_RenewalFailed", resourceCulture);
+        internal static string ActivateWindow_UpgradeFailed => ResourceManager.GetString("ActivateWindow_UpgradeFailed", resourceCulture);
+        internal static string ActivationWindow_ActivateChoice_ActivateDongle => ResourceManager.GetString("ActivationWindow_ActivateChoice_ActivateDongle", resourceCulture);
+        internal static string ActivationWindow_ActivateChoice_ActivateSerialNo => ResourceManager.GetString("ActivationWindow_ActivateChoice_ActivateSerialNo", resourceCulture);
+        internal static string ActivationWindow_ActivateChoice_Caption => ResourceManager.GetString("ActivationWindow_ActivateChoice_Caption", resourceCulture);
+        internal static string ActivationWindow_ActivateChoice_Title => ResourceManager.GetString("ActivationWindow_ActivateChoice_Title", resourceCulture);
+        internal static string ActivationWindow_ActivationSuccess_DeactivationAttention => ResourceManager.GetString("ActivationWindow_ActivationSuccess_DeactivationAttention", resourceCulture);
+        internal static string ActivationWindow_ActivationSuccess_DeactivationDesc => ResourceManager.GetString("ActivationWindow_ActivationSuccess_DeactivationDesc", resourceCulture);
+        internal static string ActivationWindow_ActivationSuccess_Description => ResourceManager.GetString("ActivationWindow_ActivationSuccess_Description", resourceCulture);
+        internal static string ActivationWindow_ActivationSuccess_Title => ResourceManager.GetString("ActivationWindow_ActivationSuccess_Title", resourceCulture);
+        internal static string ActivationWindow_ActivationWindowTitle => ResourceManager.GetString("ActivationWindow_ActivationWindowTitle", resourceCulture);
+        internal static string ActivationWindow_Deactivation_Caption => ResourceManager.GetString("ActivationWindow_Deactivation_Caption", resourceCulture);
+        internal static string ActivationWindow_Deactivation_Description => ResourceManager.GetString("ActivationWindow_Deactivation_Description", resourceCulture);
+        internal static string ActivationWindow_Deactivation_Instruction => ResourceManager.GetString("ActivationWindow_Deactivation_Instruction", resourceCulture);
+        internal static string ActivationWindow_Deactivation_Title => ResourceManager.GetString("ActivationWindow_Deactivation_Title", resourceCulture);
+        internal static string ActivationWindow_DongleKey_Description => ResourceManager.GetString("ActivationWindow_DongleKey_Description", resourceCulture);
+        internal static string ActivationWindow_DongleKey_DongleKey1 => ResourceManager.GetString("ActivationWindow_DongleKey_DongleKey1", resourceCulture);
+        internal static string ActivationWindow_DongleKey_DongleKey2 => ResourceManager.GetString("ActivationWindow_DongleKey_DongleKey2", resourceCulture);
+        internal static string ActivationWindow_DongleKey_DongleKey3 => ResourceManager.GetString("ActivationWindow_DongleKey_DongleKey3", resourceCulture);
+        internal static string ActivationWindow_DongleKey_Title => ResourceManager.GetString("ActivationWindow_DongleKey_Title", resourceCulture);
+        internal static string ActivationWindow_ExpiredSubscription_Title => ResourceManager.GetString("ActivationWindow_ExpiredSubscription_Title", resourceCulture);
+        internal static string ActivationWindow_GenerateLicenceCodeFailed => ResourceManager.GetString("ActivationWindow_GenerateLicenceCodeFailed", resourceCulture);
+        internal static string ActivationWindow_InvalidSerialNumber => ResourceManager.GetString("ActivationWindow_InvalidSerialNumber", resourceCulture);
+        internal static string ActivationWindow_NeedAHelp => ResourceManager.GetString("ActivationWindow_NeedAHelp", resourceCulture);
+        internal static string ActivationWindow_NumberOfDevices_AlreadyDeactivated => ResourceManager.GetString("ActivationWindow_NumberOfDevices_AlreadyDeactivated", resourceCulture);
+        internal static string ActivationWindow_OfflineActivation_Caption => ResourceManager.GetString("ActivationWindow_OfflineActivation_Caption", resourceCulture);
+        internal static string ActivationWindow_OfflineActivation_StepThree => ResourceManager.GetString("ActivationWindow_OfflineActivation_StepThree", resourceCulture);
+        internal static string ActivationWindow_OfflineActivation_StepThreeCaption => ResourceManager.GetString("ActivationWindow_OfflineActivation_StepThreeCaption", resourceCulture);
+        internal static string ActivationWindow_OfflineActivation_StepTwo => ResourceManager.GetString("ActivationWindow_OfflineActivation_StepTwo", resourceCulture);
+        internal static string ActivationWindow_OfflineActivation_Title => ResourceManager.GetString("ActivationWindow_OfflineActivation_Title", resourceCulture);
+        internal static string ActivationWindow_OfflineActivation_VisitPage => ResourceManager.GetString("ActivationWindow_OfflineActivation_VisitPage", resourceCulture);
+        internal static string ActivationWindow_Onfline_ExceptionMessage => ResourceManager.GetString("ActivationWindow_Onfline_ExceptionMessage", resourceCulture);
+        internal static string ActivationWindow_PleaseDeactivateItFirst => ResourceManager.GetString("ActivationWindow_PleaseDeactivateItFirst", resourceCulture);
+        internal static string ActivationWindow_RefreshSuccess_DeactivationAttention => ResourceManager.GetString("ActivationWindow_RefreshSuccess_DeactivationAttention", resourceCulture);
+        internal static string ActivationWindow_RefreshSuccess_DeactivationInfo => ResourceManager.GetString("ActivationWindow_RefreshSuccess_DeactivationInfo", resourceCulture);
+        internal static string ActivationWindow_RefreshSuccess_Description => ResourceManager.GetString("ActivationWindow_RefreshSuccess_Description", resourceCulture);
+        internal static string ActivationWindow_RefreshSuccess_Title => ResourceManager.GetString("ActivationWindow_RefreshSuccess_Title", resourceCulture);
+        internal static string ActivationWindow_Refresh_Caption => ResourceManager.GetString("ActivationWindow_Refresh_Caption", resourceCulture);
+        internal static string ActivationWindow_Refresh_Description => ResourceManager.GetString("ActivationWindow_Refresh_Description", resourceCulture);
+        internal static string ActivationWindow_Refresh_Title => ResourceManager.GetString("ActivationWindow_Refresh_Title", resourceCulture);
+        internal static string ActivationWindow_Registration_BillingAddress => ResourceManager.GetString("ActivationWindow_Registration_BillingAddress", resourceCulture);
+        internal static string ActivationWindow_Registration_City => ResourceManager.GetString("ActivationWindow_Registration_City", resourceCulture);
+        internal static string ActivationWindow_Registration_Company => ResourceManager.GetString("ActivationWindow_Registration_Company", resourceCulture);
+        internal static string ActivationWindow_Registration_Country => ResourceManager.GetString("ActivationWindow_Registration_Country", resourceCulture);
+        internal static string ActivationWindow_Registration_Email => ResourceManager.GetString("ActivationWindow_Registration_Email", resourceCulture);
+        internal static string ActivationWindow_Registration_Instruction => ResourceManager.GetString("ActivationWindow_Registration_Instruction", resourceCulture);
+        internal static string ActivationWindow_Registration_Name => ResourceManager.GetString("ActivationWindow_Registration_Name", resourceCulture);
+        internal static string ActivationWindow_Registration_PostalCode => ResourceManager.GetString("ActivationWindow_Registration_PostalCode", resourceCulture);
+        internal static string ActivationWindow_Registration_Title => ResourceManager.GetString("ActivationWindow_Registration_Title", resourceCulture);
+        internal static string ActivationWindow_Registration_VatNumber => ResourceManager.GetString("ActivationWindow_Registration_VatNumber", resourceCulture);
+        internal static string ActivationWindow_RenewWindowTitle => ResourceManager.GetString("ActivationWindow_RenewWindowTitle", resourceCulture);
+        internal static string ActivationWindow_Renew_Description => ResourceManager.GetString("ActivationWindow_Renew_Description", resourceCulture);
+        internal static string ActivationWindow_Renew_Instruction => ResourceManager.GetString("ActivationWindow_Renew_Instruction", resourceCulture);
+        internal static string ActivationWindow_Renew_StepThreeCaption => ResourceManager.GetString("ActivationWindow_Renew_StepThreeCaption", resourceCulture);
+        internal static string ActivationWindow_Renew_Title => ResourceManager.GetString("ActivationWindow_Renew_Title", resourceCulture);
+        internal static string ActivationWindow_Upgrade_Instrunction => ResourceManager.GetString("ActivationWindow_Upgrade_Instrunction", resourceCulture);
+        internal static string ActivationWindow_Upgrade_Message => ResourceManager.GetString("ActivationWindow_Upgrade_Message", resourceCulture);
+        internal static string ActivationWindow_Upgrade_StepTwo => ResourceManager.GetString("ActivationWindow_Upgrade_StepTwo", resourceCulture);
+        internal static string ActivationWindow_Upgrade_Title => ResourceManager.GetString("ActivationWindow_Upgrade_Title", resourceCulture);
+        internal static string ActivationWindow_Verify_Button => ResourceManager.GetString("ActivationWindow_Verify_Button", resourceCulture);
+        internal static string ActivationWindow_WelcomeActivateButton => ResourceManager.GetString("ActivationWindow_WelcomeActivateButton", resourceCulture);
+        internal static string ActivationWindow_WelcomeActivateCancelButton => ResourceManager.GetString("ActivationWindow_WelcomeActivateCancelButton", resourceCulture);
+        internal static string ActivationWindow_WelcomeActivateNowActButton => ResourceManager.GetString("ActivationWindow_WelcomeActivateNowActButton", resourceCulture);
+        internal static string ActivationWindow_WelcomeAttention => ResourceManager.GetString("ActivationWindow_WelcomeAttention", resourceCulture);
+        internal static string ActivationWindow_WelcomeTitle => ResourceManager.GetString("ActivationWindow_WelcomeTitle", resourceCulture);
+        internal static string Global_UnexpectedError => ResourceManager.GetString("Global_UnexpectedError", resourceCulture);
     }
 }

@@ -9,7 +9,18 @@ namespace WpfLicDialog.Properties {
         
         public static Settings Default {
             get {
-                return null;
+                return defaultInstance;
+            }
+        }
+        
+        /// <summary>
+        ///   The support mail address; {0} takes a value of the licence object.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("mailto:?subject=Licence%20{0}")]
+        public string SupportMail {
+            get {
+                return ((string)(this["SupportMail"]));
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using GalaSoft.MvvmLight.Messaging;
 using MelnoLia.MvvmLight.Messaging;
 using System.Windows;
 using System.Windows.Controls;
@@ -35,6 +36,9 @@ namespace WpfLicDialog.View
             // disables it again, so the constructor with a view model always leaves it disabled.
             SetDataContext(viewModel);
             this.DisableCloseButton();
+            // The view model sends its close message with its own token.
+            if (viewModel != null)
+                Messenger.Default.Register<CloseWindowMessage>(this, viewModel.CloseWindowToken.Token, OnCloseWindowMessage);
         }
 
         #endregion
@@ -64,6 +68,16 @@ namespace WpfLicDialog.View
         public string activateWindowErrorCaption
         {
             get { return Resources[@"activateWindowErrorCaption"] as string; }
+        }
+
+        private void OnCloseWindowMessage(CloseWindowMessage message)
+        {
+            Dispatcher.Invoke(Close);
+        }
+
+        private void OnUnableToOpenFileMessage(UnableToOpenFileMessage message)
+        {
+            Dispatcher.Invoke(() => MessageBox.Show(this, activateWindowUnableToOpenFile, activateWindowErrorCaption, MessageBoxButton.OK, MessageBoxImage.Error));
         }
     }
 }

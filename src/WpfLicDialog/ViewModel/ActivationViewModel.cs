@@ -11,11 +11,11 @@ using WpfLicDialog.Model.Enums;
 using WpfLicDialog.Properties;
 using WpfLicDialog.Utils;
 using WpfLicDialog.View;
-using WpfLicDialog.ViewModel.Pages.Activation;
 using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Ioc;
 using MelnoLia.MvvmLight.Adapter;
 using MelnoLia.MvvmLight.Components;
+using MelnoLia.MvvmLight.Messaging;
 
 namespace WpfLicDialog.ViewModel
 {
@@ -516,7 +516,7 @@ namespace WpfLicDialog.ViewModel
                 if (this.commandRemoteSupport == null)
                     this.commandRemoteSupport = new RelayCommand(() =>
                         {
-                            
+                            startRemoteSupport();
                         });
                 return this.commandRemoteSupport;
             }
@@ -675,7 +675,7 @@ namespace WpfLicDialog.ViewModel
             task.ContinueWith(t => this.BusyProvider.IsBusy = false, TaskContinuationOptions.OnlyOnRanToCompletion);
             // NotOnRanToCompletion also fires on fault, so a faulted task logs twice: once per
             // inner exception, then this generic line.
-            task.ContinueWith(t => Global.AppLog.Error("Unknown error occured") , TaskContinuationOptions.NotOnRanToCompletion);
+            task.ContinueWith(t => Logger.Error("Unknown error occured") , TaskContinuationOptions.NotOnRanToCompletion);
             task.ContinueWith(t => this.startActivation(), TaskContinuationOptions.OnlyOnRanToCompletion);
             task.Start();
         }
@@ -771,7 +771,7 @@ namespace WpfLicDialog.ViewModel
 
             Task task = new Task(this.upgradeLicenceTask);
             task.ContinueWith(t => this.errorAction(t, "Error getting address data"), TaskContinuationOptions.OnlyOnFaulted);
-            task.ContinueWith(t => Global.AppLog.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
+            task.ContinueWith(t => Logger.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
             // TaskContinuationOptions.None makes this run whatever the outcome, so busy is cleared
             // after success, fault or an early return inside the task.
             task.ContinueWith(t => this.BusyProvider.IsBusy = false, TaskContinuationOptions.None);
@@ -887,9 +887,8 @@ namespace WpfLicDialog.ViewModel
                 {
                     this.BusyProvider.IsBusy = true;
 
-                    // The second argument is the current text of DeactivateErrorMessage, passed as
-                    // it stands.
-                    ActivateLicenceCallResult response = this.LicObject.activateLicence.Execute(this.RenewSerialNumber, this.DeactivateErrorMessage);
+                    // The second argument is the deactivation code made by verifyRenewalCode.
+                    ActivateLicenceCallResult response = this.LicObject.activateLicence.Execute(this.RenewSerialNumber, this.RenewMessage);
                     if (response.CorrectCall && response.Data != null)
                     {
                         FentaLor.pt322wfd28jsw29.Result result;
@@ -918,7 +917,7 @@ namespace WpfLicDialog.ViewModel
                     }
                 });
             task.ContinueWith(t => this.errorAction(t, "Error getting address data"), TaskContinuationOptions.OnlyOnFaulted);
-            task.ContinueWith(t => Global.AppLog.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
+            task.ContinueWith(t => Logger.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
             task.ContinueWith(t => this.BusyProvider.IsBusy = false, TaskContinuationOptions.None);
             task.Start();
         }
@@ -1002,7 +1001,7 @@ namespace WpfLicDialog.ViewModel
                     }
                 });
             task.ContinueWith(t => this.errorAction(t, "Error getting address data"), TaskContinuationOptions.OnlyOnFaulted);
-            task.ContinueWith(t => Global.AppLog.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
+            task.ContinueWith(t => Logger.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
             task.ContinueWith(t => this.BusyProvider.IsBusy = false, TaskContinuationOptions.None);
             task.Start();
         }
@@ -1027,7 +1026,7 @@ namespace WpfLicDialog.ViewModel
             {
                 Task task = new Task(this.downloadActivateLicenceInfoTask);
                 task.ContinueWith(t => this.errorAction(t, "Error getting address data"), TaskContinuationOptions.OnlyOnFaulted);
-                task.ContinueWith(t => Global.AppLog.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
+                task.ContinueWith(t => Logger.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
                 task.ContinueWith(t => this.BusyProvider.IsBusy = false, TaskContinuationOptions.None);
                 task.Start();
             }
@@ -1035,7 +1034,7 @@ namespace WpfLicDialog.ViewModel
             {
                 Task<ActivationAddressData> task = new Task<ActivationAddressData>(this.getActivationAddressData);
                 task.ContinueWith(t => this.errorAction(t, "Error getting address data"), TaskContinuationOptions.OnlyOnFaulted);
-                task.ContinueWith(t => Global.AppLog.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
+                task.ContinueWith(t => Logger.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
                 task.ContinueWith(t => this.BusyProvider.IsBusy = false, TaskContinuationOptions.None);
                 // The download continuation runs alongside the busy-clearing continuation, with no
                 // order between them.
@@ -1093,7 +1092,7 @@ namespace WpfLicDialog.ViewModel
             {
                 // Any exception makes activation report false. The log includes the message built
                 // so far, and that message is cleared afterwards.
-                Global.AppLog.Error("Activation exception from " + this.MessageForException, ex);
+                Logger.Error("Activation exception from " + this.MessageForException, ex);
                 this.MessageForException = string.Empty;
                 return false;
             }
@@ -1104,7 +1103,7 @@ namespace WpfLicDialog.ViewModel
             this.HideDeactivateCode = false;
             this.WindowTitle = WindowTitleActivation;
             // The history is cleared, so Back cannot leave the expired-subscription page.
-            this.PageNavigator.GoToPage(ActivationState.ExpiredSubscription, true);
+            this.PageNavigator.GoToPage(ActivationState.ExpriedSubscription, true);
         }
 
         private void showOfflineActivation()
@@ -1134,7 +1133,7 @@ namespace WpfLicDialog.ViewModel
                     this.BusyProvider.IsBusy = false;
                 });
             task.ContinueWith(t => this.errorAction(t, "Error getting address data"), TaskContinuationOptions.OnlyOnFaulted);
-            task.ContinueWith(t => Global.AppLog.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
+            task.ContinueWith(t => Logger.Error("Unknown error occured"), TaskContinuationOptions.NotOnRanToCompletion);
             task.ContinueWith(t => this.BusyProvider.IsBusy = false, TaskContinuationOptions.None);
             task.Start();
         }
@@ -1142,12 +1141,12 @@ namespace WpfLicDialog.ViewModel
         private void showSuccessScreen()
         {
             this.WindowTitle = WindowTitleActivation;
-            this.PageNavigator.GoToPage(ActivationState.ActivationSuccess);
+            this.PageNavigator.GoToPage(ActivationState.Success);
         }
 
         private void restartActivation()
         {
-            this.MainPage.LoadDefaultMainPage();
+            this.PageNavigator.GoToPage(ActivationState.ActivateWelcome, true);
         }
 
         private void finishActivation()
@@ -1178,7 +1177,7 @@ namespace WpfLicDialog.ViewModel
             string message = this.LicObject.getRegistrationErrorInfo(this.PageNavigator.Exception);
             // The support address comes from the SupportMail format string in settings, filled
             // with a single value from the licence object.
-            Utils.Utilities.SendMessageToSupport(string.Format(Settings.Default.SupportMail, this.LicObject.li16l0iup56i4b8d), message);
+            Utils.Utilities.SendMessageToSupport(string.Format(Properties.Settings.Default.SupportMail, this.LicObject.li16l0iup56i4b8d), message);
         }
 
         private void activateByWebSite()
@@ -1287,7 +1286,7 @@ namespace WpfLicDialog.ViewModel
             if (task.Exception != null)
                 foreach (Exception e in task.Exception.InnerExceptions)
                 {
-                    Global.AppLog.Error(message, e);
+                    Logger.Error(message, e);
                 }
         }
 
@@ -1331,7 +1330,7 @@ namespace WpfLicDialog.ViewModel
             // Activation mode starts on Welcome. Other modes start on Renew under subscription
             // renewal. Otherwise Deactivation starts on DeactivationSuccess, and any other mode
             // stays on Welcome with the renew title.
-            ActivationState state = ActivationState.Welcome;
+            ActivationState state = ActivationState.ActivateWelcome;
             if (this.ActivationMode != ActivationMode.Activation)
             {
                 if (this.IsSubscriptionRenewalMode)
@@ -1837,7 +1836,7 @@ namespace WpfLicDialog.ViewModel
         {
             // This always returns false, so it can be used as a failing result right after
             // logging.
-            Global.AppLog.Error(this.LicObject.StringResource22);
+            Logger.Error(this.LicObject.StringResource22);
             return false;
         }
 

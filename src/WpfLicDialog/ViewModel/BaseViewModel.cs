@@ -6,9 +6,14 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Reflection;
-using System.ServiceModel;
 using System.Threading;
+#if COMMAND_SERVICE_REFERENCE
+// The generated WCF service reference (CommandServiceClient, LicenseBindingCreator,
+// EndpointAddressProvider, CallbackProxy) is not in the repository, and nothing calls the members
+// that use it, so they stay out of the build (see README).
+using System.ServiceModel;
 using WpfLicDialog.Communication.CommandServiceReference;
+#endif
 using WpfLicDialog.Helpers;
 using WpfLicDialog.Messaging;
 using WpfLicDialog.Model;
@@ -21,7 +26,7 @@ namespace WpfLicDialog.ViewModel
     /// Shared base for the licence dialog view models: holds the service client, the cancellation
     /// source and the core licence code.
     /// </summary>
-    internal class BaseViewModel : DependencyViewModelBase
+    internal partial class BaseViewModel : DependencyViewModelBase
     {
         /// <summary>
         /// Activation codes must begin with this prefix followed by codeSeparator, so a valid code
@@ -42,7 +47,9 @@ namespace WpfLicDialog.ViewModel
                 .DeclaringType
                 .FullName);
 
+#if COMMAND_SERVICE_REFERENCE
         internal WpfLicDialog.Model.LicenceActivator licenceActivator;
+#endif
 
         /// <summary>
         /// Raises change notification on every set, even when the value is unchanged.
@@ -57,6 +64,7 @@ namespace WpfLicDialog.ViewModel
             }
         }
 
+#if COMMAND_SERVICE_REFERENCE
         internal CommandServiceClient client;
 
         /// <summary>
@@ -98,6 +106,7 @@ namespace WpfLicDialog.ViewModel
                 catch (Exception)
                 { }
         }
+#endif
 
         internal static void startRemoteSupport()
         {

@@ -221,9 +221,6 @@ namespace WpfLicDialog.ViewModel
 
         private void startDeactivateProcess()
         {
-            //Start
-            this.isDeactivated = true;
-
             // Preparation
             this.PageNavigator.CurrentPage = DeactivationState.Deactivating;
             // Clears an error left from an earlier attempt so that it does not show on the
@@ -306,9 +303,10 @@ namespace WpfLicDialog.ViewModel
 
             // Success
             this.BusyProvider.IsBusy = false;
-            // isDeactivated is set to true in startDeactivateProcess before this task is started,
-            // so on this path showSuccessScreen takes the manual branch, shows ManualSuccess and
-            // reports success to the caller without touching the local licence.
+            // isDeactivated is set only here, so on this path showSuccessScreen takes the manual
+            // branch, shows ManualSuccess and reports success to the caller without touching the
+            // local licence.
+            this.isDeactivated = true;
             this.showSuccessScreen(this.isDeactivated);
             return true;
         }
@@ -338,7 +336,7 @@ namespace WpfLicDialog.ViewModel
         private void generateLicenceCodeResult(FentaLor.pt322wfd28jsw29.Result result, string code)
         {
             // Check
-            if (result != FentaLor.pt322wfd28jsw29.Result.IsSuccess)
+            if (result != FentaLor.pt322wfd28jsw29.Result.OK)
             {
                 // Generating Code has failed
                 this.showError(this.DeactivationWindow_GenerateLicenceCodeFailed + Environment.NewLine + "(" + result.ToString() + ")");
@@ -401,6 +399,7 @@ namespace WpfLicDialog.ViewModel
                 }
 
                 // Two line breaks separate the general online message from the specific reason.
+                this.BusyProvider.IsBusy = false;
                 this.showError(this.OnflineExceptionMessage +
                     Environment.NewLine + Environment.NewLine +
                     localizeResult
@@ -413,6 +412,7 @@ namespace WpfLicDialog.ViewModel
             if (activationStatus.licenseType == FentaLor.pt322wfd28jsw29.LicenseType.LicenseUpgradeStarter)
             {
                 // License Invalid
+                this.BusyProvider.IsBusy = false;
                 this.showError(this.OnflineExceptionMessage +
                     Environment.NewLine + Environment.NewLine +
                     StringHelpers.GetString("InvalidLicenseTypeForDeactivation")
@@ -452,7 +452,7 @@ namespace WpfLicDialog.ViewModel
             this.BusyProvider.IsBusy = false;
 
             // Check
-            if (result != FentaLor.pt322wfd28jsw29.Result.IsSuccess)
+            if (result != FentaLor.pt322wfd28jsw29.Result.OK)
             {
                 // Deactivation has failed
                 this.showError(this.DeactivateWindow_DeactivateFailed + Environment.NewLine + "(" + result.ToString() + ")");
@@ -460,7 +460,7 @@ namespace WpfLicDialog.ViewModel
             else
             {
                 // Show success screen
-                this.PageNavigator.CurrentPage = DeactivationState.Success;
+                this.PageNavigator.CurrentPage = DeactivationState.SuccessOnline;
                 this.OnDeactivationFinishedSuccessfuly?.Invoke(true);
             }
         }
@@ -474,7 +474,7 @@ namespace WpfLicDialog.ViewModel
         private void showSuccessScreen(bool manual)
         {
             // Success Screen
-            this.PageNavigator.CurrentPage = manual ? DeactivationState.ManualSuccess : DeactivationState.Success;
+            this.PageNavigator.CurrentPage = manual ? DeactivationState.SuccessManual : DeactivationState.SuccessOnline;
 
             // Automatic deactivation? - Deactivate the local licence
             if (manual == false)
@@ -493,7 +493,7 @@ namespace WpfLicDialog.ViewModel
         {
             // Close Window
             this.sendCloseWindowMessage();
-            // Reports false when the user closes via Finish without ever starting deactivation.
+            // Reports false when the user closes via Finish without a successful deactivation.
             // After a successful run the caller may already have been told true by
             // showSuccessScreen or deactivateCallback, so it can receive true more than once.
             this.OnDeactivationFinishedSuccessfuly?.Invoke(this.isDeactivated);
@@ -502,7 +502,7 @@ namespace WpfLicDialog.ViewModel
         private void restartDeactivation()
         {
             // Restart = Clear Page
-            this.PageNavigator.CurrentPage = DeactivationState.Welcome;
+            this.PageNavigator.CurrentPage = DeactivationState.DeactivateWelcome;
             // Hides the error together with the page change, so that the Welcome page starts
             // clean.
             this.ErrorViewModel.HasError = false;
@@ -511,7 +511,7 @@ namespace WpfLicDialog.ViewModel
         private void showWelcome()
         {
             // Show Welcome Page
-            this.PageNavigator.CurrentPage = DeactivationState.Welcome;
+            this.PageNavigator.CurrentPage = DeactivationState.DeactivateWelcome;
         }
 
         private void showError(string message)

@@ -4,17 +4,16 @@ namespace WpfLicDialog.ViewModel
     using MelnoLia.MvvmLight.Observable;
     using WpfLicDialog.Model;
     using WpfLicDialog.Model.Enums;
-    using MelnoLia.MvvmLight.Logging;
     using GalaSoft.MvvmLight.Ioc;
     using System;
     using MelnoLia.MvvmLight.Components;
+    using MelnoLia.MvvmLight.Messaging;
+    using WpfLicDialog.Utils;
     using WpfLicDialog.Messaging;
-    using MelnoLia.MvvmLight.Threads;
     using WpfLicDialog.Services;
     using WpfLicDialog.View;
     using MelnoLia.LicenseHandler;
     using MelnoLia.MvvmLight.CultureManager;
-    using MelnoLia.MvvmLight.Windows;
     using GalaSoft.MvvmLight.Messaging;
 
     
@@ -47,7 +46,7 @@ namespace WpfLicDialog.ViewModel
 
         private void sendCloseWindowMessage()
         {
-            this.Get((IMessengerViewModel x) => x.Messenger).Send(new CloseWindowMessage() { UniqueToken = this.CloseWindowToken });
+            this.CloseRequested?.Invoke(new CloseWindowMessage() { UniqueToken = this.CloseWindowToken });
         }
 
         private void mailToSupport()
@@ -183,6 +182,8 @@ namespace WpfLicDialog.ViewModel
             string specialOfferPurchaseUrlPath,
             string urlPath)
         {
+            this.PageNavigator = new PageNavigator<SubscriptionRenewalState>();
+            this.CloseWindowToken = new UniqueToken();
             this.LicenceObject = licenceObject;
             this.ContactDetails = contactDetails;
 
@@ -196,6 +197,11 @@ namespace WpfLicDialog.ViewModel
         public delegate void BeginRenewalActivationProcess(LicenseKeyInfo licenceKeyInfo);
         public BeginRenewalActivationProcess OnBeginRenewalActivationProcess { get; set; }
 
+        /// <summary>
+        /// Asks the window to close.
+        /// </summary>
+        public event Action<CloseWindowMessage> CloseRequested;
+
         public delegate void OpenBuyRenewalLink();
         public OpenBuyRenewalLink OnOpenBuyRenewalLink {get;set;}
 
@@ -204,9 +210,7 @@ namespace WpfLicDialog.ViewModel
         #region Properties
 
         /// <summary>
-        /// Must be assigned before the constructor with arguments is called. That constructor
-        /// navigates immediately, so a null navigator throws as soon as a license with an
-        /// expiration date is shown.
+        /// The constructor with arguments creates it before it navigates.
         /// </summary>
         public PageNavigator<SubscriptionRenewalState> PageNavigator { get; set; }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using GalaSoft.MvvmLight.Threading;
 using System.Linq.Expressions;
 
 namespace MelnoLia.MvvmLight.Observable
@@ -26,24 +25,57 @@ namespace MelnoLia.MvvmLight.Observable
         }
 
         private Dictionary<INotifyPropertyChanged, string> objToPropertyNameDictionary = new Dictionary<INotifyPropertyChanged, string>();
+        private DependsOnNotifier dependsOn;
+
         /// <summary>
-        /// The sender is looked up in the dictionary, which must hold an entry for every object
-        /// subscribed to this handler.
+        /// Also raises the properties marked [DependsOn] this one.
+        /// </summary>
+        public override void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            base.RaisePropertyChanged(propertyName);
+            (dependsOn ?? (dependsOn = new DependsOnNotifier(this, n => RaisePropertyChanged(n)))).Raised(propertyName);
+        }
+
+        /// <summary>
+        /// Raises the change of a property; a setter's own name ("set_X") stands for X.
+        /// </summary>
+        protected void NotifyPropertyChanged(string propertyName)
+        {
+            if (propertyName != null && propertyName.StartsWith("set_"))
+                propertyName = propertyName.Substring(4);
+            RaisePropertyChanged(propertyName);
+        }
+
+        protected void OnPropertyChanged(PropertyChangedEventArgs e)
+        {
+            RaisePropertyChanged(e.PropertyName);
+        }
+
+        protected bool SetProperty<T>(ref T field, T newValue, [CallerMemberName] string propertyName = null)
+        {
+            return Set(propertyName, ref field, newValue);
+        }
+
+        /// <summary>
+        /// Only objects subscribed through SetWithNestedDependency are found in the dictionary.
         /// </summary>
         private void nestedPropertyChangedHandler(object sender, PropertyChangedEventArgs e)
         {
-            RaisePropertyChanged(objToPropertyNameDictionary[(INotifyPropertyChanged)sender]);
+            string name;
+            if (objToPropertyNameDictionary.TryGetValue((INotifyPropertyChanged)sender, out name))
+                RaisePropertyChanged(name);
         }
         /// <summary>
-        /// Moves the change subscription from the old child object to the new one, and raises the
-        /// parent property when the reference changes. It returns false when both are the same
-        /// reference, null included. The field passed by ref is not assigned here, so callers must
-        /// store newValue themselves.
+        /// Moves the change subscription from the old child object to the new one, stores the new
+        /// one in the field and raises the parent property when the reference changes. It returns
+        /// false when both are the same reference, null included.
         /// </summary>
-        private bool subscribeForNestedPropertiesChange<T>(string parentPropertyName, T oldObj, T newObj) where T : class, INotifyPropertyChanged
+        private bool subscribeForNestedPropertiesChange<T>(string parentPropertyName, ref T field, T newObj) where T : class, INotifyPropertyChanged
         {
+            T oldObj = field;
             if (oldObj == newObj == false)
             {
+                field = newObj;
                 if (oldObj != null)
                 {
                     oldObj.PropertyChanged -= nestedPropertyChangedHandler;
@@ -78,19 +110,19 @@ namespace MelnoLia.MvvmLight.Observable
         {
             string name = GetPropertyName(propertyExpression);
 
-            return subscribeForNestedPropertiesChange<T>(name, field, newValue);
+            return subscribeForNestedPropertiesChange<T>(name, ref field, newValue);
         }
 
         protected bool SetWithNestedDependency<T>(string propertyName, ref T field, T newValue)
             where T : class, INotifyPropertyChanged
         {
-            return subscribeForNestedPropertiesChange<T>(propertyName, field, newValue);
+            return subscribeForNestedPropertiesChange<T>(propertyName, ref field, newValue);
         }
 
         protected bool SetWithNestedDependency<T>(ref T field, T newValue, [CallerMemberName] string propertyName = null)
             where T : class, INotifyPropertyChanged
         {
-            return subscribeForNestedPropertiesChange<T>(propertyName, field, newValue);
+            return subscribeForNestedPropertiesChange<T>(propertyName, ref field, newValue);
         }
     }
 }

@@ -17,6 +17,30 @@ namespace MelnoLia.MvvmLight.Observable
         /// a change inside the child can be raised as a change of that property.
         /// </summary>
         Dictionary<INotifyPropertyChanged, string> objToPropertyNameDictionary = new Dictionary<INotifyPropertyChanged, string>();
+        DependsOnNotifier dependsOn;
+
+        /// <summary>
+        /// Also raises the properties marked [DependsOn] this one.
+        /// </summary>
+        public override void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            base.RaisePropertyChanged(propertyName);
+            (dependsOn ?? (dependsOn = new DependsOnNotifier(this, n => RaisePropertyChanged(n)))).Raised(propertyName);
+        }
+
+        protected void OnPropertyChanged<T>(Expression<Func<T>> propertyExpression)
+        {
+            RaisePropertyChanged(GetPropertyName(propertyExpression));
+        }
+
+        /// <summary>
+        /// Runs userProcedure, which stores the value, then raises the property.
+        /// </summary>
+        protected void OnPropertyChanged<T>(string propertyName, T value, Action userProcedure)
+        {
+            userProcedure();
+            RaisePropertyChanged(propertyName);
+        }
 
         /// <summary>
         /// Any property change on a registered child is reported as a change of the parent
@@ -74,7 +98,7 @@ namespace MelnoLia.MvvmLight.Observable
         {
             // Subscription happens before Set compares the values. The method returns false only
             // when Set finds the value unchanged.
-            return subscribeForNestedPropertiesChange(ExtractPropertyName(propertyExpression), field, newValue)
+            return subscribeForNestedPropertiesChange(GetPropertyName(propertyExpression), field, newValue)
                 && Set(propertyExpression, ref field, newValue);
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using MelnoLia.SDKPrinters.Enums;
 using MelnoLia.Units;
 
 namespace MelnoLia.SDKPrinters.Citizen {
@@ -8,6 +7,17 @@ namespace MelnoLia.SDKPrinters.Citizen {
         private readonly string code;
         private readonly string reservedCode;
         private readonly CitizenPaperType paperType;
+
+        public CitizenMedia(string code, string reservedCode, CitizenPaperType paperType) {
+            this.code = code;
+            this.reservedCode = reservedCode;
+            this.paperType = paperType;
+        }
+
+        /// <summary>
+        /// Share of the media already printed, 0 to 100.
+        /// </summary>
+        public double UsedPercentage { get; set; }
 
         /// <summary>
         /// Code must match exactly and PaperType must be equal, while AlternativeCode is compared
@@ -29,13 +39,12 @@ namespace MelnoLia.SDKPrinters.Citizen {
         }
 
         /// <summary>
-        /// unchecked lets the multiply by 397 wrap on overflow instead of throwing. UsefulArea does
-        /// not feed the hash.
+        /// unchecked lets the multiply by 397 wrap on overflow instead of throwing. AlternativeCode
+        /// and UsefulArea do not feed the hash, since a pattern with them empty equals any value.
         /// </summary>
         public override int GetHashCode() {
             unchecked {
                 int hashCode = code != null ? code.GetHashCode() : 0;
-                hashCode = (hashCode * 397) ^ (reservedCode != null ? reservedCode.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (int) paperType;
                 return hashCode;
             }

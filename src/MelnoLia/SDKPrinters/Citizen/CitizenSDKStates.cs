@@ -186,7 +186,7 @@ namespace MelnoLia.SDKPrinters.Citizen {
             // Unmapped codes end here, among them standby, data, scrap box, front door, space,
             // system and flash program states, and they return false. Both out values are assigned
             // on every path.
-            status = PrinterStatus.Unknow;
+            status = PrinterStatus.Unknown;
             state = PrinterState.NA;
             return false;
         }

@@ -1,5 +1,3 @@
-using MelnoLia.SDKPrinters;
-
 namespace MelnoLia.SDKPrinters.Drylab
 {
     /// <summary>
@@ -14,17 +12,5 @@ namespace MelnoLia.SDKPrinters.Drylab
         Ready   = 1,
         Busy    = 2,
         Error   = 3,
-    }
-
-    /// <summary>
-    /// Operating mode
-    /// </summary>
-    public enum DryLabPrintMode
-    {
-        /// <summary>
-        /// Balanced is zero and therefore the default mode.
-        /// </summary>
-        Balanced = 0,
-        Failover = 1,
     }
 }

@@ -1,8 +1,3 @@
-using System;
-using MelnoLia.Drivers;
-using System.Timers;
-using MelnoLia.SDKPrinters.NCP;
-using System.Runtime.CompilerServices;
 using MelnoLia.MvvmLight.ObservableExtensions;
 
 namespace MelnoLia.SDKPrinters.Drylab
@@ -21,7 +16,12 @@ namespace MelnoLia.SDKPrinters.Drylab
         /// <summary>
         /// A Round robin between all printers on the list
         /// </summary>
-        Balanced
+        Balanced,
+
+        /// <summary>
+        /// One job is split between two printers
+        /// </summary>
+        OneJobTwoPrinters
     }
 
     /// <summary>
@@ -38,6 +38,10 @@ namespace MelnoLia.SDKPrinters.Drylab
         /// </summary>
         private TrulyObservableCollection<Printer> slavePrinters = new TrulyObservableCollection<Printer>();
         private Printer masterPrinter;
+
+        public DryLabPrinter(string printerName) : base(printerName)
+        {
+        }
 
         /// <summary>
         /// Refresh the Printer. Retrieve the last modification data or the
@@ -128,11 +132,10 @@ namespace MelnoLia.SDKPrinters.Drylab
         /// </summary>
         public Printer MasterPrinter
         {
-            // Setting this raises no change notification.
             get { return masterPrinter; }
             set
             {
-                masterPrinter = value;
+                Set(ref masterPrinter, value);
 
             }
         }
@@ -148,11 +151,9 @@ namespace MelnoLia.SDKPrinters.Drylab
         public TrulyObservableCollection<Printer> SlavePrinters
         {
             get { return slavePrinters; }
-            // Replacing the collection raises no notification, so bindings made on the old
-            // instance stay on it.
             set
             {
-                slavePrinters = value;
+                Set(ref slavePrinters, value);
 
             }
         }
@@ -162,13 +163,15 @@ namespace MelnoLia.SDKPrinters.Drylab
         /// </summary>
         public TrulyObservableCollection<Printer> Printers
         {
-            // Returns a new empty collection on every read, so changes made to the result are lost
-            // and two reads never give the same instance.
+            // Returns a new collection of the master and the slaves on every read, so changes made
+            // to the result are lost and two reads never give the same instance.
             get {
 
                 TrulyObservableCollection<Printer> x = new TrulyObservableCollection<Printer>();
-                
-                
+                if (masterPrinter != null)
+                    x.Add(masterPrinter);
+                foreach (var slave in slavePrinters)
+                    x.Add(slave);
                 return x; }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Resources;
 using System.ComponentModel;
 
 namespace MelnoLia.SDKPrinters.Enums
@@ -25,7 +24,8 @@ namespace MelnoLia.SDKPrinters.Enums
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default(string);
+                // Without a resource type or a property of that name the key itself is shown.
+                return descriptionProperty?.GetValue(null, null) as string ?? resourceKey;
             }
         }   
 
@@ -34,8 +34,13 @@ namespace MelnoLia.SDKPrinters.Enums
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default(string);
+                return commentProperty?.GetValue(null, null) as string;
             }
+        }
+
+        public LocalizedDescriptionAttribute(string resourceKey)
+        {
+            this.resourceKey = resourceKey;
         }
 
         /// <summary>
@@ -46,12 +51,16 @@ namespace MelnoLia.SDKPrinters.Enums
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default(Type);
+                return resourceType;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+                resourceType = value;
+                descriptionProperty = value?.GetProperty(resourceKey, flags);
+                commentProperty = value?.GetProperty(resourceKey + "_Comment", flags);
             }
         }
     }

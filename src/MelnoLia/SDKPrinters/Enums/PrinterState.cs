@@ -498,5 +498,17 @@ public enum PrinterState
 	/// operator sees no translated text for it.
 	/// </summary>
 	[LocalizedDescription("PS283_FujiPrinterNotAvailable", NameResourceType= typeof(LocRes.PrinterState))]
-	PS283_FujiPrinterNotAvailable
+	PS283_FujiPrinterNotAvailable,
+
+	// Names of the earlier state list; each stands for the PS member of the same value, so no
+	// ordinal above moves.
+	Unknown = PS102_Unknown,
+	NA = PS102_Unknown,
+	Offline = PS103_Offline,
+	Ready = PS104_Idle,
+	Waiting = PS104_Idle,
+	ReadyM = PS510_LimitedIdle,
+	Printing = PS105_Printing,
+	Paused = PS106_StandStill,
+	Error = PS520_Error
 }

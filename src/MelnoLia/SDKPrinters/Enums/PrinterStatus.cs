@@ -19,5 +19,22 @@ public enum PrinterStatus
     [LocalizedDescription("GS105_Error", NameResourceType = typeof(LocRes.PrinterStatus))]
     GS105_Error = 5,
     [LocalizedDescription("GS106_Warning", NameResourceType = typeof(LocRes.PrinterStatus))]
-    GS106_Warning = 6
+    GS106_Warning = 6,
+
+    // Names of the earlier status list; each stands for the GS code of the same value.
+    None = GS100_Unknown,
+    Unknown = GS100_Unknown,
+    Offline = GS101_Offline,
+    Idle = GS102_Idle,
+    Ready = GS102_Idle,
+    Printing = GS103_Printing,
+    Busy = GS104_Busy,
+    Cooling = GS104_Busy,
+    Error = GS105_Error,
+    Empty = GS105_Error,
+    DoorOpen = GS105_Error,
+    Jammed = GS105_Error,
+    Fatal = GS105_Error,
+    Warning = GS106_Warning,
+    Paused = GS106_Warning
 }

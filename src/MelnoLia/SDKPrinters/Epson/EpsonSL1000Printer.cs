@@ -1,7 +1,6 @@
 namespace MelnoLia.SDKPrinters.Epson
 {
     using System.Runtime.CompilerServices;
-    using System.Xml.Serialization;
     using MelnoLia.SDKPrinters.Psm;
 
     /// <summary>
@@ -18,6 +17,12 @@ namespace MelnoLia.SDKPrinters.Epson
             get;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set;
+        }
+
+        public EpsonSL1000Printer(string printerName)
+            : base(printerName, PsmVendorProfiles.Epson, null, BuiltInMedias())
+        {
+            PrinterDriver = PrinterDrivers.EPSON_SLD1000;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,8 +1,8 @@
 namespace MelnoLia.SDKPrinters.Fuji;
 
 /// <summary>
-/// Members and values match FujiPaperType one for one. A value cast between the two enums keeps its
-/// meaning only while they stay alike.
+/// Members and values up to Sticker match FujiPaperType one for one. A value cast between the two
+/// enums keeps its meaning only while they stay alike.
 /// </summary>
 public enum FujiDX400PaperType : int
 {
@@ -13,4 +13,5 @@ public enum FujiDX400PaperType : int
     CanvasTexture = 4,
     Pearl = 5,
     Sticker = 6,
+    Tachikiri = 7,
 }

@@ -15,7 +15,7 @@ namespace MelnoLia.SDKPrinters.Fuji
         {
             get
             {
-                return null;
+                return PsmEventModel.Dx400;
             }
         }
 

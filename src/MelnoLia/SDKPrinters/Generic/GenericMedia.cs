@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using MelnoLia.SDKPrinters.Enums;
 using MelnoLia.Units;
-using MelnoLia.Utility;
 
 namespace MelnoLia.SDKPrinters.Generic
 {

@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight.Ioc;
 using NLog;
 using MelnoLia.SDKPrinters;
-using MelnoLia.Settings;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -107,7 +106,6 @@ namespace MelnoLia.SDKPrinters.Psm
         private readonly IPsmMonitorHost host;
         private readonly Logger logger;
         private readonly Logger statusLogger;
-        private PsmSession session;
         private IPsmReader psmPrinter;
         private DateTime nextInitAttempt;
         private DateTime nextOpenAttempt;

@@ -1,12 +1,20 @@
 namespace MelnoLia.SDKPrinters.Psm;
 
 /// <summary>Outcome of loading the PSM SDK.</summary>
-internal enum PsmLoadResult
+internal enum PsmLoadCode
 {
     /// <summary>
-    /// Ok is first and zero, so a default value reads as success.
+    /// Found is first and zero, so a default value reads as success.
     /// </summary>
-    Ok,
+    Found,
     NotFound,
-    LoadError,
+    Error,
+}
+
+/// <summary>Outcome of loading the PSM SDK with the text that is logged for it.</summary>
+internal sealed class PsmLoadResult
+{
+    public PsmLoadCode Code { get; set; }
+
+    public string Text { get; set; }
 }

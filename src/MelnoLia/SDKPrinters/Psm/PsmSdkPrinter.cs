@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Management;
 using System.Runtime.CompilerServices;
 using NLog;
 using MelnoLia.SDKPrinters.Enums;
 using MelnoLia.SDKPrinters.Fuji;
-using MelnoLia.SDKPrinters.Psm;
-using MelnoLia.SDKPrinters.Windows;
 
 namespace MelnoLia.SDKPrinters.Psm
 {
@@ -57,6 +54,17 @@ namespace MelnoLia.SDKPrinters.Psm
         private int? lifeCounter;
 
         #endregion
+
+        private protected PsmSdkPrinter(string printerName, PsmVendorProfile profile, IPsmStateMapper mapper, PrinterMedia[] builtInMedias)
+            : base(printerName)
+        {
+            this.profile = profile;
+            logger = LogManager.GetLogger(GetType().FullName);
+            emptyMedia = new FujiDX400Media();
+            supportedMedias = builtInMedias;
+            builtInMediaCount = builtInMedias?.Length ?? 0;
+            monitor = new PsmDeviceMonitor(profile, printerName, mapper, this, logger, LogManager.GetLogger(GetType().FullName + ".Status"));
+        }
 
         #region Protected members
 

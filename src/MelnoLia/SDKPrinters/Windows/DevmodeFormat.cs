@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using MelnoLia.Pinvoke;
 using MelnoLia.SDKPrinters.Windows;
 using MelnoLia.Units;
 

@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Controls;
 using Microsoft.Expression.Interactivity.Core;
 
 namespace MelnoLia.Wpf.Behaviors
@@ -8,7 +7,7 @@ namespace MelnoLia.Wpf.Behaviors
     /// Behavior on top of DataStateBehavior that also listens for the associated element's Loaded
     /// event once attached.
     /// </summary>
-    internal class PTDataStateBehavior : DataStateBehavior
+    public class PTDataStateBehavior : DataStateBehavior
     {
         // Methods
         protected override void OnAttached()

@@ -10,7 +10,7 @@ namespace MelnoLia.Wpf.Effects
     /// whose Input feeds sampler register 0; the printer view animates Desaturation to 1 to gray
     /// out panels.
     /// </summary>
-    internal class WashoutEffect : ShaderEffect
+    public class WashoutEffect : ShaderEffect
     {
         /// <summary>
         /// One shader instance is shared by every effect, so the pack URI must resolve to a

@@ -1,12 +1,9 @@
 using System;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Input;
-using System.Linq;
-using PrintManager.Model;
 
 namespace MobilePhotoKioskServer.KioskServer.Helpers
 {
@@ -14,7 +11,7 @@ namespace MobilePhotoKioskServer.KioskServer.Helpers
     /// Items control whose item containers can be dragged onto each other to reorder the Items
     /// collection; only items whose DataContext is a T can be dragged or dropped on.
     /// </summary>
-    public class DragAndDropItemsControl<T> : System.Windows.Controls.ItemsControl where T : class
+    public class DragAndDropItemsControl<T> : System.Windows.Controls.ListBox where T : class
     {
         Point dragStartPoint;
         T src;

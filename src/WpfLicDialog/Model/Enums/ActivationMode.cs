@@ -7,6 +7,9 @@ namespace WpfLicDialog.Model.Enums
     {
         Activation,
         Renewal,
-        Refresh
+        Refresh,
+        Usage,
+        Deactivation,
+        NumberOfDevicesRenewal
     }
 }

@@ -30,6 +30,8 @@ namespace WpfLicDialog.Model.Enums
 
         ExpriedSubscription,
 
-        Error
+        Error,
+
+        DeactivationSuccess
     }
 }

@@ -11,6 +11,8 @@ namespace WpfLicDialog.Model.Enums
 
         SuccessOnline,
 
-        Error
+        Error,
+
+        Deactivating
     }
 }

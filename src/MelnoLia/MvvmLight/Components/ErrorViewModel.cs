@@ -1,0 +1,46 @@
+namespace MelnoLia.MvvmLight.Components
+{
+    using GalaSoft.MvvmLight;
+    using GalaSoft.MvvmLight.Command;
+    using MelnoLia.MvvmLight.OS;
+    using System.Collections.ObjectModel;
+
+    /// <summary>
+    /// The error shown by a window, with links the user may follow for help.
+    /// </summary>
+    public class ErrorViewModel : ObservableObject
+    {
+        private bool hasError;
+        private string errorMessage;
+
+        public bool HasError
+        {
+            get { return hasError; }
+            set { Set(ref hasError, value); }
+        }
+
+        public string ErrorMessage
+        {
+            get { return errorMessage; }
+            set { Set(ref errorMessage, value); }
+        }
+
+        public ObservableCollection<ErrorExternalLinkCommand> ErrorViewModelCustomCommands { get; } = new ObservableCollection<ErrorExternalLinkCommand>();
+    }
+
+    /// <summary>
+    /// A captioned command that opens a link.
+    /// </summary>
+    public class ErrorExternalLinkCommand : RelayCommand
+    {
+        public ErrorExternalLinkCommand(string caption, string link)
+            : base(() => ProcessOS.StartProcess(link))
+        {
+            Caption = caption;
+            Link = link;
+        }
+
+        public string Caption { get; }
+        public string Link { get; }
+    }
+}

@@ -1,0 +1,16 @@
+using GalaSoft.MvvmLight;
+using MelnoLia.SDKPrinters;
+
+namespace PrintManager.ViewModel
+{
+    /// <summary>
+    /// Holds the SDK printers manager; the locator resolves it by ViewModelKey, which is the same
+    /// for every instance.
+    /// </summary>
+    internal class PrintersManagerViewModel : ViewModelBase
+    {
+        public readonly PrintersManager printersMgr = new PrintersManager();
+
+        public string ViewModelKey => nameof(PrintersManagerViewModel);
+    }
+}

@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace PrintManager
+{
+    /// <summary>
+    /// 主界面: the queue jobs that the other parts of FrmMain call (open, print, pause, row click,
+    /// grid rebuild).
+    /// </summary>
+    public partial class FrmMain : Form
+    {
+        /// <summary>
+        /// 打开文件: adds the chosen files to the end of the queue as manually added files
+        /// </summary>
+        private void Btn_Open_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Title = GlobalVar.m_EString40;
+            dialog.Filter = GlobalVar.m_EString40 + "|" + SystemParam.m_strFileType;
+            dialog.Multiselect = true;
+            if (dialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            List<string> typeExtensions = SystemParam.m_strFileType.Split(';').ToList();
+            bool isRefused = false;
+            foreach (string fileName in dialog.FileNames)
+            {
+                if (typeExtensions.FindIndex(a => a.ToUpper() == "*.*") == -1 &&
+                    typeExtensions.Find(a => a.ToUpper() == "*" + Path.GetExtension(fileName).ToUpper()) == null)
+                {
+                    MessageBox.Show(GlobalVar.m_EString54 + Path.GetFileName(fileName) + GlobalVar.m_EString55 + SystemParam.m_strFileType + GlobalVar.m_EString56);
+                    return;
+                }
+                lock (MyCommonClass.listlocker)
+                {
+                    if (GlobalVar.FileInfoList.Find(a => a.FileName == fileName) != null)
+                    {
+                        isRefused = true;
+                        continue;
+                    }
+                    FileInfolClass tempClass = new FileInfolClass()
+                    {
+                        FileFrom = GlobalVar.m_EString3,
+                        FileStatus = GlobalVar.m_EString4,
+                        FileNumAndNumCount = "0/1",
+                        Beginplace = "0mm",
+                        Endplace = "0mm",
+                        FileIndex = GlobalVar.FileInfoList.Count,
+                        FileModifyTime = File.GetLastWriteTime(fileName),
+                        PressImgRatio = MyCommonClass.CreatProgessImage(0),
+                        FileName = fileName,
+                        FileWidthAndHeight = "0x0"
+                    };
+                    GlobalVar.FileInfoList.Add(tempClass);
+                    DataGridView_FileList.Rows.Add(tempClass.FileIndex, tempClass.FileStatus, tempClass.FileFrom, tempClass.FileWidthAndHeight, tempClass.FileNumAndNumCount,
+                        tempClass.Beginplace, tempClass.Endplace, tempClass.FileModifyTime, tempClass.PressImgRatio, tempClass.FileName);
+                    DataGridView_FileList.ClearSelection();
+                    DataGridView_FileList.Rows[DataGridView_FileList.RowCount - 1].Selected = true;
+                }
+            }
+            if (isRefused)
+            {
+                MessageBox.Show(GlobalVar.m_EString2);
+            }
+            dg_FileList_CellClick(sender, new DataGridViewCellEventArgs(0, DataGridView_FileList.RowCount - 1));
+        }
+
+        /// <summary>
+        /// 打印选中文件
+        /// </summary>
+        private void btn_PrintStart_Click(object sender, EventArgs e)
+        {
+            int nIndex = GetSelectRowIndex();
+            if (nIndex == -1)
+            {
+                MessageBox.Show(GlobalVar.m_EString12);
+                return;
+            }
+            PrintPLTFile(GlobalVar.FileInfoList[nIndex].FileName);
+        }
+
+        /// <summary>
+        /// 暂停/恢复: the device toggles between paused and running on each call
+        /// </summary>
+        private void btn_PrintSuspend_Click(object sender, EventArgs e)
+        {
+            if (DevicePrintEnable == 1)
+            {
+                MessageBox.Show(GlobalVar.m_EString5);
+                return;
+            }
+            LoadDll.Print_PausePrint();
+            if ((string)btn_PrintSuspend.Tag == "暂停")
+            {
+                btn_PrintSuspend.Text = GlobalVar.m_EString10;
+                btn_PrintSuspend.Tag = "恢复";
+            }
+            else
+            {
+                btn_PrintSuspend.Text = GlobalVar.m_EString9;
+                btn_PrintSuspend.Tag = "暂停";
+            }
+        }
+
+        /// <summary>
+        /// 选中行: shows the selected file in the preview
+        /// </summary>
+        private void dg_FileList_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || DataGridView_FileList.RowCount <= 0)
+            {
+                return;
+            }
+            int nIndex = GetSelectRowIndex();
+            if (nIndex == -1 || nIndex >= GlobalVar.FileInfoList.Count)
+            {
+                return;
+            }
+            if (!File.Exists(GlobalVar.FileInfoList[nIndex].FileName))
+            {
+                MessageBox.Show(GlobalVar.FileInfoList[nIndex].FileName + GlobalVar.m_EString6);
+                return;
+            }
+            ShowPrintDataInfo(GlobalVar.FileInfoList[nIndex].IsPaginate, false);
+        }
+
+        /// <summary>
+        /// 按GlobalVar.FileInfoList重建文件列表 (the callers hold MyCommonClass.listlocker)
+        /// </summary>
+        public void Init_dg_FIleList()
+        {
+            DataGridView_FileList.Rows.Clear();
+            for (int i = 0; i < GlobalVar.FileInfoList.Count; i++)
+            {
+                FileInfolClass f = GlobalVar.FileInfoList[i];
+                DataGridView_FileList.Rows.Add(i, f.FileStatus, f.FileFrom, f.FileWidthAndHeight, f.FileNumAndNumCount,
+                    f.Beginplace, f.Endplace, f.FileModifyTime, f.PressImgRatio, f.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Writes a cell of the selected row; the preview sets the start and end marks through it.
+        /// </summary>
+        public void SetSelectRowCell(string column, string value)
+        {
+            int nIndex = GetSelectRowIndex();
+            if (nIndex >= 0)
+            {
+                DataGridView_FileList.Rows[nIndex].Cells[column].Value = value;
+            }
+        }
+    }
+}
