@@ -304,6 +304,7 @@ namespace PrintManager
                 GlobalVar.m_EString40 = "(打印文件)";
                 GlobalVar.m_EString41 = "请选择文件";
                 GlobalVar.m_EString42 = "合并";
+                GlobalVar.m_EString42_1 = "横向合并";
                 GlobalVar.m_EString43 = "手动目录与自动目录文件夹路径不能相同 ，请重新设置。";
                 GlobalVar.m_EString44 = "应用成功!";
                 GlobalVar.m_EString45 = "文件夹路径不能为空";

@@ -311,7 +311,9 @@ namespace PrintManager
             {
                 m_FrmMachineSet = new FrmMachineSet();
             }
-            m_FrmMachineSet.ShowDialog();
+            // Its OK and Cancel only hide it, so it is shown modeless and kept for the next time.
+            m_FrmMachineSet.Show();
+            m_FrmMachineSet.Activate();
         }
 
 

@@ -29,7 +29,7 @@ namespace PrintManager
             StartPosition = FormStartPosition.CenterParent;
             button_Add.Text = GlobalVar.m_EString41;
             radioButton_Vertical.Text = GlobalVar.m_EString42;
-            radioButton_Horizontal.Text = GlobalVar.m_EString42_1 ?? GlobalVar.m_EString42;
+            radioButton_Horizontal.Text = GlobalVar.m_EString42_1;
             textBox_Dire.Text = SystemParam.m_strMergePrintSaveDire;
             button_Add.Click += button_Add_Click;
             button_OK.Click += button_OK_Click;

@@ -115,6 +115,12 @@ namespace PrintManager
             {
                 return;
             }
+            // A click on the grid may arrive before the row is selected
+            if (sender == DataGridView_FileList && e.RowIndex < DataGridView_FileList.RowCount)
+            {
+                DataGridView_FileList.ClearSelection();
+                DataGridView_FileList.Rows[e.RowIndex].Selected = true;
+            }
             int nIndex = GetSelectRowIndex();
             if (nIndex == -1 || nIndex >= GlobalVar.FileInfoList.Count)
             {

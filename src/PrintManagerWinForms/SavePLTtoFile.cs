@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 
 namespace PrintManager
 {
@@ -13,7 +12,7 @@ namespace PrintManager
     {
         public static void WriteMergePltToTextFile(List<HPGLPoint> points, string path)
         {
-            using (StreamWriter writer = new StreamWriter(path, false, Encoding.Default))
+            using (StreamWriter writer = new StreamWriter(path, false))
             {
                 writer.WriteLine("MergeImage Type:1");
                 foreach (HPGLPoint p in points)

@@ -136,7 +136,7 @@ namespace AccountConfigNameSpace
         private ListBox listBox_User = new ListBox { Location = new Point(15, 15), Size = new Size(160, 160) };
         private TextBox textBox_User = new TextBox { Location = new Point(260, 15), Width = 120 };
         private TextBox textBox_Password = new TextBox { Location = new Point(260, 45), Width = 120, PasswordChar = '*' };
-        private NumericUpDown num_Level = new NumericUpDown { Location = new Point(260, 75), Width = 120, Maximum = 3 };
+        private ComboBox comboBox_Level = new ComboBox { Location = new Point(260, 75), Width = 120, DropDownStyle = ComboBoxStyle.DropDownList };
 
         public Ac_FmUserConfig()
         {
@@ -146,12 +146,14 @@ namespace AccountConfigNameSpace
             StartPosition = FormStartPosition.CenterParent;
             Button add = new Button { Text = "Add", Location = new Point(190, 150) };
             Button delete = new Button { Text = "Delete", Location = new Point(305, 150) };
+            comboBox_Level.Items.AddRange(new object[] { 0, 1, 2, 3 });
+            comboBox_Level.SelectedIndex = 0;
             add.Click += button_Add_Click;
             delete.Click += button_Delete_Click;
             Controls.AddRange(new Control[] { listBox_User,
                 new Label { Text = "User", Location = new Point(190, 18), AutoSize = true }, textBox_User,
                 new Label { Text = "Password", Location = new Point(190, 48), AutoSize = true }, textBox_Password,
-                new Label { Text = "Level", Location = new Point(190, 78), AutoSize = true }, num_Level, add, delete });
+                new Label { Text = "Level", Location = new Point(190, 78), AutoSize = true }, comboBox_Level, add, delete });
             VisibleChanged += (s, e) => { if (Visible) RefreshList(); };
         }
 
@@ -170,7 +172,7 @@ namespace AccountConfigNameSpace
                 return;
             }
             Ac_GobalVar.Accounts.RemoveAll(a => a.Name == textBox_User.Text);
-            Ac_GobalVar.Accounts.Add(new Ac_Account { Name = textBox_User.Text, Password = textBox_Password.Text, Level = (int)num_Level.Value });
+            Ac_GobalVar.Accounts.Add(new Ac_Account { Name = textBox_User.Text, Password = textBox_Password.Text, Level = comboBox_Level.SelectedIndex });
             Ac_GobalVar.SaveAccounts();
             RefreshList();
         }

@@ -67,10 +67,10 @@ namespace MelnoLia.Tests
         [Fact]
         public void ArithmeticKeepsTheUnitOfTheLeftValue()
         {
-            Assert.Equal("15Mm", (UnitValue.Mm(10) + UnitValue.Cm(0.5m)).Text);
-            Assert.Equal("0.5Cm", (UnitValue.Cm(1.5m) - UnitValue.Mm(10)).Text);
-            Assert.Equal("11.5Cm", (UnitValue.Cm(10) + 1.5m).Text);
-            Assert.Equal("6Mm", (2 * (UnitValue.Mm(1) + UnitValue.Mm(2))).Text);
+            Assert.Equal(UnitValue.Mm(15), UnitValue.Mm(10) + UnitValue.Cm(0.5m));
+            Assert.Equal(UnitValue.Cm(0.5m), UnitValue.Cm(1.5m) - UnitValue.Mm(10));
+            Assert.Equal(UnitValue.Cm(11.5m), UnitValue.Cm(10) + 1.5m);
+            Assert.Equal(UnitValue.Mm(6), 2 * (UnitValue.Mm(1) + UnitValue.Mm(2)));
         }
 
         [Fact]

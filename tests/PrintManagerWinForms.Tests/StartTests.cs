@@ -15,7 +15,7 @@ namespace PrintManagerWinForms.Tests
         public void StartInitialisesDeviceAndQueuesHotFolderFiles()
         {
             string dir = Path.Combine(Path.GetTempPath(), "wf-start-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            string oldPath = GlobalVar.m_sFilePath, oldAuto = SystemParam.m_strAutoPrintDire, oldHand = SystemParam.m_strHandPrintDire, oldMerge = SystemParam.m_strMergePrintDire;
+            string oldOut = Environment.GetEnvironmentVariable("PRINTSYSTEM_OUT"), oldPath = GlobalVar.m_sFilePath, oldAuto = SystemParam.m_strAutoPrintDire, oldHand = SystemParam.m_strHandPrintDire, oldMerge = SystemParam.m_strMergePrintDire;
             Directory.CreateDirectory(dir + "out");
             Directory.CreateDirectory(dir + "auto");
             File.WriteAllText(dir + "auto/square.plt", "IN;SP1;PU0,0;PD4000,0,4000,4000,0,4000,0,0;");
@@ -45,6 +45,7 @@ namespace PrintManagerWinForms.Tests
             finally
             {
                 GlobalVar.FileInfoList.Clear();
+                Environment.SetEnvironmentVariable("PRINTSYSTEM_OUT", oldOut);
                 GlobalVar.m_sFilePath = oldPath;
                 SystemParam.m_strAutoPrintDire = oldAuto;
                 SystemParam.m_strHandPrintDire = oldHand;

@@ -12,9 +12,10 @@ namespace MelnoLia.SDKPrinters
     {
 
         /// <summary>
-        /// Each entry gives a display name, brand, model, a factory that builds a new driver
-        /// instance on each call, the connections it serves, the allowed work modes and the default
-        /// mode. The Citizen and DNP entries allow Sdk only.
+        /// Each entry gives a display name, brand, model, a factory that builds a new printer
+        /// instance on each call (null where this build has no printer class for the model), the
+        /// connections it serves, the allowed work modes and the default mode. The Citizen and DNP
+        /// entries allow Sdk only.
         /// </summary>
         public static PrinterDriver CitizenCX2 { get; } = new PrinterDriver("Citizen CX2"
                                             , PrinterBrand.Citizen
@@ -105,7 +106,7 @@ namespace MelnoLia.SDKPrinters
                                             , PrinterWorkMode.Sdk);
 
         /// <summary>
-        /// DNP_RX1 and DNP_DSRX1 share PrinterModel.DNP_RX1 and the same factory, and DNP_RX1 comes
+        /// DNP_RX1 and DNP_DSRX1 share PrinterModel.DNP_RX1, and DNP_RX1 comes
         /// earlier in Drivers. A lookup by model therefore always returns DNP_RX1; DNP_DSRX1 is
         /// reached only by name.
         /// </summary>
@@ -127,7 +128,7 @@ namespace MelnoLia.SDKPrinters
                                             , PrinterWorkMode.Sdk);
 
         /// <summary>
-        /// Uses the same ClsDSRX1 factory as the RX1 entries, under its own model DP_QW410.
+        /// Like the RX1 entries, under its own model DP_QW410.
         /// </summary>
         public static PrinterDriver DNP_DPQW410 { get; } = new PrinterDriver("DNP DP-QW410"
                                             , PrinterBrand.DNP
@@ -261,7 +262,7 @@ namespace MelnoLia.SDKPrinters
                                             , ConnectionTypes.LocalOrNetwork);
 
         /// <summary>
-        /// Built from VirtualVIaFile and served over either connection type.
+        /// Served over either connection type.
         /// </summary>
         public static PrinterDriver VIRTUAL_FILE { get; } = new PrinterDriver("Virtual printer via file (DSRX1, DE100)"
                                             , PrinterBrand.MelnoLia

@@ -7,5 +7,7 @@ public enum AppIcons
 {
     Citizen,
     PT,
-    Fuji
+    Fuji,
+    Brinevia,
+    SwitchFormStyles
 }

@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using NLog;
@@ -47,66 +51,273 @@ namespace PrintManager.HelperClasses
         private readonly Dictionary<string, int> failoverActiveIndex;
 
         /// <summary>
+        /// The running monitors: a dry-lab monitor hands its files to the monitors of its slave
+        /// printers.
+        /// </summary>
+        private static readonly List<HotFolderMonitor> runningMonitors = new List<HotFolderMonitor>();
+
+        /// <summary>Pause between two looks at the hot folders.</summary>
+        internal static int RefreshIntervalMs { get; set; } = 1000;
+
+        /// <summary>
         /// Printer is get-only, so this constructor is the only place it can be set.
         /// </summary>
         public HotFolderMonitor(Printer printer)
         {
+            Printer = printer;
+            alreadyPrinted = new List<string>();
+            erroredFiles = new List<string>();
+            supportedExtensions = new[] { ".jpg", ".jpeg", ".png", ".bmp", ".tif", ".tiff" };
+            endDocumentTimeout = 30000;
+            logger = LogManager.GetLogger(nameof(HotFolderMonitor));
+            DryLabQueueWaiting = new Dictionary<string, List<string>>();
+            DryLabQueueInProgress = new Dictionary<string, List<string>>();
+            failoverActiveIndex = new Dictionary<string, int>();
+            orderSpoolInfo = new TrulyObservableCollection<FlatFormatInfo>();
         }
 
+        /// <summary>
+        /// A monitor for the printer of this configuration; Start() starts it with it.
+        /// </summary>
+        public HotFolderMonitor(PrinterCfg printerCfg) : this(printerCfg?.PrinterSdk)
+        {
+            this.printerCfg = printerCfg;
+        }
+
+        /// <summary>
+        /// A file still being written is locked; it waits for the next round.
+        /// </summary>
         private static bool isFileLocked(string filePath)
         {
-            return true;
+            try
+            {
+                using (File.Open(filePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    return false;
+            }
+            catch (IOException)
+            {
+                return true;
+            }
         }
+
+        private bool IsDryLab => printerCfg?.DryLabPrinters?.Count > 0;
 
         private void watcherLoop(CancellationToken cancellationToken)
         {
+            while (!cancellationToken.IsCancellationRequested)
+            {
+                IsRefreshing = true;
+                try
+                {
+                    foreach (var format in OrderSpoolInfo.ToList())
+                    {
+                        if (cancellationToken.IsCancellationRequested)
+                            break;
+                        var folder = format.FormatCfg.HotFolderPath;
+                        var files = Directory.Exists(folder)
+                            ? Directory.GetFiles(folder)
+                                .Where(f => supportedExtensions.Contains(Path.GetExtension(f).ToLowerInvariant()))
+                                .Where(f => !alreadyPrinted.Contains(f) && !erroredFiles.Contains(f))
+                                .OrderBy(f => f, StringComparer.OrdinalIgnoreCase).ToList()
+                            : new List<string>();
+                        if (IsDryLab)
+                        {
+                            addToQueue(format, files.Where(f => !isFileLocked(f)).ToList());
+                            continue;
+                        }
+                        format.WaitingFiles = files.Count;
+                        // Held printing, a stopped printer or a sheet format without the sheet feeder
+                        // leave the files waiting.
+                        if (files.Count == 0 || IsHolded || IsPrinterStopped(Printer) || IsSheetFormat(format) && !printerCfg.EnableSheetFeeder)
+                            continue;
+                        var ready = files.Where(f => !isFileLocked(f)).ToList();
+                        if (ready.Count > 0)
+                            sendToPrint(format, ready, false);
+                    }
+                    if (!IsDryLab && !IsHolded && !IsPrinterStopped(Printer))
+                        printFromDryLabs(cancellationToken);
+                    CurrentlyWaitingFiles = OrderSpoolInfo.Sum(f => f.WaitingFiles);
+                }
+                catch (Exception ex)
+                {
+                    logger.Error(ex, "Hot folder " + PrinterHotFolder);
+                }
+                IsRefreshing = false;
+                cancellationToken.WaitHandle.WaitOne(RefreshIntervalMs);
+            }
         }
 
+        /// <summary>
+        /// Prints one image as one page of the open document: turned to the page's orientation,
+        /// filled into the page, with the format's overlay frame over it.
+        /// </summary>
         private bool printFile(string file, FormatCfg formatCfg, int cnt)
         {
-            return true;
+            try
+            {
+                using (var image = loadImage(file))
+                {
+                    Graphics g = printDocument.StartPage(formatCfg.PrintingDpi);
+                    if (g == null)
+                        throw new InvalidOperationException("The printer gave no page to draw on");
+                    var page = g.VisibleClipBounds;
+                    if ((image.Width > image.Height) != (page.Width > page.Height))
+                        image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                    g.DrawImage(image, page);
+                    var frame = page.Width > page.Height ? formatCfg.LandscapeFrame : formatCfg.PortraitFrame;
+                    if (frame != null)
+                        g.DrawImage(frame, page);
+                    printDocument.EndPage(new MelnoLia.SDKPrinters.HelperClasses.FileInfo
+                    {
+                        OrderId = printDocument.DocumentName,
+                        OrgFileName = Path.GetFileName(file),
+                        FileNumber = cnt.ToString(),
+                        Date = DateTime.Now.ToString("s"),
+                        FileWidth = image.Width,
+                        FileHeight = image.Height,
+                        Copies = 1
+                    });
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex, "Unable to print " + file);
+                return false;
+            }
         }
 
+        /// <summary>
+        /// Prints the images of an index format on one page, in a grid of nearly square cells.
+        /// </summary>
         private bool printTemplate(string[] files, FormatCfg formatCfg, int cnt)
         {
-            return true;
+            try
+            {
+                Graphics g = printDocument.StartPage(formatCfg.PrintingDpi);
+                if (g == null)
+                    throw new InvalidOperationException("The printer gave no page to draw on");
+                var page = g.VisibleClipBounds;
+                int cols = (int)Math.Ceiling(Math.Sqrt(files.Length));
+                int rows = (int)Math.Ceiling(files.Length / (double)cols);
+                float w = page.Width / cols, h = page.Height / rows;
+                for (int i = 0; i < files.Length; i++)
+                {
+                    using (var image = loadImage(files[i]))
+                    {
+                        float scale = Math.Min(w / image.Width, h / image.Height);
+                        g.DrawImage(image, page.X + i % cols * w, page.Y + i / cols * h, image.Width * scale, image.Height * scale);
+                    }
+                }
+                printDocument.EndPage(new MelnoLia.SDKPrinters.HelperClasses.FileInfo { OrderId = printDocument.DocumentName, FileNumber = cnt.ToString(), Date = DateTime.Now.ToString("s"), Copies = 1 });
+                return true;
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex, "Unable to print the index of " + string.Join(", ", files));
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads the image into memory, so the file is not kept locked and can be deleted.
+        /// </summary>
+        private static Bitmap loadImage(string file)
+        {
+            using (var ms = new MemoryStream(File.ReadAllBytes(file)))
+            using (var img = Image.FromStream(ms))
+                return new Bitmap(img);
         }
 
         private string buildOrderIdForHotFolder(FlatFormatInfo format)
         {
-            return null;
+            return $"{printerCfg.PrinterDirectoryName}_{format.FormatCfg.Name}_{DateTime.Now:yyyyMMddHHmmssfff}";
         }
 
+        /// <summary>
+        /// The files of one order: those still present, in name order.
+        /// </summary>
         private List<string> getToPrint(FlatFormatInfo format, List<string> files, string printerName, string orderId)
         {
-            return null;
+            var toPrint = files.Where(File.Exists).ToList();
+            logger.Info($"Order {orderId}: {toPrint.Count} file(s) of format {format.FormatCfg.Name} to {printerName}");
+            return toPrint;
         }
 
         private static bool IsPrinterStopped(Printer p)
         {
-            return true;
+            return p != null && (p.PrinterStatus == PrinterStatus.Offline || p.PrinterStatus == PrinterStatus.Error);
         }
 
+        private static HotFolderMonitor findRunningMonitor(string printerName)
+        {
+            lock (runningMonitors)
+                return runningMonitors.FirstOrDefault(m => m.printerCfg?.Name == printerName);
+        }
+
+        /// <summary>
+        /// Balanced: every slave printer takes work. Failover: only the first slave in the list
+        /// whose monitor runs unheld and whose printer is not stopped.
+        /// </summary>
         private bool IsCallerUpForFailover(DryLabPrinter dryLabPrinter, PrinterCfg callPrinter, FlatFormatInfo callFormat)
         {
-            return true;
+            var mode = dryLabPrinter?.PrintMode ?? printerCfg.PrintMode;
+            if (mode != DryLabPrintMode.Failover)
+                return true;
+            var slaves = printerCfg.DryLabPrinters.ToList();
+            for (int i = 0; i < slaves.Count; i++)
+            {
+                var monitor = findRunningMonitor(slaves[i].PrinterName);
+                if (monitor == null || monitor.IsHolded || IsPrinterStopped(monitor.Printer))
+                    continue;
+                failoverActiveIndex[callFormat.FormatCfg.Name] = i;
+                return slaves[i].PrinterName == callPrinter.Name;
+            }
+            return false;
         }
 
+        /// <summary>
+        /// Queues the dry-lab printer's new files, the ones neither waiting nor handed out yet.
+        /// </summary>
         private void addToQueue(FlatFormatInfo format, List<string> fileList)
         {
+            lock (DryLabQueueWaiting)
+            {
+                var key = format.FormatCfg.Name;
+                if (!DryLabQueueWaiting.TryGetValue(key, out var waiting))
+                    DryLabQueueWaiting[key] = waiting = new List<string>();
+                foreach (var file in fileList)
+                    if (!waiting.Contains(file) && !DryLabQueueInProgress.Values.Any(l => l.Contains(file)))
+                        waiting.Add(file);
+                format.WaitingFiles = waiting.Count;
+            }
         }
 
         /// <summary>
         /// Public so another monitor can hand a file back to the waiting queue of this one during
-        /// failover.
+        /// failover. A file that was printed is gone from the hot folder and leaves the queues.
         /// </summary>
         public void SendBackToWaitingIfNotPrinted(PrinterCfg callPrinter, FlatFormatInfo callFormat, string file)
         {
+            lock (DryLabQueueWaiting)
+            {
+                if (DryLabQueueInProgress.TryGetValue(callPrinter.Name, out var inProgress))
+                    inProgress.Remove(file);
+                if (!File.Exists(file))
+                {
+                    alreadyPrinted.Add(file);
+                    return;
+                }
+                var key = callFormat.FormatCfg.Name;
+                if (!DryLabQueueWaiting.TryGetValue(key, out var waiting))
+                    DryLabQueueWaiting[key] = waiting = new List<string>();
+                waiting.Insert(0, file);
+            }
         }
 
         /// <summary>
         /// Public so another monitor can ask this one for work; the chosen format and file come
-        /// back through the out parameters.
+        /// back through the out parameters. The file is handed out once, to the asking printer.
         /// </summary>
         public bool IsSthToPrint(PrinterCfg callPrinter, FlatFormatInfo callFormat, out FormatCfg destFormatCfg, out string file)
         {
@@ -114,65 +325,227 @@ namespace PrintManager.HelperClasses
             // before returning.
             destFormatCfg = null;
             file = null;
-            return true;
+            lock (DryLabQueueWaiting)
+            {
+                var key = callFormat.FormatCfg.Name;
+                if (IsHolded || !DryLabQueueWaiting.TryGetValue(key, out var waiting) || waiting.Count == 0
+                    || !IsCallerUpForFailover(Printer as DryLabPrinter, callPrinter, callFormat))
+                    return false;
+                file = waiting[0];
+                waiting.RemoveAt(0);
+                if (!DryLabQueueInProgress.TryGetValue(callPrinter.Name, out var inProgress))
+                    DryLabQueueInProgress[callPrinter.Name] = inProgress = new List<string>();
+                inProgress.Add(file);
+                destFormatCfg = OrderSpoolInfo.FirstOrDefault(f => f.FormatCfg.Name == key)?.FormatCfg;
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// As a slave printer: prints what the running dry-lab monitors that list this printer
+        /// hand out for its formats.
+        /// </summary>
+        private void printFromDryLabs(CancellationToken cancellationToken)
+        {
+            List<HotFolderMonitor> dryLabs;
+            lock (runningMonitors)
+                dryLabs = runningMonitors.Where(m => m != this && m.IsDryLab && m.printerCfg.DryLabPrinters.Any(k => k.PrinterName == printerCfg.Name)).ToList();
+            foreach (var dryLab in dryLabs)
+                foreach (var format in OrderSpoolInfo.ToList())
+                    while (!cancellationToken.IsCancellationRequested && !IsHolded
+                        && dryLab.IsSthToPrint(printerCfg, format, out FormatCfg destFormatCfg, out string file))
+                    {
+                        sendToPrint(format, new List<string> { file }, true);
+                        dryLab.SendBackToWaitingIfNotPrinted(printerCfg, format, file);
+                    }
         }
 
         private bool IsSheetFormat(FlatFormatInfo format)
         {
-            return true;
-        }
-
-        private void sendToPrint(FlatFormatInfo format, List<string> fileList, bool isFromDryLab)
-        {
+            var media = format.FormatCfg.ParentMedia;
+            return media?.BaseTypeName != null && media.IsSheet;
         }
 
         /// <summary>
-        /// holdPrinting is passed in at start, so a monitor can begin in the held state.
+        /// Prints the files as one order (one document): a printed file is deleted from the hot
+        /// folder, a file that fails goes to the errored list and stays.
+        /// </summary>
+        private void sendToPrint(FlatFormatInfo format, List<string> fileList, bool isFromDryLab)
+        {
+            var formatCfg = format.FormatCfg;
+            string orderId = buildOrderIdForHotFolder(format);
+            var toPrint = getToPrint(format, fileList, printerCfg.Name, orderId);
+            if (toPrint.Count == 0)
+                return;
+            format.IsCurrentlyActive = true;
+            try
+            {
+                printDocument = PrintHelper.CreatePrintDocument(printerCfg, formatCfg, orderId);
+                printDocument.IsFromDryLab = isFromDryLab;
+                bool isIndex = formatCfg.Type == FormatType.Index || formatCfg.Type == FormatType.VirtualIndex;
+                int perPage = isIndex ? Math.Max(1, formatCfg.IndexThumbnailCount) : 1;
+                int cnt = 0;
+                for (int i = 0; i < toPrint.Count && !IsHolded; i += perPage)
+                {
+                    var pageFiles = toPrint.Skip(i).Take(perPage).ToArray();
+                    bool printed = isIndex ? printTemplate(pageFiles, formatCfg, ++cnt) : printFile(pageFiles[0], formatCfg, ++cnt);
+                    foreach (var file in pageFiles)
+                    {
+                        if (printed)
+                        {
+                            alreadyPrinted.Add(file);
+                            deleteFile(file);
+                            formatCfg.FormatStatisticsCfg.TodayPrint++;
+                            formatCfg.FormatStatisticsCfg.TotalPrint++;
+                        }
+                        else
+                            erroredFiles.Add(file);
+                        if (!isFromDryLab)
+                            format.WaitingFiles = Math.Max(0, format.WaitingFiles - 1);
+                    }
+                }
+                formatCfg.FormatStatisticsCfg.TodayFormat++;
+                formatCfg.FormatStatisticsCfg.TotalFormat++;
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex, "Order " + orderId + " failed");
+                erroredFiles.AddRange(toPrint.Where(f => !alreadyPrinted.Contains(f) && !erroredFiles.Contains(f)));
+            }
+            finally
+            {
+                endDocument();
+                format.IsCurrentlyActive = false;
+            }
+        }
+
+        private void deleteFile(string file)
+        {
+            try
+            {
+                File.Delete(file);
+            }
+            catch (Exception ex)
+            {
+                logger.Warn(ex, "Printed file stays in the hot folder: " + file);
+            }
+        }
+
+        /// <summary>
+        /// Ends the open document; one that does not end within endDocumentTimeout is left to the
+        /// printer.
+        /// </summary>
+        private void endDocument()
+        {
+            var doc = printDocument;
+            printDocument = null;
+            if (doc == null)
+                return;
+            var ending = Task.Run(() => { doc.EndDocument(); doc.Dispose(); });
+            if (!ending.Wait(endDocumentTimeout))
+                logger.Warn("The document " + doc.DocumentName + " did not end in time");
+        }
+
+        /// <summary>
+        /// Starts watching the printer's formats; holdPrinting is passed in at start, so a monitor
+        /// can begin in the held state.
         /// </summary>
         public void Start(PrinterCfg printerCfg, bool holdPrinting)
         {
+            Stop();
+            PrinterCfg = printerCfg;
+            PrinterHotFolder = Path.Combine(printerCfg.Parent.HotFolderBasePath, printerCfg.PrinterDirectoryName);
+            OrderSpoolInfo = new TrulyObservableCollection<FlatFormatInfo>(printerCfg.Formats.Select(f => new FlatFormatInfo { FormatCfg = f }));
+            foreach (var format in OrderSpoolInfo)
+                Directory.CreateDirectory(format.FormatCfg.HotFolderPath);
+            IsHolded = holdPrinting;
+            cancellationTokenSource = new CancellationTokenSource();
+            var token = cancellationTokenSource.Token;
+            lock (runningMonitors)
+                runningMonitors.Add(this);
+            IsRunning = true;
+            watchTask = Task.Factory.StartNew(() => watcherLoop(token), token, TaskCreationOptions.LongRunning, TaskScheduler.Default);
+        }
+
+        /// <summary>
+        /// Starts the monitor with its printer configuration, or lets a held one print again.
+        /// </summary>
+        public void Start()
+        {
+            if (IsRunning)
+                IsHolded = false;
+            else
+                Start(printerCfg, false);
+        }
+
+        /// <summary>
+        /// Holds printing; the hot folders are still watched and counted.
+        /// </summary>
+        public void Hold()
+        {
+            IsHolded = true;
         }
 
         public void Stop()
         {
+            if (!IsRunning)
+                return;
+            cancellationTokenSource.Cancel();
+            try
+            {
+                watchTask?.Wait(endDocumentTimeout);
+            }
+            catch (AggregateException ex)
+            {
+                logger.Error(ex, "Hot folder watch ended with an error");
+            }
+            lock (runningMonitors)
+                runningMonitors.Remove(this);
+            IsRunning = false;
         }
 
         public bool IsRefreshing
         {
-            get { return true; }
-            set { }
+            get { return isRefreshing; }
+            set { isRefreshing = value; RaisePropertyChanged(nameof(IsRefreshing)); }
         }
 
         public bool IsHolded
         {
-            get { return true; }
-            set { }
+            get { return isHolded; }
+            set { isHolded = value; RaisePropertyChanged(nameof(IsHolded)); }
         }
 
         public bool IsRunning
         {
-            get { return true; }
-            set { }
+            get { return isRun; }
+            set { isRun = value; RaisePropertyChanged(nameof(IsRunning)); }
         }
 
         public PrinterCfg PrinterCfg
         {
-            get { return null; }
+            get { return printerCfg; }
             // The setter is private, so only this class can replace the printer configuration.
-            private set { }
+            private set { printerCfg = value; RaisePropertyChanged(nameof(PrinterCfg)); }
         }
 
         public string PrinterHotFolder
         {
-            get { return null; }
-            set { }
+            get { return printerHotFolder; }
+            set { printerHotFolder = value; RaisePropertyChanged(nameof(PrinterHotFolder)); }
         }
 
         public int CurrentlyWaitingFiles
         {
-            get { return 0; }
+            get { return currentlyWaitingFiles; }
             // The setter is private; outside code can read the waiting count but not change it.
-            private set { }
+            private set
+            {
+                if (currentlyWaitingFiles == value)
+                    return;
+                currentlyWaitingFiles = value;
+                RaisePropertyChanged(nameof(CurrentlyWaitingFiles));
+            }
         }
 
         /// <summary>
@@ -183,8 +556,8 @@ namespace PrintManager.HelperClasses
 
         public TrulyObservableCollection<FlatFormatInfo> OrderSpoolInfo
         {
-            get { return null; }
-            set { }
+            get { return orderSpoolInfo; }
+            set { orderSpoolInfo = value; RaisePropertyChanged(nameof(OrderSpoolInfo)); }
         }
     }
 }

@@ -1,4 +1,5 @@
 using MelnoLia.SDKPrinters;
+using MelnoLia.SDKPrinters.Windows;
 using PrintManager.Model;
 
 namespace PrintManager.HelperClasses
@@ -8,12 +9,18 @@ namespace PrintManager.HelperClasses
     {
         public static PrintDocument CreatePrintDocument(FormatCfg formatCfg,string orderId)
         {
-            return null;
+            return CreatePrintDocument(formatCfg.ParentMedia.ParentPrinter, formatCfg, orderId);
         }
 
+        /// <summary>
+        /// A spooler document named by the order for the printer's device: its physical name, else
+        /// the SDK printer's name, else the configured name.
+        /// </summary>
         public static PrintDocument CreatePrintDocument(PrinterCfg printerCfg, FormatCfg formatCfg, string orderId)
         {
-            return null;
+            string printerName = !string.IsNullOrEmpty(printerCfg.PhysicalName) ? printerCfg.PhysicalName
+                : printerCfg.PrinterSdk?.PrinterName ?? printerCfg.Name;
+            return new WinspoolPrintDocument(printerName, orderId) { Copies = 1 };
         }
     }
 }

@@ -17,5 +17,7 @@ namespace PrintManager.Properties {
         public string PrintManagerMainWindowUI_LabelStatusMultiplePrintingModeDescription => "Printing mode";
         public string PrintManagerMainWindowUI_LabelStatusMultiplePrintingModeFailoverText => "Failover";
         public string PrintManagerMainWindowUI_LabelStatusMultiplePrintingModeBalancedText => "Balanced";
+        public string MainForm_NoPrinterFoundCaption => "No printer found";
+        public string MainForm_NoPrinterFound => "No printer is installed. Install a printer and scan for printers again.";
     }
 }

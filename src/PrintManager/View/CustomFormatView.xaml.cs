@@ -22,7 +22,7 @@ namespace PrintManager.View
         public VirtualFormatView()
         {
             InitializeComponent();
-            DataContext = ViewModel = new VirtualFormatViewModel(new UnitSize(UnitSize.UnitMilimeters, UnitKind.Millimeters), "Test", "", AppData.MsMode);
+            DataContext = ViewModel = new VirtualFormatViewModel(UnitSize.ZeroMM(), "Test", "", AppData.MsMode);
             ViewModel.OnCloseRequest += CloseRequest;
             Closing += CustomFormatView_OnClosing;
         }
@@ -33,7 +33,7 @@ namespace PrintManager.View
             InitializeComponent();
             // destPath is passed as both the format name and the destination folder. The header
             // row is hidden in this variant.
-            DataContext = ViewModel = new VirtualFormatViewModel(new UnitSize(UnitSize.UnitMilimeters, UnitKind.Millimeters), destPath, destPath, msMode );
+            DataContext = ViewModel = new VirtualFormatViewModel(UnitSize.ZeroMM(), destPath, destPath, msMode );
             ViewModel.OnCloseRequest += CloseRequest;
             Closing += CustomFormatView_OnClosing;
             HeaderGrid.Visibility = Visibility.Collapsed;
@@ -42,7 +42,7 @@ namespace PrintManager.View
         public VirtualFormatView(bool msMode)
         {
           InitializeComponent();
-          DataContext = ViewModel = new VirtualFormatViewModel(new UnitSize(UnitSize.UnitMilimeters, UnitKind.Millimeters), "Test", "", msMode);
+          DataContext = ViewModel = new VirtualFormatViewModel(UnitSize.ZeroMM(), "Test", "", msMode);
           ViewModel.OnCloseRequest += CloseRequest;
           Closing += CustomFormatView_OnClosing;
         }

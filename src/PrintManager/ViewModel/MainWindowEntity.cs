@@ -10,3 +10,14 @@ namespace PrintManager.Entity
         public static AppIcons AppIcon { get; set; }
     }
 }
+
+namespace PrintManager.ViewModel
+{
+    /// <summary>
+    /// Program-wide state of the format dialogs: whether they work for the MS formats.
+    /// </summary>
+    internal static class AppData
+    {
+        public static bool MsMode { get; set; }
+    }
+}

@@ -25,7 +25,7 @@ namespace PrintManager.ViewModel
         {
             get
             {
-                return AppInterface.Instance.Properties.MainForm_NoPrinterFoundCaption;
+                return Properties.Translations.Default.MainForm_NoPrinterFoundCaption;
             }
         }
 
@@ -33,7 +33,7 @@ namespace PrintManager.ViewModel
         {
             get
             {
-                return AppInterface.Instance.Properties.MainForm_NoPrinterFound;
+                return Properties.Translations.Default.MainForm_NoPrinterFound;
             }
         }
 
@@ -59,9 +59,15 @@ namespace PrintManager.ViewModel
         {
             get
             {
-                return PrinterCfg.GeneralPrinterDesciption;
+                return PrinterCfg?.DisplayName;
             }
         }
+
+        public bool IsPocAvailable { get; set; }
+
+        public string TileText { get; set; }
+
+        public bool ZeroDetected { get; set; }
 
         public NoPrinterViewModel(): base()
         {

@@ -73,6 +73,20 @@ namespace PrintManager.ViewModel
             set { Set("PreviewBitmap", ref previewBitmap, value); }
         }
 
+        /// <summary>
+        /// True while the mask is being calculated.
+        /// </summary>
+        public bool IsBusy
+        {
+            get { return ShowPngProgress; }
+            set { ShowPngProgress = value; }
+        }
+
+        /// <summary>
+        /// Closes the preview window; set by the window that shows this view model.
+        /// </summary>
+        public Action CloseAction { get; set; }
+
         #endregion
 
         #region Methods
@@ -81,6 +95,20 @@ namespace PrintManager.ViewModel
         /// async void, so exceptions must be caught inside; one escaping the try block would not
         /// reach the caller.
         /// </summary>
+        private void Progress(object sender, System.ComponentModel.ProgressChangedEventArgs args)
+        {
+            IsBusy = args.ProgressPercentage < 100;
+        }
+
+        /// <summary>
+        /// Stops waiting for the mask: the preview is dropped and the mask is detached.
+        /// </summary>
+        private void CancelCalculations()
+        {
+            IsBusy = false;
+            PngMask = null;
+        }
+
         public async void Start()
         {
             WaitCursor waitCursor = null;

@@ -87,16 +87,6 @@ namespace PrintManager.ViewModel
             RaisePropertyChanged(string.Empty);
         }
 
-        /// <summary>
-        /// Runs userProcedure, which stores the new value, and then notifies the change of
-        /// propertyName.
-        /// </summary>
-        protected void OnPropertyChanged<T>(string propertyName, T value, Action userProcedure)
-        {
-            userProcedure();
-            RaisePropertyChanged(propertyName);
-        }
-
         #endregion
 
         #region Properties

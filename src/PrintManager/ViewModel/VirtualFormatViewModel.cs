@@ -81,22 +81,19 @@ namespace PrintManager.ViewModel
                 if (!ValidationConstants.ValidateFolderFormatWidth ) return null;
                 // The width is clamped to at least PixelTolerance before conversion, so a zero or
                 // tiny width still yields a usable minimum.
-                var size2 = new UnitSize(UnitSize.UnitMilimeters, Size.UnitKind,
-                  Math.Max(PixelTolerance, size.Width),
-                  size.Height
-                  );
+                var size2 = new UnitSize(Math.Max(PixelTolerance, size.Width.Value), size.Height.Value, size.Width.Unit);
                 // The resolution used is the larger of the entered Dpi and the corrected
                 // resolution for the clamped size. int.Parse requires dpi to hold an integer here,
                 // otherwise it throws.
                 var dpi2 = (float)(Math.Max(int.Parse(dpi), Toolkit.CorrectDpiResolution(size2, DpiResolution, UnitKind.Pixels, PixelTolerance)));
 
-                var sizeMillimiters2 = size2.ChangeUnit(UnitKind.Millimeters, dpi2).DecimalRound(2);
+                var sizeMillimiters2 = size2.ConvertTo(new Unit(UnitKind.Mm, (decimal)dpi2)).Round(2);
 
                 var val = GetDecimalValue(Width);
                 
-                if (val < sizeMillimiters2.Width)
+                if (val < sizeMillimiters2.Width.Value)
                 {
-                  return $"Wartosc powinna byc wieksza niz {sizeMillimiters2.Width}";
+                  return $"Wartosc powinna byc wieksza niz {sizeMillimiters2.Width.Value}";
                 }
               }
               if (columnName == "Height")
@@ -111,18 +108,15 @@ namespace PrintManager.ViewModel
                 // Mirrors the width branch, with height clamped instead of width.
                 if (!ValidationConstants.ValidateFolderFormatHeight ) return null;
 
-                var size2 = new UnitSize(UnitSize.UnitMilimeters, Size.UnitKind,
-                  size.Width,
-                  Math.Max(PixelTolerance, size.Height)
-                );
+                var size2 = new UnitSize(size.Width.Value, Math.Max(PixelTolerance, size.Height.Value), size.Width.Unit);
                 var dpi2 = (float)(Math.Max(int.Parse(dpi), Toolkit.CorrectDpiResolution(size2, DpiResolution, UnitKind.Pixels, PixelTolerance)));
-                var sizeMillimiters2 = size2.ChangeUnit(UnitKind.Millimeters, dpi2).DecimalRound(2);
+                var sizeMillimiters2 = size2.ConvertTo(new Unit(UnitKind.Mm, (decimal)dpi2)).Round(2);
 
 
                 var val = GetDecimalValue(Height);
-                if (val < sizeMillimiters2.Height)
+                if (val < sizeMillimiters2.Height.Value)
                 {
-                  return $"Wartosc powinna byc wieksza niz {sizeMillimiters2.Height}";
+                  return $"Wartosc powinna byc wieksza niz {sizeMillimiters2.Height.Value}";
                 }
               }
               if (columnName == "Dpi")
@@ -136,8 +130,7 @@ namespace PrintManager.ViewModel
                   if (dpi2 < PixelTolerance) return "min 100 dpi";
                   // The upper Dpi limit comes from a fixed 300 x 200 mm reference size, not from
                   // the size currently entered.
-                  var sizeChecked = new UnitSize(UnitSize.UnitMilimeters, Size.UnitKind,
-                    300, 200);
+                  var sizeChecked = new UnitSize(300, 200, Size.Width.Unit);
                   var dpiCorrectedMax = Toolkit.CorrectDpiResolution(sizeChecked, PixelTolerance, UnitKind.Pixels, PixelTolerance);
                   if (dpi2 > dpiCorrectedMax)
                   {
@@ -187,7 +180,7 @@ namespace PrintManager.ViewModel
           // to a space.
           FormatName = HttpUtility.UrlDecode(name);
           this.destPattern = destPattern;
-          currentUnitKind = UnitKind.Millimeters;
+          currentUnitKind = UnitKind.Mm;
           // The initial Dpi is the corrected resolution for the given size, truncated to an
           // integer.
           var dpicorrected = Toolkit.CorrectDpiResolution(size, DpiResolution, UnitKind.Pixels, PixelTolerance);
@@ -201,14 +194,39 @@ namespace PrintManager.ViewModel
         public void RefreshValues()
         {
           lockValueRefresh = true;
-          var cSize = GetCurrentSizeMilimiters().DecimalRound();
-          Width = cSize.Width.ToString();
-          Height = cSize.Height.ToString();
+          var cSize = GetCurrentSizeMilimiters().Round();
+          Width = cSize.Width.Value.ToString();
+          Height = cSize.Height.Value.ToString();
           OnPropertyChanged(() => Width);
           OnPropertyChanged(() => Height);
           OnPropertyChanged(() => DimensionsInfo);
           OnPropertyChanged(() => DpiResolution);
           lockValueRefresh = false;
+        }
+
+        /// <summary>
+        /// The smallest resolution (dpi) and the smallest side accepted.
+        /// </summary>
+        private const decimal PixelTolerance = 100;
+
+        /// <summary>
+        /// The number typed by the user, or 0 when the text is not a number.
+        /// </summary>
+        private static decimal GetDecimalValue(string text)
+        {
+          if (decimal.TryParse(text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out var value)
+              || decimal.TryParse(text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out value))
+            return value;
+          return 0;
+        }
+
+        /// <summary>
+        /// The format's size in millimetres at the typed resolution.
+        /// </summary>
+        private UnitSize GetCurrentSizeMilimiters()
+        {
+          int.TryParse(dpi, out var dpiValue);
+          return size.ConvertTo(new Unit(UnitKind.Mm, dpiValue));
         }
 
         public bool MsMode => msMode;
@@ -237,8 +255,8 @@ namespace PrintManager.ViewModel
             // for the new size. dpi must parse as a number here, or float.Parse throws.
             if (!lockValueRefresh)
             {
-              var cSize = GetCurrentSizeMilimiters().DecimalRound();
-              cSize.Width = GetDecimalValue(width);
+              var cSize = GetCurrentSizeMilimiters().Round();
+              cSize.Width = new UnitValue(GetDecimalValue(width), cSize.Width.Unit);
               var correctedDpi = Toolkit.CorrectDpiResolution(cSize, float.Parse(dpi), UnitKind.Pixels, 1);
               // The lock stops the Dpi setter from writing Width and Height back while the user is
               // still typing the width.
@@ -264,8 +282,8 @@ namespace PrintManager.ViewModel
             // Same as the Width setter, with the entered height driving the Dpi recomputation.
             if (!lockValueRefresh)
             {
-              var cSize = GetCurrentSizeMilimiters().DecimalRound();
-              cSize.Height = GetDecimalValue(height);
+              var cSize = GetCurrentSizeMilimiters().Round();
+              cSize.Height = new UnitValue(GetDecimalValue(height), cSize.Height.Unit);
               var correctedDpi = Toolkit.CorrectDpiResolution(cSize, float.Parse(dpi), UnitKind.Pixels, 1);
               lockValueRefresh = true;
               Dpi = ((int)correctedDpi).ToString();
@@ -290,15 +308,15 @@ namespace PrintManager.ViewModel
             // parses.
             if (!lockValueRefresh)
             {
-              var cSize = GetCurrentSizeMilimiters().DecimalRound();
+              var cSize = GetCurrentSizeMilimiters().Round();
               if (int.TryParse(dpi, out var dpiVal))
               {
                 var correctedSize = Toolkit.CorrectSizeResolution(cSize, dpiVal);
                 // The lock stops the Width and Height setters from recomputing Dpi from the values
                 // just derived from it.
                 lockValueRefresh = true;
-                Width = correctedSize.Width.ToString();
-                Height = correctedSize.Height.ToString();
+                Width = correctedSize.Width.Value.ToString();
+                Height = correctedSize.Height.Value.ToString();
                 lockValueRefresh = false;
                 OnPropertyChanged(() => Width);
                 OnPropertyChanged(() => Height);
@@ -326,17 +344,12 @@ namespace PrintManager.ViewModel
         public string DimensionsInfo {
             get
             {
-              var cSize = new UnitSize(UnitSize.UnitMilimeters, currentUnitKind,
-                GetDecimalValue(Width),
-                GetDecimalValue(Height));
-              var size2 = new UnitSize(UnitSize.UnitMilimeters, Size.UnitKind,
-                Math.Max(PixelTolerance, cSize.Width),
-                Math.Max(PixelTolerance, cSize.Height)
-              );
+              var cSize = new UnitSize(GetDecimalValue(Width), GetDecimalValue(Height), new Unit(currentUnitKind));
+              var size2 = new UnitSize(Math.Max(PixelTolerance, cSize.Width.Value), Math.Max(PixelTolerance, cSize.Height.Value), Size.Width.Unit);
               var dpi2 =   (float) Math.Max(Int32.Parse(Dpi), Toolkit.CorrectDpiResolution(size2, DpiResolution, UnitKind.Pixels, PixelTolerance));
 
-              var sizeMillimiters2 = size2.ChangeUnit(UnitKind.Millimeters, dpi2).DecimalRound(2);
-                return sizeMillimiters2.ToString(currentUnitKind, dpi2);
+              var sizeMillimiters2 = size2.ConvertTo(new Unit(UnitKind.Mm, (decimal)dpi2)).Round(2);
+                return sizeMillimiters2.ConvertTo(new Unit(currentUnitKind, (decimal)dpi2)).ToString();
             }
         }
 
@@ -394,7 +407,7 @@ namespace PrintManager.ViewModel
                         }
                         else
                         {
-                          CustomMessageBox.Show("Wybierz poprawna lokalizacje");
+                          MessageBox.Show("Wybierz poprawna lokalizacje");
                         }
                       }
                     });

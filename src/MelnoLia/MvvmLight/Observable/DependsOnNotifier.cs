@@ -64,8 +64,11 @@ namespace MelnoLia.MvvmLight.Observable
         {
             if (propertyName == null)
                 return;
+            bool outermost;
             lock (raising)
             {
+                // The raised property counts as being raised while its dependents are.
+                outermost = raising.Add(propertyName);
                 if (!hooked)
                 {
                     hooked = true;
@@ -75,7 +78,16 @@ namespace MelnoLia.MvvmLight.Observable
                 else if (watchedPaths.Contains(propertyName))
                     watch(propertyName);
             }
-            raiseDependents(propertyName);
+            try
+            {
+                raiseDependents(propertyName);
+            }
+            finally
+            {
+                if (outermost)
+                    lock (raising)
+                        raising.Remove(propertyName);
+            }
         }
 
         /// <summary>

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests reach the hot-folder monitor, which is internal.
+[assembly: InternalsVisibleTo("PrintManager.Tests")]
