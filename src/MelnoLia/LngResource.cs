@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Globalization;
+using System.Linq;
 
 namespace MelnoLia
 {
@@ -14,9 +15,9 @@ namespace MelnoLia
         private Int32 obsoleteCount;                    // The count of obsolete item in the ressource
         private Int32 translatedCount;                  // Count of translated items. Not including obsolete
         private Boolean isReferenceEnglish;             // If true: this LngResource object is the reference English item
+        private String displayName;                     // Name shown for the resource, if not the culture's
         /// <summary>
-        /// Public and mutable, so outside code can change the list without the three counts
-        /// following.
+        /// Public and mutable; the counts are worked out from it when read.
         /// </summary>
         public List<LngResourceItem> Items;             // The collection of item in the ressource 
 
@@ -27,6 +28,16 @@ namespace MelnoLia
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void updateCultureInfo(String filePath)
         {
+            // The culture comes from the language code, else from a file named after it ("de-DE.xml").
+            string name = string.IsNullOrEmpty(LanguageCode) ? System.IO.Path.GetFileNameWithoutExtension(filePath ?? "") : LanguageCode;
+            try
+            {
+                culture = CultureInfo.GetCultureInfo(name);
+            }
+            catch (CultureNotFoundException)
+            {
+                culture = CultureInfo.InvariantCulture;
+            }
         }
 
         /*************************************************************************
@@ -56,8 +67,10 @@ namespace MelnoLia
         {
             this.filePath = filePath;
             this.fileName = fileName;
+            this.displayName = displayName;
             LanguageCode = file.CultureCode;
             Items = file.Items;
+            updateCultureInfo(filePath);
         }
 
         /// <summary>
@@ -89,62 +102,77 @@ namespace MelnoLia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Update(LngResource referenceEnglish, LngResourceItem[] additionalItems)
         {
+            // The items follow the reference: texts no longer in it go, new ones come untranslated,
+            // and a changed reference text makes the translation obsolete.
+            var reference = referenceEnglish.Items.Concat(additionalItems ?? new LngResourceItem[0]).ToList();
+            Items.RemoveAll(item => !reference.Any(r => r.Section == item.Section && r.ID == item.ID));
+            foreach (var r in reference)
+            {
+                var item = Items.FirstOrDefault(i => i.Section == r.Section && i.ID == r.ID);
+                if (item != null)
+                    item.RefText = r.RefText;
+                else
+                    Items.Add(new LngResourceItem(r.Section, r.ID, r.RefText) { LocalText = "" });
+            }
         }
 
-        /// <summary>
-        /// Returns null for every path, so callers must check for null before using the result.
-        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static LngResource LoadFromFile(String filePath)
         {
-            return null;
+            return new LngResource(new LanguageFile(filePath));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static LngResource CreateEmpty()
         {
-            return null;
+            return new LngResource();
         }
 
-        /// <summary>
-        /// Returns null whatever reference or extra items are passed; callers must not assume a new
-        /// resource comes back.
-        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static LngResource CreateNew(LngResource referenceEnglish, LngResourceItem[] additionalItems)
         {
-            return null;
+            var resource = new LngResource();
+            resource.Update(referenceEnglish, additionalItems);
+            return resource;
         }
 
         /// <summary>
-        /// Returns null, so no English reference object is ever produced here; Update and CreateNew
-        /// callers need a null check.
+        /// The reference English read from a file, with the additional items appended.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static LngResource LoadReferenceEnglish(string refFilePath, LngResourceItem[] additionalItems)
         {
-            return null;
+            var resource = LoadFromFile(refFilePath);
+            resource.isReferenceEnglish = true;
+            if (additionalItems != null)
+                resource.Items.AddRange(additionalItems);
+            return resource;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveToFile(String fileName)
         {
+            LanguageFile.Save(fileName, LanguageCode, null, Items);
+            filePath = fileName;
+            this.fileName = System.IO.Path.GetFileName(fileName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddNewItem(LngResourceItem item)
         {
+            Items.Add(item);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddNewItems(List<LngResourceItem> items)
         {
+            Items.AddRange(items);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+            return DisplayName;
         }
 
         public string FilePath
@@ -152,7 +180,7 @@ namespace MelnoLia
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return filePath;
             }
         }
         public string FileName
@@ -160,7 +188,7 @@ namespace MelnoLia
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return fileName;
             }
         }
 
@@ -169,7 +197,7 @@ namespace MelnoLia
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return displayName ?? Culture.DisplayName;
             }
         }
         public CultureInfo Culture
@@ -177,18 +205,20 @@ namespace MelnoLia
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                if (culture == null)
+                    updateCultureInfo(filePath);
+                return culture;
             }
         }
         /// <summary>
-        /// Always 0, even while Items holds entries; do not use it to size or index Items.
+        /// Items are counted when asked, so outside changes of Items are included.
         /// </summary>
         public Int32 Count
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return Items.Count;
             }
         }
         public Int32 TranslatedCount
@@ -196,7 +226,7 @@ namespace MelnoLia
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return translatedCount = Items.Count(i => i.TranslationState == LngResourceItem.TranslationStates.Translated);
             }
         }
         public Int32 UntranslateCount
@@ -204,7 +234,7 @@ namespace MelnoLia
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return untranslateCount = Items.Count(i => i.TranslationState == LngResourceItem.TranslationStates.Untranslated);
             }
         }
         public Int32 ObsoleteCount
@@ -212,42 +242,34 @@ namespace MelnoLia
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return obsoleteCount = Items.Count(i => i.TranslationState == LngResourceItem.TranslationStates.Obsolete);
             }
         }
 
-        /// <summary>
-        /// Always true, so every resource reads as fully translated whatever its counts.
-        /// </summary>
         public Boolean IsCompleteTranslated
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return UntranslateCount == 0 && ObsoleteCount == 0;
             }
         }
-        /// <summary>
-        /// Always true, so every instance reports itself as the English reference, independent of
-        /// the isReferenceEnglish field.
-        /// </summary>
         public Boolean IsReferenceEnglish
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return isReferenceEnglish;
             }
         }
 
         /// <summary>
-        /// Returns 0 for every pair, so all resources rank equal; List.Sort is not stable, so
-        /// sorting a list of them gives no guaranteed order.
+        /// Resources sort by their display name.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int CompareTo(LngResource other)
         {
-            return 0;
+            return string.Compare(DisplayName, other?.DisplayName, StringComparison.CurrentCulture);
         }
     }
 }

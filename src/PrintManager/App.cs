@@ -149,7 +149,7 @@ namespace PrintManager
 
         private void initializeApp()
         {
-            if (Properties.Settings.Default.PrintingSpeedTest == true)
+            if (PrintManager.Properties.Settings.Default.PrintingSpeedTest == true)
             {
                 var err = $"Printing speed testing enabled. No content will be printed.{Constants.NEW_PARAGRAPH} You can do that in Tools - Settings.";
                 MyMessageBox.ShowWarningOkNoSound(err);

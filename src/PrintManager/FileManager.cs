@@ -1143,6 +1143,7 @@ namespace PrintManager
                                                 break;
                                             case "DevidePage":
                                                 SystemParam.m_bDevidePage = Convert.ToBoolean(xn4.InnerText);
+                                                SystemParam.m_bDevidePage = true;
                                                 break;
                                             case "ShowConnecter":
                                                 SystemParam.m_bShowConnecter = Convert.ToBoolean(xn4.InnerText);

@@ -1,11 +1,4 @@
 using System.Windows;
-using System.Windows.Controls;
-using NLog;
-using DalvaLin;
-using MelnoLia.FileIO;
-using MelnoLia.UserInterface.Helpers;
-using PrintManager.Helpers;
-using PrinterDrivers;
 
 namespace PrintManager
 {

@@ -7,8 +7,9 @@ namespace PrintManager
 {
     /// <summary>
     /// Distributor settings, opened after a login at level 0 or 1: the hot folders, file type,
-    /// file name / time / head text, cleaning strips, paging, mirror and rotation, paper width,
-    /// print type, the IUT308 head enables, suction and colour. OK checks and saves them.
+    /// file name / time / head text, cleaning strips, page distance, mirror and rotation, paper
+    /// width, print type, the IUT308 head enables, suction and colour. OK checks and saves them.
+    /// Pages are always split at the paper width (ReadSystemParam forces m_bDevidePage on).
     /// </summary>
     public class Form_HighSet : Form
     {
@@ -16,7 +17,7 @@ namespace PrintManager
         private TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, AutoScroll = true };
         public TextBox textBox_AutoDire, textBox_HandDire, textBox_MergeDire, textBox_MergeSaveDire, textBox_FileType, textBox_FileHeadText;
         public CheckBox checkBox_PrintFileName, checkBox_PrintSystemTime, checkBox_UseFileHead, checkBox_OfferClean, checkBox_SectionClean,
-            checkBox_DevidePage, checkBox_Mirror, checkBox_Rotate180, checkBox_RotatePage, checkBox_Suction, checkBox_Color;
+            checkBox_Mirror, checkBox_Rotate180, checkBox_RotatePage, checkBox_Suction, checkBox_Color;
         public CheckBox[] checkBox_Head = new CheckBox[4];
         public NumericUpDown num_CleanCount, num_PageDistance, num_PaperWidth;
         public ComboBox comboBox_PrintType;
@@ -42,7 +43,6 @@ namespace PrintManager
             checkBox_OfferClean = AddCheck(T("Cleaning strip before printing", "打印前清洗条"), SystemParam.m_bPrintOfferClean);
             num_CleanCount = AddNumber(T("Cleaning strips", "清洗条数"), 0, 100, SystemParam.m_nBeforeDrawCleanCount);
             checkBox_SectionClean = AddCheck(T("Cleaning strip per section", "每段清洗"), SystemParam.m_bPerSectionClean);
-            checkBox_DevidePage = AddCheck(T("Split into pages", "分页"), SystemParam.m_bDevidePage);
             num_PageDistance = AddNumber(T("Page distance", "页间距"), 0, 100000, SystemParam.m_nPageDistance);
             checkBox_Mirror = AddCheck(T("Mirror", "镜像"), SystemParam.m_bMirrorImage);
             checkBox_Rotate180 = AddCheck(T("Rotate 180°", "旋转180°"), SystemParam.m_bRotate180Enabe);
@@ -165,7 +165,6 @@ namespace PrintManager
             SystemParam.m_bPrintOfferClean = checkBox_OfferClean.Checked;
             SystemParam.m_nBeforeDrawCleanCount = (int)num_CleanCount.Value;
             SystemParam.m_bPerSectionClean = checkBox_SectionClean.Checked;
-            SystemParam.m_bDevidePage = checkBox_DevidePage.Checked;
             SystemParam.m_nPageDistance = (int)num_PageDistance.Value;
             SystemParam.m_bMirrorImage = checkBox_Mirror.Checked;
             SystemParam.m_bRotate180Enabe = checkBox_Rotate180.Checked;
@@ -183,6 +182,15 @@ namespace PrintManager
                 Directory.CreateDirectory(dire);
             }
             FileManager.WriteSystemFile();
+            // Read back for the values that follow the print type (DPI, head count); the strip
+            // bitmap grows to a wider paper as at the start.
+            FileManager.ReadSystemParam();
+            int width = (int)(SystemParam.m_nPaperWidth * SystemParam.m_nPrintDPIX / 25.4) + 100;
+            if (width > GlobalVar.m_width)
+            {
+                GlobalVar.m_width = width;
+                GlobalVar.m_bitmapTemp = new Bitmap(GlobalVar.m_width, GlobalVar.m_height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            }
             MessageBox.Show(GlobalVar.m_EString44, GlobalVar.m_EString39);
             DialogResult = DialogResult.OK;
         }

@@ -4,6 +4,8 @@
 using System.IO;
 using System.Windows.Forms;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("PrintManagerWinForms.Tests")]
+
 namespace PrintManager
 {
     public static class SystemParam

@@ -1,6 +1,6 @@
 // Stand-in for MvvmDialogs (not served here): a modal dialog service that finds the window for a
-// view model by name (XxxViewModel -> XxxView in the view model's assembly), and a small container
-// that hands it out. Called members only.
+// view model by name (XxxViewModel -> XxxView in the view model's assembly), builds it from the view
+// model's properties, and a small container that hands it out. Called members only.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,12 +23,31 @@ namespace MvvmDialogs
             var viewType = vmType.Assembly.GetTypes().FirstOrDefault(t => t.Name == viewName && typeof(Window).IsAssignableFrom(t));
             if (viewType == null)
                 throw new InvalidOperationException("No window found for " + vmType.Name);
-            var window = (Window)Activator.CreateInstance(viewType, true);
+            var window = createWindow(viewType, viewModel);
             window.DataContext = viewModel;
             if (Application.Current?.MainWindow != null && Application.Current.MainWindow != window)
                 window.Owner = Application.Current.MainWindow;
             var result = window.ShowDialog();
             return result == true ? true : (bool?)null;
+        }
+
+        /// <summary>
+        /// Uses the window's constructor with the fewest parameters; each parameter gets the view
+        /// model, a public property of the view model of that type, or its default value.
+        /// </summary>
+        private static Window createWindow(Type viewType, object viewModel)
+        {
+            var ctor = viewType.GetConstructors().OrderBy(c => c.GetParameters().Length).First();
+            var args = ctor.GetParameters().Select(p =>
+            {
+                if (p.ParameterType.IsInstanceOfType(viewModel))
+                    return viewModel;
+                var property = viewModel.GetType().GetProperties().FirstOrDefault(pr => pr.PropertyType == p.ParameterType && pr.CanRead);
+                if (property != null)
+                    return property.GetValue(viewModel);
+                return p.HasDefaultValue ? p.DefaultValue : (p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null);
+            }).ToArray();
+            return (Window)ctor.Invoke(args);
         }
     }
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace MelnoLia.Tests
@@ -23,6 +24,38 @@ namespace MelnoLia.Tests
                 Assert.Equal(LngResourceItem.TranslationStates.Translated, resource.Items[0].TranslationState);
                 // The reference text changed since the translation was made.
                 Assert.Equal(LngResourceItem.TranslationStates.Obsolete, resource.Items[1].TranslationState);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void TranslationFollowsItsReferenceAndSurvivesSaving()
+        {
+            var reference = new LngResource();
+            reference.AddNewItem(new LngResourceItem("Main", "Ok", "OK"));
+            reference.AddNewItem(new LngResourceItem("Main", "New", "New text"));
+            var german = new LngResource { LanguageCode = "de-DE" };
+            german.AddNewItem(new LngResourceItem("Main", "Ok", "Okay") { LocalRefText = "Okay", LocalText = "Gut" });
+            german.AddNewItem(new LngResourceItem("Main", "Gone", "Gone"));
+
+            german.Update(reference, null);
+            Assert.Equal(new[] { "Ok", "New" }, german.Items.Select(i => i.ID));
+            Assert.Equal(1, german.ObsoleteCount);
+            Assert.Equal(1, german.UntranslateCount);
+            Assert.False(german.IsCompleteTranslated);
+
+            string path = Path.GetTempFileName();
+            try
+            {
+                german.SaveToFile(path);
+                var loaded = LngResource.LoadFromFile(path);
+                Assert.Equal("de-DE", loaded.Culture.Name);
+                Assert.Equal("Gut", loaded.Items[0].LocalText);
+                Assert.Equal(1, loaded.ObsoleteCount);
+                Assert.Equal(1, loaded.UntranslateCount);
             }
             finally
             {

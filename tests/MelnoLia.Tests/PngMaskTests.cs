@@ -126,6 +126,8 @@ namespace MelnoLia.Tests
             var mask = new Mask(path);
             Assert.Equal(25, mask.LastValueId);
             Assert.Equal("25:1210,10-1239,39", bounds(mask).Split(' ').Last());
+            // The preview colours more fields than its colour table has entries.
+            mask.GetPreview().Dispose();
         }
 
         [Fact]

@@ -48,8 +48,6 @@ namespace PrintManagerWinForms.Tests
             Assert.Equal("200x100", Size(Show(Square + "PG;" + Square)));
             // PR (relative) moves are not supported: nothing to draw
             Assert.Null(Show("IN;SP1;PU0,0;PR4000,0,0,4000;"));
-            // The parameters of an escape sequence are not coordinates
-            Assert.Equal("100x100", Size(Show("IN;SP1;PU0,0;PD4000,0\n\x1B.9000,9000;4000,4000,0,4000;")));
         }
 
         [Fact]

@@ -28,13 +28,8 @@ namespace MelnoLia.Extensions
         /// </summary>
         public static int GetDecadeOfYear(this DateTime dateTime)
         {
-            // Uses only the day of the month, so the result is 1 to 3, the same as
-            // GetDecadeOfMonth.
-            if (dateTime.Day <= 10)
-                return 1;
-            if (dateTime.Day <= 20)
-                return 2;
-            return 3;
+            // Three ten-day periods a month, so the result is 1 to 36.
+            return (dateTime.Month - 1) * 3 + dateTime.GetDecadeOfMonth();
         }
 
         /// <summary>

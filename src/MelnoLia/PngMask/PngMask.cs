@@ -308,12 +308,13 @@ namespace MelnoLia.PngMask
                       if (ResArray[x, y] > 0)
                       {
                           // Each channel keeps the brighter of the mask pixel and the field
-                          // colour. The colour table is indexed by FieldId minus one, so ids must
-                          // stay within its 19 entries.
-                          pointer[x * 4] = (byte)(Math.Max(colorTable[Fields[ResArray[x, y] - 1].FieldId - 1].B, (byte)pointer[x * 4]));
-                          pointer[x * 4 + 1] = (byte)(Math.Max(colorTable[Fields[ResArray[x, y] - 1].FieldId - 1].G, (byte)pointer[x * 4 + 1]));
-                          pointer[x * 4 + 2] = (byte)(Math.Max(colorTable[Fields[ResArray[x, y] - 1].FieldId - 1].R, (byte)pointer[x * 4 + 2]));
-                          pointer[x * 4 + 3] = (byte)(Math.Max(colorTable[Fields[ResArray[x, y] - 1].FieldId - 1].A, (byte)pointer[x * 4 + 3]));
+                          // colour. The colour table is indexed by FieldId minus one and used
+                          // again from its start for fields beyond its 19 entries.
+                          Color c = colorTable[(Fields[ResArray[x, y] - 1].FieldId - 1) % colorTable.Length];
+                          pointer[x * 4] = (byte)(Math.Max(c.B, (byte)pointer[x * 4]));
+                          pointer[x * 4 + 1] = (byte)(Math.Max(c.G, (byte)pointer[x * 4 + 1]));
+                          pointer[x * 4 + 2] = (byte)(Math.Max(c.R, (byte)pointer[x * 4 + 2]));
+                          pointer[x * 4 + 3] = (byte)(Math.Max(c.A, (byte)pointer[x * 4 + 3]));
                       }
                   }
               }

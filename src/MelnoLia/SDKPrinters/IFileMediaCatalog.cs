@@ -10,5 +10,10 @@ namespace MelnoLia.SDKPrinters
         /// </summary>
         /// <param name="filePath">Path of medias file</param>
         void LoadSupportedMediasFromFile(string filePath);
+
+        /// <summary>
+        /// Path of the medias file last loaded.
+        /// </summary>
+        string CatalogPath { get; }
     }
 }

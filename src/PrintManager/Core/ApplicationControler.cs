@@ -1,7 +1,4 @@
-using System.IO;
-using System.Linq;
 using System.Windows;
-using MelnoLia.MvvmLight.ObservableExtensions;
 using PrintManager.Model;
 
 namespace PrintManager.Core
@@ -14,28 +11,17 @@ namespace PrintManager.Core
         public static ApplicationControler Instance { get; } = new ApplicationControler();
 
         /// <summary>
-        /// Prepares the configuration: creates and loads the main settings into App.settings and
-        /// loads the configured printers with their medias and formats.
+        /// Prepares the configuration: creates and loads the main settings and the configured
+        /// printers with their medias and formats, and hands them to the application.
         /// </summary>
         public void PrepareCfgDb()
         {
             var settings = new Settings();
             settings.Initialize();
             settings.Reload();
-            LoadPrinters(settings);
+            settings.ReloadPrinters();
+            Settings.Default = settings;
             ((App)Application.Current).settings = settings;
-        }
-
-        /// <summary>
-        /// Each folder under Settings.DestinationPath that holds a printer file is one printer;
-        /// the printers are ordered by IndexOnList.
-        /// </summary>
-        public static void LoadPrinters(Settings settings)
-        {
-            var printers = Directory.Exists(settings.DestinationPath)
-                ? Directory.GetDirectories(settings.DestinationPath).Select(d => PrinterCfg.Load(d, settings)).Where(p => p != null)
-                : Enumerable.Empty<PrinterCfg>();
-            settings.PrintersCfg = new TrulyObservableCollection<PrinterCfg>(printers.OrderBy(p => p.IndexOnList));
         }
     }
 }

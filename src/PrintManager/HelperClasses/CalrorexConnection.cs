@@ -1,8 +1,6 @@
 using System;
-using System.Security.Cryptography;
 using System.Text;
 using CALROREX.ApiClient;
-using PrintManager.HelperClasses;
 
 namespace PrintManager.HelperClasses
 {
@@ -31,6 +29,6 @@ namespace PrintManager.HelperClasses
         }
 
         public static CalrorexServiceClient CreateClient()
-        { return new CalrorexServiceClient(ServiceUrl, KeyId, GetSecret(), GetInstallationId()); }
+        { return new CalrorexServiceClient(ServiceUrl, KeyId, GetInstallationId(), GetSecret()); }
     }
 }

@@ -10,6 +10,7 @@ using MelnoLia.MvvmLight.Observable;
 using MelnoLia.MvvmLight.ObservableExtensions;
 using MelnoLia.SDKPrinters;
 using MelnoLia.SDKPrinters.Drylab;
+using MelnoLia.SDKPrinters.Enums;
 using PrintManager.Model;
 
 namespace PrintManager.HelperClasses
@@ -57,7 +58,7 @@ namespace PrintManager.HelperClasses
         private static readonly List<HotFolderMonitor> runningMonitors = new List<HotFolderMonitor>();
 
         /// <summary>Pause between two looks at the hot folders.</summary>
-        internal static int RefreshIntervalMs { get; set; } = 1000;
+        private const int RefreshIntervalMs = 1000;
 
         /// <summary>
         /// Printer is get-only, so this constructor is the only place it can be set.
@@ -295,7 +296,8 @@ namespace PrintManager.HelperClasses
 
         /// <summary>
         /// Public so another monitor can hand a file back to the waiting queue of this one during
-        /// failover. A file that was printed is gone from the hot folder and leaves the queues.
+        /// failover. A file that was printed is gone from the hot folder and leaves the queues; one
+        /// that was not waits again behind the others.
         /// </summary>
         public void SendBackToWaitingIfNotPrinted(PrinterCfg callPrinter, FlatFormatInfo callFormat, string file)
         {
@@ -304,14 +306,11 @@ namespace PrintManager.HelperClasses
                 if (DryLabQueueInProgress.TryGetValue(callPrinter.Name, out var inProgress))
                     inProgress.Remove(file);
                 if (!File.Exists(file))
-                {
-                    alreadyPrinted.Add(file);
                     return;
-                }
                 var key = callFormat.FormatCfg.Name;
                 if (!DryLabQueueWaiting.TryGetValue(key, out var waiting))
                     DryLabQueueWaiting[key] = waiting = new List<string>();
-                waiting.Insert(0, file);
+                waiting.Add(file);
             }
         }
 
@@ -343,7 +342,8 @@ namespace PrintManager.HelperClasses
 
         /// <summary>
         /// As a slave printer: prints what the running dry-lab monitors that list this printer
-        /// hand out for its formats.
+        /// hand out for its formats. A file this printer failed on goes back for another printer,
+        /// and the printer asks no more this round.
         /// </summary>
         private void printFromDryLabs(CancellationToken cancellationToken)
         {
@@ -355,8 +355,11 @@ namespace PrintManager.HelperClasses
                     while (!cancellationToken.IsCancellationRequested && !IsHolded
                         && dryLab.IsSthToPrint(printerCfg, format, out FormatCfg destFormatCfg, out string file))
                     {
-                        sendToPrint(format, new List<string> { file }, true);
+                        if (!erroredFiles.Contains(file))
+                            sendToPrint(format, new List<string> { file }, true);
                         dryLab.SendBackToWaitingIfNotPrinted(printerCfg, format, file);
+                        if (File.Exists(file))
+                            break;
                     }
         }
 

@@ -4,15 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Timers;
 using System.Windows;
 using System.Windows.Media;
 using CALROREX.ApiClient;
 using CALROREX.ApiModels;
 using GalaSoft.MvvmLight;
 using NLog;
-using MelnoLia;
-using MelnoLia.Properties;
 using PrintManager.Model;
 
 namespace PrintManager.HelperClasses
@@ -57,8 +54,7 @@ namespace PrintManager.HelperClasses
             // The file name joins culture, delimiter and version; with no version there is no
             // path, and callers treat a null result as a failure.
             return String.IsNullOrEmpty(catalogVersion) ? null : Path.Combine(Language.TranslationsDirectory,
-                culture + Keyboard.Shared.CultureLanguageFrame.Delimiter + catalogVersion +
-                Keyboard.DeviceKeyboardBuilder.LngExt);
+                culture + Language.CultureDelimiter + catalogVersion + Language.LngExt);
         }
 
         /// <summary>
@@ -104,11 +100,11 @@ namespace PrintManager.HelperClasses
         {
             try
             {
-                var client = new CalrorexServiceClient();
-                CalrorexResult<List<string>> result = await client.FetchCultures().ConfigureAwait(false);
+                var client = CalrorexConnection.CreateClient();
+                CalrorexResult<List<string>> result = await client.GetAvailableTranslationsAsync(TranslationVersion).ConfigureAwait(false);
                 // A failed call, a null result or a thrown exception all give an empty list, never
                 // null.
-                if (result != null && result.IsSuccess && result.Value != null)
+                if (result != null && result.IsOk && result.Value != null)
                     return result.Value;
             }
             catch (Exception ex)
@@ -129,12 +125,12 @@ namespace PrintManager.HelperClasses
                 if (String.IsNullOrEmpty(v)) return Result.Failed;
                 string target = TargetPath(culture);
                 if (String.IsNullOrEmpty(target)) return Result.Failed;
-                var client = new CalrorexServiceClient();
+                var client = CalrorexConnection.CreateClient();
                 // The cached ETag goes along with the request; a successful reply whose value is
                 // null means the server still has that version, and the file on disk stays as it
                 // is.
-                CalrorexResult<TranslationData> result = await client.DownloadTranslation(culture, v, FindETag(culture)).ConfigureAwait(false);
-                if (result == null || !result.IsSuccess) return Result.NotAvailable;
+                CalrorexResult<TranslationData> result = await client.GetTranslationAsync(v, culture, FindETag(culture)?.ETag).ConfigureAwait(false);
+                if (result == null || !result.IsOk) return Result.NotAvailable;
                 TranslationData translation = result.Value;
                 if (translation == null) return Result.UpToDate;
                 // A pack without items is not written, so a good file is never replaced by an
@@ -143,7 +139,7 @@ namespace PrintManager.HelperClasses
                 var pack = new MelnoLia.LngResource();
                 foreach (TranslationItem item in translation.Items)
                 {
-                    pack.Add(item.Key, item.Value);
+                    pack.Add(item.ShortPathName, item.TranslatedText);
                 }
                 // The file is written before the ETag is saved. If the write throws, the old ETag
                 // stays and the next check downloads the pack again.
@@ -170,11 +166,11 @@ namespace PrintManager.HelperClasses
             if (IsReference(culture)) return;
             try
             {
-                var client = new CalrorexServiceClient();
+                var client = CalrorexConnection.CreateClient();
                 // The ETag request only checks that the server can be reached; its value is not
                 // used. When the server is down, the text stays as it is.
-                CalrorexResult<string> result = await client.GetTranslationETag(culture, TranslationVersion).ConfigureAwait(false);
-                if (result == null || !result.IsSuccess) return;
+                CalrorexResult<string> result = await client.GetTranslationETagAsync(TranslationVersion, culture).ConfigureAwait(false);
+                if (result == null || !result.IsOk) return;
                 // A pack already on disk is applied without downloading; CheckForUpdateAsync
                 // replaces it when it is out of date.
                 if (!File.Exists(TargetPath(culture)))
@@ -199,9 +195,9 @@ namespace PrintManager.HelperClasses
             if (IsReference(culture)) return;
             try
             {
-                var client = new CalrorexServiceClient();
-                CalrorexResult<string> result = await client.GetTranslationETag(culture, TranslationVersion).ConfigureAwait(false);
-                if (result == null || !result.IsSuccess) return;
+                var client = CalrorexConnection.CreateClient();
+                CalrorexResult<string> result = await client.GetTranslationETagAsync(TranslationVersion, culture).ConfigureAwait(false);
+                if (result == null || !result.IsOk) return;
                 LanguageETag etag = FindETag(culture);
                 // Skips the download only when the stored ETag matches the server's and the file
                 // still exists, so a deleted file is fetched again even when the tags match.
@@ -265,7 +261,7 @@ namespace PrintManager.HelperClasses
         {
             var tags = Settings.Default.LanguageETags;
             // A culture that differs only in letter case shares the same ETag entry.
-            return tags == null ? null : tags.FirstOrDefault(x => String.Equals(x.Culture, culture, StringComparison.OrdinalIgnoreCase));
+            return tags == null ? null : tags.FirstOrDefault(x => String.Equals(x.LanguageCode, culture, StringComparison.OrdinalIgnoreCase));
         }
 
         private static void SaveETag(string culture, TranslationData translation)
@@ -278,12 +274,10 @@ namespace PrintManager.HelperClasses
                 LanguageETag tag = FindETag(culture);
                 if (tag == null)
                 {
-                    tag = new LanguageETag { Culture = culture };
-                    // Assumes LanguageETags already exists; a null list throws here, and
-                    // DownloadAndApplyAsync logs that as a failure after the pack is written.
+                    tag = new LanguageETag { LanguageCode = culture };
                     Settings.Default.LanguageETags.Add(tag);
                 }
-                tag.ETag = translation.Etag;
+                tag.ETag = translation.ETag;
                 Settings.Default.Save();
             });
         }

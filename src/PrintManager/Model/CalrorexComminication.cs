@@ -5,7 +5,7 @@ using System.Diagnostics;
 using MelnoLia.MvvmLight.Observable;
 using CALROREX.ApiClient;
 using CALROREX.HardwareLayer;
-using CpdmClass;
+using static PrintManager.Model.CpdmClass;
 
 namespace PrintManager.Model
 {
@@ -50,13 +50,13 @@ namespace PrintManager.Model
         {
             switch (intent)
             {
-                case IccIntent.INTENT_RELATIVE_COLORIMETRIC:
+                case IccIntent.RelativeColorimetric:
                     return GamutMappingIntent.LCS_GM_IMAGES;
-                case IccIntent.INTENT_SATURATION:
+                case IccIntent.Saturation:
                     return GamutMappingIntent.LCS_GM_GRAPHICS;
-                case IccIntent.INTENT_PERCEPTUAL:
+                case IccIntent.Perceptual:
                     return GamutMappingIntent.LCS_GM_BUSINESS;
-                case IccIntent.INTENT_ABSOLUTE_COLORIMETRIC:
+                case IccIntent.AbsoluteColorimetric:
                 default:
                     return GamutMappingIntent.LCS_GM_ABS_COLORIMETRIC;
             }
@@ -143,7 +143,7 @@ namespace PrintManager.Model
                 }
 
                 // Absolute colorimetric is the intent used unless a queue supplies one.
-                IccIntent intent = IccIntent.INTENT_ABSOLUTE_COLORIMETRIC;
+                IccIntent intent = IccIntent.AbsoluteColorimetric;
 
                 if (PrinterAPI.AppInterface.Instance.Properties.PosConfiguration.PrintSpoolerEnabled)
                 {
@@ -168,8 +168,16 @@ namespace PrintManager.Model
             {
                 Debug.WriteLine(ex.Message);
             }
-            // The region key is built even when the key step returned early or failed.
-            region = CalrorexApi.Current.Communication.GenerateComKeyLang(1);
+            // The region key is built even when the key step returned early or failed; a failure
+            // there must not end the refresh thread.
+            try
+            {
+                region = CalrorexApi.Current.Communication.GenerateComKeyLang(1);
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex.Message);
+            }
         }
 
     }

@@ -16,13 +16,13 @@ namespace PrintManager.Model
       set { printerName = value; }
     }
 
-    private PrinterModel printerModel=PrinterModel.Undefined;
+    private PrinterModel printerModel=PrinterModel.Other;
     public PrinterModel PrinterModel {
       get => printerModel;
       set => printerModel = value;
     }
 
-    private PrinterBrand printerBrand =PrinterBrand.Undefined;
+    private PrinterBrand printerBrand =PrinterBrand.Other;
     public PrinterBrand PrinterBrand
     {
       get => printerBrand;

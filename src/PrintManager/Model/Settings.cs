@@ -276,6 +276,7 @@ namespace PrintManager.Model
                     ForcedFujiDllPath = obSettings.ForcedFujiDllPath;
                     ShowUnknownPaperDialog = obSettings.ShowUnknownPaperDialog;
                     LanguageETags = obSettings.LanguageETags;
+                    BCLCulture = obSettings.BCLCulture;
                     IsModified = false;
 
                     LogManager.Flush();
@@ -310,7 +311,17 @@ namespace PrintManager.Model
             SerializingHelper.Save(MainSettingsPath, this);
         }
 
-        public List<LanguageETag> LanguageETags { get; set; }
+        public List<LanguageETag> LanguageETags { get; set; } = new List<LanguageETag>();
+
+        /// <summary>
+        /// Culture name of the user interface texts; empty for the built-in texts.
+        /// </summary>
+        public string BCLCulture { get; set; }
+
+        /// <summary>
+        /// The program's main settings, as PrepareCfgDb loaded them.
+        /// </summary>
+        public static Settings Default { get; set; }
 
         public static string MainSettingsName
         {
@@ -354,9 +365,12 @@ namespace PrintManager.Model
         }
 
         /// <summary>
-        /// The settings window's layout and tree nodes kept with these settings.
+        /// The settings window's layout and tree nodes kept with these settings; made on first use,
+        /// so settings without a window load no WPF type.
         /// </summary>
         [System.Xml.Serialization.XmlIgnore]
-        internal PrintManager.ViewModel.SettingsConfig SettingsConfig { get; } = new PrintManager.ViewModel.SettingsConfig();
+        internal PrintManager.ViewModel.SettingsConfig SettingsConfig => settingsConfig ?? (settingsConfig = new PrintManager.ViewModel.SettingsConfig());
+
+        private PrintManager.ViewModel.SettingsConfig settingsConfig;
     }
 }

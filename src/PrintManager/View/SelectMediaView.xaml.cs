@@ -24,14 +24,21 @@ namespace PrintManager.View
             InitializeComponent();
             // The view model comes from the XAML DataContext; if that is not a
             // SelectMediaViewModel, the next line throws.
-            ViewModel = DataContext as SelectMediaViewModel;
             Closing += CustomFormatView_OnClosing;
 
             ViewModel.OnCloseRequest += CloseWindow;
+            // A view model handed in later (by the dialog service) takes over the close request.
+            DataContextChanged += (s, e) =>
+            {
+                if (e.OldValue is SelectMediaViewModel oldViewModel)
+                    oldViewModel.OnCloseRequest -= CloseWindow;
+                if (e.NewValue is SelectMediaViewModel newViewModel)
+                    newViewModel.OnCloseRequest += CloseWindow;
+            };
 
             // Media is loaded by printer id, defaulting to roll media when no source type is
             // passed.
-            ViewModel.InitializeAllAvaialbeMedia(printer.Id, source);
+            ViewModel.InitializeAllAvaialbeMedia(printer, source);
 
         }
 
@@ -45,7 +52,7 @@ namespace PrintManager.View
 
         
 
-        public SelectMediaViewModel ViewModel { get; }
+        public SelectMediaViewModel ViewModel => DataContext as SelectMediaViewModel;
 
         #endregion
 
@@ -80,7 +87,7 @@ namespace PrintManager.View
         /// </summary>
         private void GroupAndProductListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            ViewModel.AcceptCmd.Execute(null);
+            ViewModel.CmdOk.Execute(null);
         }
 
         private void MouseDownEvent(object sender, MouseButtonEventArgs args)
@@ -95,15 +102,15 @@ namespace PrintManager.View
             cond1 = cond1.Remove(1);
 
             // A drag starts only when the media type name contains that first character of the
-            // group type; a DataContext that is not a Format throws here.
-            string cond2 = (element.DataContext as Format).MediaCfg.Type.ToString();
+            // group type; a DataContext that is not a FormatCfg throws here.
+            string cond2 = (element.DataContext as FormatCfg).ParentMedia.Type.ToString();
 
             if (!cond2.Contains(cond1))
                 return;
 
             if (Mouse.LeftButton == MouseButtonState.Pressed)
             {
-                // The dragged payload is the item's Format data object, not the ListBoxItem.
+                // The dragged payload is the item's FormatCfg data object, not the ListBoxItem.
                 DragDrop.DoDragDrop(element, element.DataContext, DragDropEffects.Move);
             }
         }

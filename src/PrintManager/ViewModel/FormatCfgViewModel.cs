@@ -3,6 +3,8 @@ using GalaSoft.MvvmLight;
 using Microsoft.Win32;
 using Ookii.Dialogs.Wpf;
 using MelnoLia.MvvmLight.Observable;
+using MelnoLia.PngMask;
+using MelnoLia.Units;
 using PrintManager.Model;
 using System;
 using System.Collections.Generic;
@@ -140,7 +142,7 @@ namespace PrintManager.ViewModel
                     return Resources.Resources.ErrMsg_FormatNameEmptyOrInvalid;
                 }
 
-                if (FormatCfg.Type == FormatType.NotSet)
+                if (!FormatCfg.SupportedTypes.Contains(FormatCfg.Type))
                 {
                     return Resources.Resources.ErrMsg_FormatTypeUnknown;
                 }
@@ -157,9 +159,9 @@ namespace PrintManager.ViewModel
                     return Resources.Resources.Spooler_DpiListEmpty;
                 }
 
-                if (!String.IsNullOrEmpty(FormatCfg.HotFolder))
+                if (!String.IsNullOrEmpty(FormatCfg.HotFolderPath))
                 {
-                    return FormatCfg.HotFolder;
+                    return FormatCfg.HotFolderPath;
                 }
 
                 if (!String.IsNullOrEmpty(FormatCfg.LandscapeOverlayPath))
@@ -173,11 +175,11 @@ namespace PrintManager.ViewModel
                 }
 
                 // if CitizenPanorama we need a CitizenHotFolder and CitizenOverLay for the CitizenType
-                if (FormatCfg.Type==FormatType.CitizenPanorama)
+                if (FormatCfg.Type==FormatType.PanoramaCitizenCX02)
                 {
-                    if (String.IsNullOrEmpty(FormatCfg.HotFolder) ||
-                        String.IsNullOrEmpty(FormatCfg.CitizenLandscapeOverlayPath) ||
-                        String.IsNullOrEmpty(FormatCfg.CitizenLandscapeOverlayPath))
+                    if (String.IsNullOrEmpty(FormatCfg.HotFolderPath) ||
+                        String.IsNullOrEmpty(FormatCfg.LandscapeOverlayPath) ||
+                        String.IsNullOrEmpty(FormatCfg.LandscapeOverlayPath))
                     {
                         return Resources.Resources.ErrMsg_CorrectInformation;
                     }
@@ -185,7 +187,7 @@ namespace PrintManager.ViewModel
 
                 // Per-property rules of the model are consulted only after all the format-wide
                 // checks above have passed.
-                String errMessage = FormatCfg[columnName];
+                String errMessage = FormatCfg.HasError ? Resources.Resources.ErrMsg_CorrectInformation : null;
                 if (!String.IsNullOrEmpty(errMessage))
                 {
                     // We have an error, set our property for error validation
@@ -430,10 +432,10 @@ namespace PrintManager.ViewModel
                 // The getter has a side effect. Each time a Layout format is read, its panorama
                 // settings are reset to Normal with overlay 0, so layout formats never carry
                 // panorama options.
-                if (FormatCfg.Type == FormatType.Layout)
+                if (FormatCfg.Type == FormatType.Index)
                 {
-                    FormatCfg.CitizenPanoramaType = CitizenPanoramaTypes.Normal;
-                    FormatCfg.CitizenPanoramaOverlay = 0;
+                    FormatCfg.CitizenPanoramaType = CitizenPanoramaTypes.x2;
+                    FormatCfg.CitizenPanoramaOverlay = Unit.Mm.CreateFromDecimal(0);
                 }
                 return new FormatTypeInfo { Type = FormatCfg.Type, DisplayName = FormatCfg.GetFormatDisplayInfoString() };
             }
@@ -449,10 +451,10 @@ namespace PrintManager.ViewModel
                 // size, 0 x 0 custom size, bottom location.
                 if (ShowLayoutPart)
                 {
-                    LayoutType = LayoutType.EightInch;
+                    LayoutType = LayoutType.FitToPage;
                     CustomWidth = "0";
                     CustomHeight = "0";
-                    CustomLayoutLocation = LayoutLocationTypes.Bottom;
+                    CustomLayoutLocation = LayoutLocationTypes.Center;
                 }
                 // Raised explicitly so the panels whose visibility depends on the type update at
                 // once.
@@ -467,9 +469,9 @@ namespace PrintManager.ViewModel
         {
             get
             {
-                // Border formats hide the template elements, and so the frame mask elements too
-                // (see ShowFrameElements).
-                return FormatInfo != null && FormatInfo.Type != FormatType.Border;
+                // Every format type of this version shows the template elements, and so the
+                // frame mask elements too (see ShowFrameElements).
+                return FormatInfo != null;
             }
         }
 
@@ -478,7 +480,7 @@ namespace PrintManager.ViewModel
         {
             get
             {
-                return FormatInfo != null && FormatInfo.Type == FormatType.CitizenPanorama;
+                return FormatInfo != null && FormatInfo.Type == FormatType.PanoramaCitizenCX02;
             }
         }
 
@@ -489,7 +491,7 @@ namespace PrintManager.ViewModel
             {
                 // Only the overlay transparency panorama type exposes the extra overlay and gap
                 // parameters.
-                return CitizenPanoramaType == CitizenPanoramaTypes.OverlayTransparency;
+                return CitizenPanoramaType == CitizenPanoramaTypes.x2_WithSpace;
             }
         }
 
@@ -499,7 +501,7 @@ namespace PrintManager.ViewModel
             get
             {
                 return (FormatCfg == null) ?
-                  CitizenPanoramaTypes.Normal : FormatCfg.CitizenPanoramaType;
+                  CitizenPanoramaTypes.x2 : FormatCfg.CitizenPanoramaType;
             }
             set
             {
@@ -516,14 +518,14 @@ namespace PrintManager.ViewModel
             get
             {
                 return (FormatCfg == null) ?
-                    0 : FormatCfg.CitizenPanoramaOverlay;
+                    0 : (int)FormatCfg.CitizenPanoramaOverlay;
             }
             set
             {
                 if (FormatCfg == null)
                     return;
 
-                FormatCfg.CitizenPanoramaOverlay = value;
+                FormatCfg.CitizenPanoramaOverlay = Unit.Mm.CreateFromDecimal(value);
             }
         }
 
@@ -533,14 +535,14 @@ namespace PrintManager.ViewModel
             get
             {
                 return (FormatCfg == null) ?
-                    0 : FormatCfg.CitizenPanoramaGap;
+                    0 : (decimal)FormatCfg.CitizenPanoramaGap;
             }
             set
             {
                 if (FormatCfg == null)
                     return;
 
-                FormatCfg.CitizenPanoramaGap = value;
+                FormatCfg.CitizenPanoramaGap = Unit.Mm.CreateFromDecimal(value);
             }
         }
 
@@ -577,7 +579,7 @@ namespace PrintManager.ViewModel
         {
             get
             {
-                  return FormatInfo != null  && FormatInfo.Type == FormatType.Layout;
+                  return FormatInfo != null  && FormatInfo.Type == FormatType.Index;
             }
         }
 
@@ -587,7 +589,7 @@ namespace PrintManager.ViewModel
             get
             {
                 return (FormatCfg == null) ?
-                    PrintManager.Model.LayoutType.EightInch : FormatCfg.LayoutType;
+                    PrintManager.Model.LayoutType.FitToPage : FormatCfg.LayoutType;
             }
             set
             {
@@ -614,7 +616,7 @@ namespace PrintManager.ViewModel
         {
             get
             {
-                return FormatInfo != null && FormatInfo.Type == FormatType.Layout;
+                return FormatInfo != null && FormatInfo.Type == FormatType.Index;
             }
         }
 
@@ -624,7 +626,7 @@ namespace PrintManager.ViewModel
             get
             {
                 return (FormatCfg == null) ?
-                    LayoutLocationTypes.Bottom : FormatCfg.CustomLayoutLocation;
+                    LayoutLocationTypes.Center : FormatCfg.CustomLayoutLocation;
             }
             set
             {
@@ -642,15 +644,15 @@ namespace PrintManager.ViewModel
             {
                 // Width and height are kept as strings. Writing them needs the model's
                 // CustomFormatSize to be non-null.
-                return (FormatCfg == null) ?
-                    "0" : FormatCfg.CustomFormatSize.Width;
+                return (FormatCfg?.CustomFormatSize == null) ?
+                    "0" : FormatCfg.CustomFormatSize.Value.Width.Value.ToString(CultureInfo.CurrentCulture);
             }
             set
             {
                 if (FormatCfg == null)
                     return;
 
-                FormatCfg.CustomFormatSize.Width = value;
+                FormatCfg.CustomFormatSize = FormatCfg.WithCustomSize(value, null);
             }
         }
 
@@ -659,15 +661,15 @@ namespace PrintManager.ViewModel
         {
             get
             {
-                return (FormatCfg == null) ?
-                    "0" : FormatCfg.CustomFormatSize.Height;
+                return (FormatCfg?.CustomFormatSize == null) ?
+                    "0" : FormatCfg.CustomFormatSize.Value.Height.Value.ToString(CultureInfo.CurrentCulture);
             }
             set
             {
                 if (FormatCfg == null)
                     return;
 
-                FormatCfg.CustomFormatSize.Height = value;
+                FormatCfg.CustomFormatSize = FormatCfg.WithCustomSize(null, value);
             }
         }
 
@@ -712,8 +714,7 @@ namespace PrintManager.ViewModel
                 {
                     return false;
                 }
-                // When a format is present, frame elements follow the template rule, so they are
-                // hidden for Border formats.
+                // When a format is present, frame elements follow the template rule.
                 return ShowTemplateElements;
             }
         }
@@ -732,11 +733,9 @@ namespace PrintManager.ViewModel
         /// </summary>
         private readonly ObservableCollection<FormatTypeInfo> formatTypes = new ObservableCollection<FormatTypeInfo> 
         { 
-            new FormatTypeInfo { Type = FormatType.Normal, DisplayName = Resources.Resources.Format_Normal },
-            new FormatTypeInfo { Type = FormatType.Frameless, DisplayName = Resources.Resources.Format_Frameless },
-            new FormatTypeInfo { Type = FormatType.Layout, DisplayName = Resources.Resources.Format_Layout },
-            new FormatTypeInfo { Type = FormatType.Border, DisplayName = Resources.Resources.Format_Border },
-            new FormatTypeInfo { Type = FormatType.CitizenPanorama, DisplayName = Resources.Resources.Format_CitizenPanorama }
+            new FormatTypeInfo { Type = FormatType.Standard, DisplayName = Resources.Resources.Format_Normal },
+            new FormatTypeInfo { Type = FormatType.Index, DisplayName = Resources.Resources.Format_Layout },
+            new FormatTypeInfo { Type = FormatType.PanoramaCitizenCX02, DisplayName = Resources.Resources.Format_CitizenPanorama }
         };
 
         public bool DenyEditFormatName
@@ -744,7 +743,7 @@ namespace PrintManager.ViewModel
             get
             {
                 //  Was the format aggregated by the twindow ? (File => Import to Folder) => no edition
-                return FormatCfg != null && FormatCfg.IsReadOnly;
+                return FormatCfg != null && FormatCfg.KeepOrginalDuringSave;
             }
         }
 
@@ -764,7 +763,7 @@ namespace PrintManager.ViewModel
                 // With no format loaded the hot folder part stays visible. Panorama formats hide
                 // it.
                 return FormatCfg == null ||
-                    (FormatCfg.Type != FormatType.CitizenPanorama);
+                    (FormatCfg.Type != FormatType.PanoramaCitizenCX02);
             }
         }
 
@@ -802,8 +801,8 @@ namespace PrintManager.ViewModel
                         try
                         {
                             // The current hot folder is preselected only if it exists.
-                            if (Directory.Exists(FormatCfg.HotFolder))
-                                dlg.SelectedPath = FormatCfg.HotFolder;
+                            if (Directory.Exists(FormatCfg.HotFolderPath))
+                                dlg.SelectedPath = FormatCfg.HotFolderPath;
                         }
                         catch // invalid character => default hotFolder
                         {
@@ -814,7 +813,7 @@ namespace PrintManager.ViewModel
                         Nullable<bool> bRes = dlg.ShowDialog();
                         // Only an explicit OK changes the hot folder; cancel leaves it as it was.
                         if (bRes == true)
-                            FormatCfg.HotFolder = dlg.SelectedPath;
+                            FormatCfg.HotFolderPath = dlg.SelectedPath;
                     }
                 }));
             }
@@ -829,7 +828,7 @@ namespace PrintManager.ViewModel
                     // The file dialog starts in an Overlays folder beside the hot folder.
                     // getFilePath falls back to the parent or the current directory when that
                     // folder is missing.
-                    String sErr = getFilePath(Path.Combine(FormatCfg.HotFolder, "..\\Overlays"), "");
+                    String sErr = getFilePath(Path.Combine(FormatCfg.HotFolderPath, "..\\Overlays"), "");
 
                     // An empty result means the dialog was cancelled, and the current overlay
                     // stays.
@@ -850,7 +849,7 @@ namespace PrintManager.ViewModel
                 return getPortraitOverlayCommand ?? (getPortraitOverlayCommand = new RelayCommand(() =>
                 {
                     // Same start folder rule as the landscape overlay.
-                    String sErr = getFilePath(Path.Combine(FormatCfg.HotFolder, "..\\Overlays", ""),"");
+                    String sErr = getFilePath(Path.Combine(FormatCfg.HotFolderPath, "..\\Overlays", ""),"");
 
                     if (!String.IsNullOrEmpty(sErr))
                     {
@@ -1206,6 +1205,41 @@ namespace PrintManager.ViewModel
         }
 
         #endregion Translations
+
+        #region Window
+
+        /// <summary>
+        /// Title of the editor, the format's name.
+        /// </summary>
+        public string Title { get; private set; }
+
+        /// <summary>
+        /// Raised to leave the editor (back or after removing the format).
+        /// </summary>
+        public event CloseRequest OnCloseRequest;
+
+        private bool IsDirty => FormatCfg != null && FormatCfg.IsModified;
+
+        private void SetTitle(string title)
+        {
+            Title = title;
+            RaisePropertyChanged(nameof(Title));
+        }
+
+        private void CloseWindow()
+        {
+            OnCloseRequest?.Invoke(true);
+        }
+
+        /// <summary>
+        /// Sends the request for the format to the program's messenger under the token.
+        /// </summary>
+        private void SendMessage(MsgTokens token, BaseCfg cfg, string name = null)
+        {
+            MessengerInstance.Send(new GalaSoft.MvvmLight.Messaging.NotificationMessage<BaseCfg>(cfg, name), token);
+        }
+
+        #endregion Window
 
         /// <summary>
         /// Item of the format type combo box. It pairs a type with its localized label.

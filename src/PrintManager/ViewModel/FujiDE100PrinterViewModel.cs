@@ -71,7 +71,7 @@ namespace PrintManager.ViewModel
                 if (changeMediaCommand == null)
                     changeMediaCommand = new RelayCommand(delegate
                     {
-                        SelectMediaViewModel vm = new SelectMediaViewModel();
+                        SelectMediaViewModel vm = new SelectMediaViewModel(PrinterCfg);
                         IModalDialogService dlgService = IoC.Container.GetInstance<IModalDialogService>();
                         // A null dialog result means cancelled, and the media is left unchanged.
                         if (dlgService.ShowDialog(vm)!=null)
@@ -79,7 +79,7 @@ namespace PrintManager.ViewModel
                             // The busy indicator is shown before Apply so the user sees progress
                             // while the printer changes media.
                             BusyProgress("Change Media...");
-                            vm.SelectedItem.MediaCfg.MediaCode.Apply(Printer);
+                            PrinterCfg.ChangeCurrentMedia(vm.SelectedItem.DisplayName, MediaSourceType.Roll);
                         }
                     }, CanExecute("Printer.EnableMediaTrigger"));
                 return changeMediaCommand;

@@ -31,24 +31,26 @@ namespace PrintManager.ViewModel
         }
 
         /// <summary>
-        /// A licence is enabled only when the licence object holds a serial number and its
-        /// subscription has not expired; otherwise the status is NotEnable and no licence is given.
+        /// Asks the licence object to check the stored licence. Only an accepted check gives the
+        /// Enable status and the licence; otherwise the status is NotEnable and no licence is given.
         /// Returns true when enabled.
         /// </summary>
         public static bool Check(this pt322wfd28jsw29 licenceObj, out Result result)
         {
             result = new Result { Status = EStatus.NotEnable };
-            if (licenceObj == null || string.IsNullOrEmpty(licenceObj.SNumber) || licenceObj.SubscriptionExpirateDate < DateTime.Today)
+            if (licenceObj == null || !licenceObj.Check(out pt322wfd28jsw29.CheckResult checkResult))
                 return false;
 
             result.Status = EStatus.Enable;
-            result.Licence = new Licence
-            {
-                LicType = LicType.LEASED,
-                ExpirationDate = licenceObj.SubscriptionExpirateDate,
-                WarnDate = licenceObj.SubscriptionExpirateDate.AddDays(-14),
-                SerialNumber = licenceObj.SNumber
-            };
+            if (checkResult.Licence != null)
+                result.Licence = new Licence
+                {
+                    LicType = LicType.LEASED,
+                    ExpirationDate = checkResult.Licence.ExpirationDate,
+                    WarnDate = checkResult.Licence.WarnDate,
+                    DocumentsRemaining = checkResult.Licence.DocumentsRemaining,
+                    SerialNumber = checkResult.Licence.SerialNumber
+                };
             return true;
         }
     }

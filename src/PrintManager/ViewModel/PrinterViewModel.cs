@@ -44,7 +44,7 @@ namespace PrintManager.ViewModel
         {
             PrinterCfg = printerCfg;
             Printer = printerCfg.PrinterSdk;
-            HotFolderMonitor = new HotFolderMonitor(printerCfg.PrinterSdk);
+            HotFolderMonitor = new HotFolderMonitor(printerCfg);
             ShowHotFolder = true;
         }
 
@@ -76,8 +76,8 @@ namespace PrintManager.ViewModel
         {
             StopWatcher();
             lastNotifiedTotalWaitingFiles = 0;
-            HotFolderMonitor = new HotFolderMonitor(newCfg.PrinterSdk);
-            HotFolderMonitor.Start(newCfg, false);
+            HotFolderMonitor = new HotFolderMonitor(newCfg);
+            HotFolderMonitor.Start();
         }
 
         public void RefreshAllBindings()
@@ -295,7 +295,7 @@ namespace PrintManager.ViewModel
 
         private void StartWatcherPrintExecute()
         {
-            HotFolderMonitor?.Start(PrinterCfg, false);
+            HotFolderMonitor?.Start();
         }
 
         public RelayCommand HoldWatcherPrintCommand
@@ -305,7 +305,7 @@ namespace PrintManager.ViewModel
 
         private void HoldWatcherPrintExecute()
         {
-            if (HotFolderMonitor != null) HotFolderMonitor.IsHolded = true;
+            HotFolderMonitor?.Hold();
         }
 
         public RelayCommand ShowOrHideHotFolderInfoCommand

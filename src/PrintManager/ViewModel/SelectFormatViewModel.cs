@@ -22,6 +22,7 @@ namespace PrintManager.ViewModel
         private string title;
         private ObservableCollection<PrinterCfg> printers;
         private PrinterCfg selectedPrinter;
+        private PrinterCfg targetPrinter;
 
         public SelectFormatViewModel()
         {
@@ -39,9 +40,10 @@ namespace PrintManager.ViewModel
         {
             // The target printer is left out of the list so formats are never imported from a
             // printer onto itself.
-            Printers = new ObservableCollection<PrinterCfg>(CfgHelper.GetPrintersFromCurrentGroups().Where(p => p.Id != printer.Id).OrderBy(p => p.Description));
+            targetPrinter = printer;
+            Printers = new ObservableCollection<PrinterCfg>(CfgHelper.GetPrintersFromCurrentGroups().Where(p => p != printer).OrderBy(p => p.DisplayName));
 
-            Title=printer.Description;
+            Title=printer.DisplayName;
 
             
         }
@@ -55,15 +57,15 @@ namespace PrintManager.ViewModel
         {
             SelectedPrinter = printer;
 
-            List<FormatCfg> formatList = printer.FormatCfgs.ToList();
+            List<FormatCfg> formatList = printer.Medias.SelectMany(m => m.Formats).ToList();
             formatList = (from c in formatList
-                          where c.Type == FormatTypeEnum.CustomFormat ||
-                                c.Type == FormatTypeEnum.Roll ||
-                                c.Type == FormatTypeEnum.Pagesize
+                          where c.Type == FormatType.VirtualFile ||
+                                c.Type == FormatType.Standard ||
+                                c.Type == FormatType.Dynamic
                           select c).ToList();
             // Each format is wrapped so selection state lives on the wrapper and the FormatCfg is
             // untouched until OK.
-            Formats = new ObservableCollection<FormatCfgEx>(formatList.Select(f => new FormatCfgEx(f)).OrderBy(c => c.Format.Description));
+            Formats = new ObservableCollection<FormatCfgEx>(formatList.Select(f => new FormatCfgEx(f)).OrderBy(c => c.Format.Name));
 
         }
         #endregion
@@ -97,7 +99,8 @@ namespace PrintManager.ViewModel
             get { return selectedPrinter; }
             set
             {
-                Set("SelectedPrinter", ref selectedPrinter, value);
+                if (Set("SelectedPrinter", ref selectedPrinter, value) && value != null)
+                    InitalizeFormatList(value);
             }
         }
         #endregion
@@ -114,8 +117,6 @@ namespace PrintManager.ViewModel
 
         public RelayCommand CmdOk => cmdOk ?? (cmdOk = new RelayCommand(() =>
         {
-            // list and the loop below both come from the same selected entries, so each dest finds
-            // itself by description as src.
             var list = formats?.Where(c => c.IsSelectedToImport).Select(c => c.Format).ToList();
 
             // Null covers the case where no source printer's formats were loaded yet.
@@ -125,20 +126,17 @@ namespace PrintManager.ViewModel
                 return;
             }
 
-            foreach (var dest in this.Formats.Where(c => c.IsSelectedToImport))
+            // The target printer's formats take the size of the selected source format of the
+            // same name.
+            foreach (var dest in targetPrinter.Medias.SelectMany(m => m.Formats))
             {
-                // Matching is by Description, so with duplicate descriptions the first selected
-                // entry wins for all of them.
-                var src = list.FirstOrDefault(c => c.Description == dest.Format.Description);
+                // Matching is by name, so with duplicate names the first selected entry wins for
+                // all of them.
+                var src = list.FirstOrDefault(c => c.Name == dest.Name);
                 if (src == null)
                     continue;
-                dest.Format.Description = src.Description;
-                dest.Format.Media.Width = src.Media.Width;
-                // The 100 default is overwritten by the next line, so the final length always
-                // equals the source length, including zero or negative values.
-                if (dest.Format.Media.Length <= 0)
-                    dest.Format.Media.Length = 100;
-                dest.Format.Media.Length = src.Media.Length;
+                dest.CustomFormatSize = src.CustomFormatSize;
+                dest.Save();
             }
             // Reports true to the view, which sets DialogResult so the caller can read the changed
             // formats.
@@ -186,9 +184,9 @@ namespace PrintManager.ViewModel
             }
 
             /// <summary>
-            /// Shows width by length, e.g. "210 x 297"; empty text while no format is set.
+            /// Shows the custom size, width by length; empty text while no format or size is set.
             /// </summary>
-            public string FormatInfo => Format == null ? string.Empty : $"{Format.Media.Width} x {Format.Media.Length}";
+            public string FormatInfo => Format?.CustomFormatSize == null ? string.Empty : Format.CustomFormatSize.ToString();
         }
 
         #endregion

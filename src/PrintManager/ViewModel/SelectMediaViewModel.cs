@@ -21,9 +21,16 @@ namespace PrintManager.ViewModel
         private MediaItem selectedItem;
 
         private bool initialization;
-        private readonly MediaSourceType source;
+        private MediaSourceType source;
 
         public bool WasMediaSelected { get; set; } = true;
+
+        /// <summary>
+        /// An empty list; InitializeAllAvaialbeMedia chooses the printer and the source later.
+        /// </summary>
+        public SelectMediaViewModel()
+        {
+        }
 
         public SelectMediaViewModel(PrinterCfg printer, MediaSourceType source = MediaSourceType.Roll)
         {      
@@ -36,6 +43,23 @@ namespace PrintManager.ViewModel
                      
             this.initialization = false;
         }      
+
+        /// <summary>
+        /// Lists the media of the printer for the given source.
+        /// </summary>
+        public void InitializeAllAvaialbeMedia(PrinterCfg printer, MediaSourceType source)
+        {
+            this.source = source;
+            this.Printer = printer;
+        }
+
+        /// <summary>
+        /// The printer's media configuration of the chosen media, if there is one.
+        /// </summary>
+        public MediaCfg SelectedGroup
+        {
+            get { return this.printer?.Medias.FirstOrDefault(m => this.selectedItem != null && this.selectedItem.DisplayName.StartsWith(m.Name + " ")); }
+        }
 
 		public PrinterCfg Printer
         {
@@ -50,8 +74,8 @@ namespace PrintManager.ViewModel
             get
             {
                 return this.source == MediaSourceType.Roll
-                    ? this.printer.CurrentRollMedia
-                    : this.printer.CurrentSheetMedia;
+                    ? this.printer.PrinterSdk.CurrentMedia
+                    : this.printer.PrinterSdk.SheetCurrentMedia;
             }
         }
 
@@ -60,8 +84,8 @@ namespace PrintManager.ViewModel
             get
             {
                 return this.source == MediaSourceType.Roll
-                    ? this.printer.AutoEpsonRollTriggerType == 1
-                    : this.printer.AutoEpsonSheetTriggerType == 1;
+                    ? this.printer.PrinterSdk.EnableMediaTrigger
+                    : this.printer.PrinterSdk.EnableSheetMediaTrigger;
             }
         }
 
@@ -87,22 +111,17 @@ namespace PrintManager.ViewModel
             this.medias.Clear();
 
             var media = this.printer.Medias.FirstOrDefault(
-                m => m.Group == MediaGroup.Custom && m.Name == CommonConst.UnknowPaper);
+                m => m.IsCustomMedia && m.Name == CommonConst.UnknowPaper);
 
-            foreach (var m in this.printer.ActualMediaList)
+            foreach (var m in this.printer.PrinterSdk?.SupportedMedias ?? new PrinterMedia[0])
             {
                 if (media != null && media.Name == m.Name) continue;
                 var item = new MediaItem();
                 // The display name starts with the media name followed by a space, so the prefix
                 // match below and ChangeCurrentMedia both rely on this layout.
-                item.DisplayName = $"{m.Name} |{m.Width}|{m.Height}|{m.Left}|{m.Right}|{m.Top}|{m.Bottom}|";
-                // The unused length is taken from the roll or sheet field depending on the source
-                // this dialog was opened for.
-                int gap = this.source == MediaSourceType.Roll ? m.RollNotUsedIn5MM : m.SheetNotUsedIn5MM;
-                item.DisplayName += $" > {m.SensorGap}|{m.LabelGap}|{gap}|";
-                item.IsForAuto = this.source == MediaSourceType.Roll
-                    ? m.IsRollAutoEpson
-                    : m.IsSheetAutoEpson;
+                item.DisplayName = $"{m.Name} |{m.UsefulArea}|{m.AutoCutLeftMargin}|{m.AutoCutRightMargin}|{m.AutoCutTopMargin}|{m.AutoCutBottomMargin}|";
+                // Automatic media are the ones the printer chooses itself ("EPSON Auto ...").
+                item.IsForAuto = m.Name != null && m.Name.StartsWith("EPSON Auto", System.StringComparison.OrdinalIgnoreCase);
 
                 this.medias.Add(item);
             }
@@ -131,9 +150,6 @@ namespace PrintManager.ViewModel
                 {
                     this.cmdOk = new RelayCommand(() =>
                     {
-                        // Media style requests are cleared before the change and restored with the
-                        // printer's finger value afterwards.
-                        this.printer.RequestSelectedMediaStyle(null);
                         if (this.source == MediaSourceType.Roll)
                         {
                             // While the source is on an EPSON Auto media, only an item marked for
@@ -143,7 +159,7 @@ namespace PrintManager.ViewModel
                                 this.printer.ChangeCurrentMedia(
                                     this.selectedItem.DisplayName, this.source);
                             }
-                            this.printer.AutoEpsonRollTriggerType = 0;
+                            this.printer.PrinterSdk.EnableMediaTrigger = false;
                         }                  
                         else
                         {
@@ -152,34 +168,22 @@ namespace PrintManager.ViewModel
                                 this.printer.ChangeCurrentMedia(
                                     this.selectedItem.DisplayName, this.source);
                             }
-                            this.printer.AutoEpsonSheetTriggerType = 0;
+                            this.printer.PrinterSdk.EnableSheetMediaTrigger = false;
                         }
-                        // Only Epson providers refresh the printer's media here; for any other
-                        // provider the cast yields null and the step is skipped.
-                        var blmp = LogicManager.Instance.BLMProvider(this.printer) as EpsonProvider;
-                        if (blmp != null)
-                        {
-                            blmp.GetMedia(this.printer);
-                        }
-                        this.printer.RequestSelectedMediaStyle(this.printer.finger);
-                        this.printer.sdk.SetMedia(CommonConst.NotTest);
                         // Copies the stored settings of the now-current media onto the current
                         // roll or sheet media, if a stored entry has the same name.
                         MediaCfg media = this.printer.Medias.FirstOrDefault(
-                            mm => (mm.Name == this.printer.CurrentRollMedia.Name && this.source == MediaSourceType.Roll) 
-                            || (mm.Name == this.printer.CurrentSheetMedia.Name && this.source != MediaSourceType.Roll)
+                            mm => (mm.Name == this.printer.PrinterSdk.CurrentMedia?.Name && this.source == MediaSourceType.Roll) 
+                            || (mm.Name == this.printer.PrinterSdk.SheetCurrentMedia?.Name && this.source != MediaSourceType.Roll)
                             );
                         if (media != null)
                         {
-                            media.Copy2Media(this.source == MediaSourceType.Roll ? this.printer.CurrentRollMedia : this.printer.CurrentSheetMedia);
+                            media.Copy2Media(this.source == MediaSourceType.Roll ? this.printer.PrinterSdk.CurrentMedia : this.printer.PrinterSdk.SheetCurrentMedia);
                         }
-                        // The save flags differ per source: the first for roll, the third for
-                        // sheet.
-                        if (this.source == MediaSourceType.Roll) this.printer.RequestSave(true, false, false, false);
-                        else this.printer.RequestSave(false, false, true, false);
+                        this.printer.Save();
                         this.WasMediaSelected = true;
 
-                        this.OnCloseRequest?.Invoke();
+                        this.OnCloseRequest?.Invoke(true);
                     },
                     () =>
                     {
@@ -208,7 +212,7 @@ namespace PrintManager.ViewModel
                     {
                         // Closing marks that nothing was chosen, overriding the default of true.
                         this.WasMediaSelected = false;
-                        this.OnCloseRequest?.Invoke();
+                        this.OnCloseRequest?.Invoke(false);
                     });
                 }
                 return this.cmdClose;
@@ -217,12 +221,12 @@ namespace PrintManager.ViewModel
 
         public string WindowDescriptionString
         {
-            get { return Properties.Resources.SelectMediaDescription; }
+            get { return MsPwLanguage.Language.tr("Select the media"); }
         }
 
         public string AutoPositionOnListString
         {
-            get { return Properties.Resources.AutoPositionOnList; }
+            get { return MsPwLanguage.Language.tr("Automatic media are marked on the list"); }
         }
 
         /// <summary>

@@ -160,7 +160,8 @@ namespace PrintManager.ViewModel
 
           // Switch the culture first, then notify, so the refreshed string is read in the new
           // language.
-          PrintManager.Properties.Settings.Default.BCLCulture = item.Name;
+          Model.Settings.Default.BCLCulture = item.Name;
+          Model.Settings.Default.Save();
           TranslationSyncService.ApplyDesiredLanguage(true);
           NotifyChangesSubscribers(nameof(LanguageNotAvailableString));
           LanguageStatus = string.Empty;

@@ -93,7 +93,16 @@ namespace WpfLicDialog.ViewModel
 
         public BusyProvider BusyProvider { get; private set; }
         public ErrorViewModel ErrorViewModel { get; private set; }
-        public PageNavigator<ActivationState> PageNavigator { get; private set; }
+        private PageNavigator<ActivationState> pageNavigator;
+
+        /// <summary>
+        /// A page change on the navigator is raised as a change of this property, and so of IsError.
+        /// </summary>
+        public PageNavigator<ActivationState> PageNavigator
+        {
+            get { return this.pageNavigator; }
+            private set { this.SetWithNestedDependency(ref this.pageNavigator, value); }
+        }
 
         public string WindowTitle
         {

@@ -1,21 +1,37 @@
 namespace MelnoLia.MvvmLight.CultureManager
 {
-    using System.Reflection;
+    using System.Collections.Generic;
     using System.Resources;
-    using System.Runtime.CompilerServices;
 
     /// <summary>
-    /// Looks a text up in the Properties.Resources table of the calling assembly; a missing key
+    /// Looks a text up in the string tables the program and its libraries register; a missing key
     /// gives the key itself.
     /// </summary>
     public static class Globalizer
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static readonly List<ResourceManager> tables = new List<ResourceManager>();
+
+        public static void Register(ResourceManager table)
+        {
+            lock (tables)
+            {
+                if (!tables.Contains(table))
+                    tables.Add(table);
+            }
+        }
+
         public static string GetResourceString(string key)
         {
-            Assembly assembly = Assembly.GetCallingAssembly();
-            var resources = new ResourceManager(assembly.GetName().Name + ".Properties.Resources", assembly);
-            return resources.GetString(key) ?? key;
+            lock (tables)
+            {
+                foreach (ResourceManager table in tables)
+                {
+                    string text = table.GetString(key);
+                    if (text != null)
+                        return text;
+                }
+            }
+            return key;
         }
     }
 }

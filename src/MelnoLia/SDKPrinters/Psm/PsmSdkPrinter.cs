@@ -252,7 +252,10 @@ namespace MelnoLia.SDKPrinters.Psm
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LoadSupportedMediasFromFile(string filePath)
         {
+            CatalogPath = filePath;
         }
+
+        public string CatalogPath { get; private set; }
 
         #endregion
 

@@ -13,12 +13,12 @@ namespace MelnoLia.Wpf.Effects
     public class WashoutEffect : ShaderEffect
     {
         /// <summary>
-        /// One shader instance is shared by every effect, so the pack URI must resolve to a
-        /// resource compiled into the Kiosk assembly or no instance can render.
+        /// One shader instance is shared by every effect; the compiled shader is a resource of
+        /// this library (Shaders/Washout.ps, a pass-through stand-in, see README).
         /// </summary>
         private static PixelShader _pixelShader = new PixelShader()
         {
-            UriSource = new Uri("pack://application:,,,/Kiosk;component/View/PrinterWidget/Effects/Shaders/Washout.ps")
+            UriSource = new Uri("pack://application:,,,/MelnoLia;component/Wpf/Effects/Shaders/Washout.ps")
         };
 
         /// <summary>

@@ -1,0 +1,378 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AccountConfigNameSpace;
+using PrintManager;
+using Xunit;
+
+namespace PrintManagerWinForms.Tests
+{
+    // The dialogs of the main window, the settings file behind them and the log viewer.
+    [Collection("PrintManager static state")]
+    public class DialogTests
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "wf-dialog-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir + "out");
+            return dir;
+        }
+
+        // Runs act while a timer answers the windows it opens: each new form goes once to handle (then is
+        // closed unless handle closed it); each message box's text is collected and the box closed.
+        static List<string> Answering(Action act, Action<Form> handle = null)
+        {
+            List<string> messages = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (!f.Visible || !seen.Add(f))
+                        continue;
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        messages.Add(Field<string>(f, "msgbox_text"));
+                        f.Close();
+                        continue;
+                    }
+                    // Outside the tick, so that the timer can answer the message boxes it opens
+                    f.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        if (handle != null)
+                            handle(f);
+                        if (!f.IsDisposed && f.Visible)
+                            f.Close();
+                    }));
+                }
+            };
+            timer.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return messages;
+        }
+
+        // Starts the main window on settings, hot folders and device log inside dir.
+        static FrmMain StartMain(string dir)
+        {
+            Environment.SetEnvironmentVariable("PRINTSYSTEM_OUT", dir + "out");
+            GlobalVar.m_sFilePath = dir;
+            SystemParam.m_strAutoPrintDire = dir + "auto";
+            SystemParam.m_strHandPrintDire = dir + "hand";
+            SystemParam.m_strMergePrintDire = dir + "merge";
+            SystemParam.m_strMergePrintSaveDire = dir + "hand";
+            FrmMain form = new FrmMain();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static void Click(object form, string menuItem)
+        {
+            Field<ToolStripItem>(form, menuItem).PerformClick();
+        }
+
+        static string[] DeviceCalls(string dir)
+        {
+            return File.ReadAllLines(dir + "out/PrintSystem.log").Where(l => !l.StartsWith("Print_Get")).ToArray();
+        }
+
+        [Fact]
+        public void SettingsFileKeepsEveryMemberAcrossRestart()
+        {
+            string dir = NewDir();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Type[] holders = { typeof(SystemParam), typeof(MachineParam), typeof(DefaultParam) };
+            // Not in the file: the DPI values and the head count follow the print type; pages are always split.
+            string[] derived = { "m_nPrintDPI", "m_nPrintDPIX", "m_nPrintDPIY", "m_nHeadNum", "m_bDevidePage" };
+            FieldInfo[] fields = holders.SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.Static)).Where(f => !derived.Contains(f.Name)).ToArray();
+            object[] saved = fields.Select(f => f.GetValue(null)).ToArray();
+            string oldPath = GlobalVar.m_sFilePath;
+            try
+            {
+                // A comma-decimal culture, and values away from the defaults
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                GlobalVar.m_sFilePath = dir;
+                for (int i = 0; i < fields.Length; i++)
+                {
+                    FieldInfo f = fields[i];
+                    object v = f.FieldType == typeof(bool) ? (object)!(bool)saved[i]
+                        : f.FieldType == typeof(int) ? (object)(i % 9 + 1)
+                        : f.FieldType == typeof(float) ? (object)(i + 0.5f)
+                        : f.FieldType == typeof(double) ? (object)(i + 0.25)
+                        : "v" + i;
+                    f.SetValue(null, v);
+                }
+                object[] expected = fields.Select(f => f.GetValue(null)).ToArray();
+                FileManager.WriteSystemFile();
+                for (int i = 0; i < fields.Length; i++)
+                    fields[i].SetValue(null, saved[i]);
+
+                FileManager.ReadSystemParam();
+
+                for (int i = 0; i < fields.Length; i++)
+                    Assert.True(Equals(expected[i], fields[i].GetValue(null)), fields[i].DeclaringType.Name + "." + fields[i].Name);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                GlobalVar.m_sFilePath = oldPath;
+                for (int i = 0; i < fields.Length; i++)
+                    fields[i].SetValue(null, saved[i]);
+            }
+        }
+
+        [Fact]
+        public void SetIPRefusesWrongAddressesAndSavesTheMachineIP()
+        {
+            string dir = NewDir();
+            string oldPath = GlobalVar.m_sFilePath, oldIP = SystemParam.m_strMachineIP;
+            int oldType = SystemParam.m_nConnectType;
+            GlobalVar.m_sFilePath = dir;
+            GlobalVar.m_EString58 = "Please enter the correct IP address:";
+            GlobalVar.m_EString60 = "restart";
+            GlobalVar.m_EString62 = "first not 0";
+            GlobalVar.m_EString63 = "0 to 255";
+            try
+            {
+                SystemParam.m_nConnectType = 0;
+                using (Form_SetIP form = new Form_SetIP())
+                {
+                    form.Show();
+                    Field<RadioButton>(form, "radioButton_Hand").Checked = true;
+                    TextBox[] ip = Field<TextBox[]>(form, "textBox_IP");
+                    Func<string, List<string>> ok = text =>
+                    {
+                        string[] parts = text.Split('.');
+                        for (int i = 0; i < 4; i++)
+                            ip[i].Text = parts[i];
+                        return Answering(() => Field<Button>(form, "button_OK").PerformClick());
+                    };
+                    Assert.Equal(new[] { "first not 0" }, ok("0.1.2.3"));
+                    Assert.Equal(new[] { "0 to 255" }, ok("10.1.2.256"));
+                    Assert.Equal(new[] { "Please enter the correct IP address:10.x.2.3" }, ok("10.x.2.3"));
+                    Assert.False(File.Exists(dir + GlobalVar.m_sSystemParameterFileName));
+
+                    Assert.Equal(new[] { "restart" }, ok("10.1.2.3"));
+                }
+                SystemParam.m_nConnectType = 0;
+                SystemParam.m_strMachineIP = "";
+                FileManager.ReadSystemParam();
+                Assert.Equal(1, SystemParam.m_nConnectType);
+                Assert.Equal("10.1.2.3", SystemParam.m_strMachineIP);
+            }
+            finally
+            {
+                GlobalVar.m_sFilePath = oldPath;
+                SystemParam.m_strMachineIP = oldIP;
+                SystemParam.m_nConnectType = oldType;
+            }
+        }
+
+        [Fact]
+        public void PasswordOpensFactoryParametersWhoseApplyHandsTheFileToTheDevice()
+        {
+            string dir = NewDir();
+            string oldPath = GlobalVar.m_sFilePath, oldPassword = SystemParam.m_sAccountPassword;
+            int oldCount = DefaultParam.m_nshanpencishu;
+            SystemParam.m_sAccountPassword = "secret";
+            try
+            {
+                using (FrmMain main = StartMain(dir))
+                {
+                    List<string> shown = new List<string>();
+                    List<string> messages = Answering(() => Click(main, "参数调试ToolStripMenuItem"), f =>
+                    {
+                        shown.Add(f.GetType().Name);
+                        if (f is Form_Password)
+                        {
+                            TextBox password = f.Controls.OfType<TextBox>().Single();
+                            password.Text = "wrong";
+                            f.AcceptButton.PerformClick();
+                            password.Text = "secret";
+                            f.AcceptButton.PerformClick();
+                        }
+                        else if (f is Form_DefaultParam)
+                        {
+                            Field<NumericUpDown>(f, "num_shanpencishu").Value = 42;
+                            Field<Button>(f, "button_Use").PerformClick();
+                        }
+                    });
+                    Assert.Equal(new[] { GlobalVar.m_EString57, GlobalVar.m_EString44 }, messages);
+                    Assert.Equal(new[] { "Form_Password", "Form_DefaultParam" }, shown);
+                    string file = dir + GlobalVar.m_sSystemParameterFileName;
+                    string[] calls = DeviceCalls(dir);
+                    Assert.Equal(new[] { "Print_LoadFile " + file, "Print_SendFileName " + file }, calls.Skip(calls.Length - 2));
+                    DefaultParam.m_nshanpencishu = 1;
+                    FileManager.ReadSystemParam();
+                    Assert.Equal(42, DefaultParam.m_nshanpencishu);
+                    main.Close();
+                }
+            }
+            finally
+            {
+                GlobalVar.FileInfoList.Clear();
+                GlobalVar.m_sFilePath = oldPath;
+                SystemParam.m_sAccountPassword = oldPassword;
+                DefaultParam.m_nshanpencishu = oldCount;
+            }
+        }
+
+        [Fact]
+        public void DistributorSettingsNeedALoginAndAreCheckedAndSaved()
+        {
+            string dir = NewDir();
+            string oldPath = GlobalVar.m_sFilePath, oldAccounts = Ac_GobalVar.m_strAccountFile;
+            bool oldMirror = SystemParam.m_bMirrorImage;
+            Ac_GobalVar.m_strAccountFile = dir + "Accounts.txt";
+            try
+            {
+                using (FrmMain main = StartMain(dir))
+                {
+                    List<string> shown = new List<string>();
+                    List<string> messages = Answering(() => Click(main, "toolStripMenuItem_UserSet"), f =>
+                    {
+                        shown.Add(f.GetType().Name);
+                        if (f is Ac_FmLogin)
+                        {
+                            Field<TextBox>(f, "textBox_User").Text = "admin";
+                            Field<TextBox>(f, "textBox_Password").Text = "admin";
+                            f.AcceptButton.PerformClick();
+                        }
+                        else if (f is Form_HighSet)
+                        {
+                            Form_HighSet h = (Form_HighSet)f;
+                            string hand = h.textBox_HandDire.Text;
+                            h.textBox_HandDire.Text = h.textBox_AutoDire.Text;
+                            h.AcceptButton.PerformClick();
+                            h.textBox_HandDire.Text = hand;
+                            h.checkBox_Head[2].Checked = true;
+                            h.AcceptButton.PerformClick();
+                            h.checkBox_Head[2].Checked = false;
+                            h.checkBox_Mirror.Checked = !oldMirror;
+                            h.AcceptButton.PerformClick();
+                        }
+                    });
+                    Assert.Equal(new[] { "Ac_FmLogin", "Form_HighSet" }, shown);
+                    Assert.Equal(new[] { GlobalVar.m_EString43, GlobalVar.m_EString48, GlobalVar.m_EString44 }, messages);
+                    SystemParam.m_bMirrorImage = oldMirror;
+                    FileManager.ReadSystemParam();
+                    Assert.Equal(!oldMirror, SystemParam.m_bMirrorImage);
+                    main.Close();
+                }
+            }
+            finally
+            {
+                GlobalVar.FileInfoList.Clear();
+                GlobalVar.m_sFilePath = oldPath;
+                Ac_GobalVar.m_strAccountFile = oldAccounts;
+                SystemParam.m_bMirrorImage = oldMirror;
+            }
+        }
+
+        [Fact]
+        public void MachineSettingsOpenFromTheEditMenuAndAreSaved()
+        {
+            string dir = NewDir();
+            string oldPath = GlobalVar.m_sFilePath;
+            bool oldHead2 = MachineParam.m_bHead2Enabled;
+            try
+            {
+                using (FrmMain main = StartMain(dir))
+                {
+                    Click(main, "机器设置ToolStripMenuItem");
+                    FrmMachineSet set = Application.OpenForms.OfType<FrmMachineSet>().Single();
+                    Assert.True(set.Visible);
+                    Field<CheckBox>(set, "checkBox_Head2").Checked = !oldHead2;
+                    List<string> messages = Answering(() => Field<Button>(set, "button_OK").PerformClick());
+                    Assert.Single(messages);
+                    Assert.False(set.Visible);
+                    MachineParam.m_bHead2Enabled = oldHead2;
+                    FileManager.ReadSystemParam();
+                    Assert.Equal(!oldHead2, MachineParam.m_bHead2Enabled);
+                    set.Dispose();
+                    main.Close();
+                }
+            }
+            finally
+            {
+                GlobalVar.FileInfoList.Clear();
+                GlobalVar.m_sFilePath = oldPath;
+                MachineParam.m_bHead2Enabled = oldHead2;
+            }
+        }
+
+        [Fact]
+        public void TestWindowButtonsReachTheDevice()
+        {
+            string dir = NewDir();
+            string oldPath = GlobalVar.m_sFilePath;
+            try
+            {
+                using (FrmMain main = StartMain(dir))
+                {
+                    List<string> shown = new List<string>();
+                    Answering(() => Click(main, "testingToolStripMenuItem"), f =>
+                    {
+                        shown.Add(f.GetType().Name);
+                        Field<Button>(f, "btn_HeadMove").PerformClick();
+                        Field<Button>(f, "btn_HeadMovepaperCheck").PerformClick();
+                    });
+                    Assert.Equal(new[] { "FrmTestTmp" }, shown);
+                    Assert.Equal(new[] { "Print_HeadMove 0 5000", "Print_HeadMovepaperCheck 100 1 5000" }, DeviceCalls(dir).Skip(DeviceCalls(dir).Length - 2));
+                    main.Close();
+                }
+            }
+            finally
+            {
+                GlobalVar.FileInfoList.Clear();
+                GlobalVar.m_sFilePath = oldPath;
+            }
+        }
+
+        [Fact]
+        public void LogLinesReachTheViewerAndItsDayFile()
+        {
+            string dir = NewDir();
+            using (Form_Log viewer = new Form_Log())
+            {
+                viewer.Show();
+                viewer.GetType().GetField("sLogDirPath", Any).SetValue(viewer, dir);
+                LogManager.InitShowLog();
+                LogManager.LogMessage("UIInformation", "dialog test line");
+                TabControl tabs = Field<TabControl>(viewer, "tab_ShowMessage");
+                string tab = DateTime.Now.ToString("yyyy-MM-dd_HH_") + "UIInformation";
+                for (int i = 0; i < 100 && !tabs.TabPages.Cast<TabPage>().Any(p => p.Text == tab); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Text == tab);
+
+                Field<Button>(viewer, "btn_SaveLog").PerformClick();
+                string[] lines = File.ReadAllLines(Path.Combine(dir, "Log", DateTime.Now.ToString("yyyyMMdd"), tab + ".txt"));
+                Assert.EndsWith("dialog test line", Assert.Single(lines));
+                viewer.Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PrintManager;
+using Xunit;
+
+namespace PrintManagerWinForms.Tests
+{
+    // The jobs of FrmMain's main window, run through its own handlers against the device stand-in,
+    // whose calls and page images land in PRINTSYSTEM_OUT.
+    [Collection("PrintManager static state")]
+    public class JobTests : IDisposable
+    {
+        const string Square = "IN;SP1;PU0,0;PD4000,0,4000,4000,0,4000,0,0;PU1000,1000;PD3000,3000;";
+        readonly string dir = Path.Combine(Path.GetTempPath(), "wf-jobs-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        readonly string oldOut = Environment.GetEnvironmentVariable("PRINTSYSTEM_OUT"), oldPath = GlobalVar.m_sFilePath, oldAuto = SystemParam.m_strAutoPrintDire,
+            oldHand = SystemParam.m_strHandPrintDire, oldMerge = SystemParam.m_strMergePrintDire, oldMergeSave = SystemParam.m_strMergePrintSaveDire;
+        readonly FrmMain form;
+
+        public JobTests()
+        {
+            Directory.CreateDirectory(dir + "out");
+            Environment.SetEnvironmentVariable("PRINTSYSTEM_OUT", dir + "out");
+            GlobalVar.m_sFilePath = dir;
+            SystemParam.m_strAutoPrintDire = dir + "auto";
+            SystemParam.m_strHandPrintDire = dir + "hand";
+            SystemParam.m_strMergePrintDire = dir + "merge";
+            SystemParam.m_strMergePrintSaveDire = dir + "hand";
+            form = new FrmMain();
+            form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            SystemParam.m_bAutoRunStart = false;
+            GlobalVar.simulateTest = false;
+            form.Close();
+            form.Dispose();
+            GlobalVar.FileInfoList.Clear();
+            Environment.SetEnvironmentVariable("PRINTSYSTEM_OUT", oldOut);
+            GlobalVar.m_sFilePath = oldPath;
+            SystemParam.m_strAutoPrintDire = oldAuto;
+            SystemParam.m_strHandPrintDire = oldHand;
+            SystemParam.m_strMergePrintDire = oldMerge;
+            SystemParam.m_strMergePrintSaveDire = oldMergeSave;
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        // Pumps the form's messages (the handlers Invoke onto it) until the condition holds.
+        static void WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(condition());
+        }
+
+        string[] Calls()
+        {
+            return File.Exists(dir + "out/PrintSystem.log") ? File.ReadAllLines(dir + "out/PrintSystem.log") : new string[0];
+        }
+
+        DataGridView Grid
+        {
+            get { return Field<DataGridView>(form, "DataGridView_FileList"); }
+        }
+
+        string Cell(string column)
+        {
+            return Grid.Rows[0].Cells[column].Value.ToString();
+        }
+
+        // The file dropped into the manual folder, queued by the watcher and selected
+        string Queue(string name = "square.plt")
+        {
+            string path = Path.Combine(SystemParam.m_strHandPrintDire, name);
+            File.WriteAllText(path, Square);
+            WaitFor(() => GlobalVar.FileInfoList.Exists(f => f.FileName == path));
+            Grid.Rows[0].Selected = true;
+            return path;
+        }
+
+        [Fact]
+        public void Hot_folder_files_join_the_queue_and_follow_rename_and_delete()
+        {
+            string path = Queue();
+            Assert.Equal(GlobalVar.m_EString4, Cell("Column_Status"));
+            Assert.Equal(MyCommonClass.HandFileName, Cell("Column_FileFrom"));
+            File.Move(path, path + "2.plt");
+            WaitFor(() => Cell("Column_FileName") == path + "2.plt");
+            File.Delete(path + "2.plt");
+            WaitFor(() => GlobalVar.FileInfoList.Count == 0 && Grid.RowCount == 0);
+        }
+
+        [Fact]
+        public void Selecting_a_row_previews_it_and_a_click_sets_the_start_mark()
+        {
+            Queue();
+            Call(form, "dg_FileList_CellClick", Grid, new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal("100x100", Cell("Column_Size"));
+            Assert.Equal("100mm", Cell("Column_EndPlace"));
+            HPGLImage preview = Field<HPGLImage>(form, "frmImageShow");
+            Call(form, "button_SetBeginLine_Click", null, EventArgs.Empty);
+            Call(preview, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, preview.Width / 2, preview.Height / 2, 0));
+            Assert.Equal(50, GlobalVar.FileInfoList[0].BeginProportion, 0);
+            Assert.Equal("50mm", Cell("Column_BeginPlace"));
+        }
+
+        [Fact]
+        public void Printing_sends_the_file_line_by_line_and_the_page_shows_the_drawing()
+        {
+            Queue();
+            Call(form, "btn_PrintStart_Click", null, EventArgs.Empty);
+            WaitFor(() => Cell("Column_Status") == GlobalVar.m_EString18);
+            string[] calls = Calls();
+            Assert.Contains("Print_StartPrintInfo 1191 1201", calls);
+            Assert.Contains("Print_OneLineDataInput line 1200 last", calls);
+            Assert.Equal("1/1", Cell("Column_FileNumAndNumCount"));
+            // page image: a P5 header, then one byte per pixel; the square's sides at 0 and 1181
+            byte[] page = File.ReadAllBytes(Directory.GetFiles(dir + "out", "page_*.pgm").Single());
+            int start = page.Length - 1191 * 1201, row = start + 600 * 1191;
+            Assert.Equal(new[] { 0, 590, 591, 1181 }, Enumerable.Range(0, 1191).Where(x => page[row + x] != 255).ToArray());
+        }
+
+        [Fact]
+        public void Pause_resumes_on_the_second_press_and_stop_stops_the_device()
+        {
+            ToolStripButton pause = Field<ToolStripButton>(form, "btn_PrintSuspend");
+            Call(form, "btn_PrintSuspend_Click", null, EventArgs.Empty);
+            Assert.Equal("恢复", pause.Tag);
+            Assert.Equal(GlobalVar.m_EString10, pause.Text);
+            Call(form, "btn_PrintSuspend_Click", null, EventArgs.Empty);
+            Assert.Equal("暂停", pause.Tag);
+            Assert.Contains("Print_PausePrint resumed", Calls());
+            Call(form, "btn_PrintStop_Click", null, EventArgs.Empty);
+            WaitFor(() => Calls().Contains("Print_StopPrint"));
+            Assert.Contains("Print_SendCodeMessage AutoRunStart,0,0@", Calls());
+        }
+
+        [Fact]
+        public void Automatic_printing_prints_the_auto_folder_and_archives_under_back()
+        {
+            SystemParam.m_bAutoRunStart = true;
+            File.WriteAllText(Path.Combine(SystemParam.m_strAutoPrintDire, "auto.plt"), Square);
+            WaitFor(() => File.Exists(Path.Combine(SystemParam.m_strAutoPrintDire, "back", "auto.plt")), 30);
+            Assert.False(File.Exists(Path.Combine(SystemParam.m_strAutoPrintDire, "auto.plt")));
+            Assert.Contains("Print_StartPrintInfo 1191 1201", Calls());
+            WaitFor(() => GlobalVar.FileInfoList.Count == 0);
+        }
+
+        [Fact]
+        public void The_merge_folder_files_become_one_plt_in_the_manual_folder()
+        {
+            // the merge runs once more than 50 rounds have seen new files
+            form.GetType().GetField("m_bMergeCheckCount", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 51);
+            File.WriteAllText(Path.Combine(SystemParam.m_strMergePrintDire, "a.plt"), Square);
+            File.WriteAllText(Path.Combine(SystemParam.m_strMergePrintDire, "b.plt"), Square);
+            WaitFor(() => GlobalVar.FileInfoList.Exists(f => f.FileFrom == MyCommonClass.HandFileName), 30);
+            FileInfolClass merged = GlobalVar.FileInfoList[0];
+            Assert.StartsWith("MergeImage Type", File.ReadAllText(merged.FileName));
+            Assert.True(File.Exists(Path.Combine(SystemParam.m_strMergePrintDire, "MergeFile", "a.plt")));
+            List<HPGLPoint> saved = new List<HPGLPoint>();
+            double rate = 0;
+            ResustPLTDataShow show = HPGLReaderDemo.PLTReaderShow(merged, ref saved, ref rate);
+            Assert.Equal(210, show.RealWidth);
+        }
+
+        [Fact]
+        public void Form_MergeFile_merges_the_chosen_files_side_by_side()
+        {
+            string a = dir + "a.plt", b = dir + "b.plt";
+            File.WriteAllText(a, Square);
+            File.WriteAllText(b, Square);
+            using (Form_MergeFile merge = new Form_MergeFile())
+            {
+                Field<ListBox>(merge, "listBox_Files").Items.AddRange(new object[] { a, b });
+                Field<RadioButton>(merge, "radioButton_Horizontal").Checked = true;
+                Field<TextBox>(merge, "textBox_Name").Text = "ab";
+                Call(merge, "button_OK_Click", null, EventArgs.Empty);
+            }
+            List<HPGLPoint> saved = new List<HPGLPoint>();
+            double rate = 0;
+            ResustPLTDataShow show = HPGLReaderDemo.PLTReaderShow(new FileInfolClass() { FileName = Path.Combine(SystemParam.m_strHandPrintDire, "ab.plt") }, ref saved, ref rate);
+            Assert.Equal("100x210", show.RealWidth + "x" + show.RealHeight);
+        }
+
+        [Fact]
+        public void The_test_plot_prints_the_built_in_pattern()
+        {
+            Call(form, "toolStripButton_TestPaginate_Click", null, EventArgs.Empty);
+            WaitFor(() => Directory.GetFiles(dir + "out", "page_*.pgm").Length == 1);
+            Assert.Contains(Calls(), c => c.StartsWith("Print_StartPrintInfo 601 "));
+        }
+
+        [Fact]
+        public void Copies_and_delete_edit_the_queue_and_delete_the_file()
+        {
+            string path = Queue();
+            Call(form, "button_CountAdd_Click", null, EventArgs.Empty);
+            Call(form, "button_CountAdd_Click", null, EventArgs.Empty);
+            Call(form, "button_CountDecrease_Click", null, EventArgs.Empty);
+            Assert.Equal("0/2", Cell("Column_FileNumAndNumCount"));
+            Call(form, "button_Delete_Click", null, EventArgs.Empty);
+            Assert.Empty(GlobalVar.FileInfoList);
+            Assert.False(File.Exists(path));
+        }
+
+        [Fact]
+        public void Device_buttons_send_their_commands_and_ctrl_alt_m_simulates()
+        {
+            Call(form, "btn_Reset_Click", null, EventArgs.Empty);
+            Call(form, "btn_PaperFeed_MouseDown", null, null);
+            Call(form, "btn_PaperFeed_MouseUp", null, null);
+            Call(form, "btn_Testing_Click", null, EventArgs.Empty);
+            Call(form, "toolStripButton_Clear_Click", null, EventArgs.Empty);
+            Call(form, "btn_PartialPrinting_Click", null, EventArgs.Empty);
+            string[] calls = Calls();
+            int i = Array.IndexOf(calls, "Print_PaperMotorMove " + (int)PaperEnumMoveCommand.paper_reset);
+            Assert.True(i > 0);
+            Assert.Equal(new[] { "Print_PaperMotorMove " + (int)PaperEnumMoveCommand.paper_up, "Print_PaperMotorMove " + (int)PaperEnumMoveCommand.paper_stop,
+                "Print_HeadStatusCheck 0", "Print_HeadStatusClear 0", "Print_AutoCaiZhi" }, calls.Skip(i + 1).Where(c => !c.Contains(" -> ")).Take(5));
+            Call(form, "FrmMain_KeyDown", null, new KeyEventArgs(Keys.M | Keys.Control | Keys.Alt));
+            Assert.True(GlobalVar.simulateTest);
+        }
+    }
+}
