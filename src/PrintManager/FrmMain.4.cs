@@ -497,8 +497,8 @@ namespace PrintManager
 		private void notifyIcon1_DoubleClick(object sender, EventArgs e)
 		{
 			// Double-clicking the tray icon toggles between a maximized window on the taskbar and
-			// a hidden window shown only as the tray icon.
-			if (this.WindowState == FormWindowState.Minimized)
+			// a hidden window shown only as the tray icon. Under Mono a hidden window reports Normal.
+			if (this.WindowState == FormWindowState.Minimized || !this.Visible)
 			{
 				this.Show(); 
 				this.WindowState = FormWindowState.Maximized;

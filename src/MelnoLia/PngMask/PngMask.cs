@@ -100,15 +100,14 @@ namespace MelnoLia.PngMask
                  y >= 0 && y < ResArrayHeight)
             {
                 // Only pixels still marked -1 are claimed, so a pixel already given an id is never
-                // overwritten here and the recursion cannot revisit it.
+                // overwritten here.
                 if (ResArray[x, y] == -1)
                 {
                     // The field list is indexed by id minus one, so ids start at 1. An id of 0
                     // would index -1 and throw.
                     Fields[newValue - 1].ExpandAreaIfNeeded(x, y);
                     ResArray[x, y] = newValue; //Если нашли белое - запишем
-                    // The fill goes on recursively from the claimed pixel, so a large connected
-                    // area can nest very deep calls.
+                    // Neighbours already carrying another id are recorded as the same area.
                     RefreshNeighborValue(x, y, newValue);
                     return true;
 

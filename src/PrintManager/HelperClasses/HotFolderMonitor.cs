@@ -150,7 +150,7 @@ namespace PrintManager.HelperClasses
 
         /// <summary>
         /// Prints one image as one page of the open document: turned to the page's orientation,
-        /// filled into the page, with the format's overlay frame over it.
+        /// covering the page, with the format's overlay frame over it.
         /// </summary>
         private bool printFile(string file, FormatCfg formatCfg, int cnt)
         {
@@ -164,7 +164,10 @@ namespace PrintManager.HelperClasses
                     var page = g.VisibleClipBounds;
                     if ((image.Width > image.Height) != (page.Width > page.Height))
                         image.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                    g.DrawImage(image, page);
+                    // The image covers the page keeping its proportions; what sticks out is cut
+                    // evenly on both sides.
+                    float scale = Math.Max(page.Width / image.Width, page.Height / image.Height);
+                    g.DrawImage(image, page.X + (page.Width - image.Width * scale) / 2, page.Y + (page.Height - image.Height * scale) / 2, image.Width * scale, image.Height * scale);
                     var frame = page.Width > page.Height ? formatCfg.LandscapeFrame : formatCfg.PortraitFrame;
                     if (frame != null)
                         g.DrawImage(frame, page);

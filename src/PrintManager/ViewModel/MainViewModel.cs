@@ -159,7 +159,7 @@ namespace PrintManager.ViewModel
 							};
 						}
 						
-						PrinterCfg ncfg = new PrinterCfg { Name = tmpP.PrinterName };
+						PrinterCfg ncfg = new PrinterCfg { Name = tmpP.PrinterName, PhysicalName = tmpP.PrinterName };
 						PrinterViewModel pvm = new PrinterViewModel(ncfg);
 						tmpPrinters.Add(pvm);
 					}

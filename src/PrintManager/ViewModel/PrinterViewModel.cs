@@ -354,14 +354,14 @@ namespace PrintManager.ViewModel
 
         public string MediaRemainsString
         {
-            get { return Printer?.CurrentSpaceInBuffer.ToString(); }
+            get { return Printer?.MediaRemains.ToString(); }
         }
 
         public string FormatsString
         {
             get
             {
-                var formats = PrinterCfg?.Medias?.SelectMany(media => media.Formats);
+                var formats = PrinterCfg?.Formats;
                 // Without a configuration or formats the text is empty; otherwise names are
                 // joined, for example "A, B".
                 if (formats == null) return string.Empty;

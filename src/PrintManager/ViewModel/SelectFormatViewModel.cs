@@ -57,7 +57,7 @@ namespace PrintManager.ViewModel
         {
             SelectedPrinter = printer;
 
-            List<FormatCfg> formatList = printer.Medias.SelectMany(m => m.Formats).ToList();
+            List<FormatCfg> formatList = printer.Formats;
             formatList = (from c in formatList
                           where c.Type == FormatType.VirtualFile ||
                                 c.Type == FormatType.Standard ||
@@ -128,7 +128,7 @@ namespace PrintManager.ViewModel
 
             // The target printer's formats take the size of the selected source format of the
             // same name.
-            foreach (var dest in targetPrinter.Medias.SelectMany(m => m.Formats))
+            foreach (var dest in targetPrinter.Formats)
             {
                 // Matching is by name, so with duplicate names the first selected entry wins for
                 // all of them.

@@ -1,6 +1,5 @@
 using CommonServiceLocator;
 using GalaSoft.MvvmLight;
-using System.Linq;
 using GalaSoft.MvvmLight.Ioc;
 using MelnoLia.SDKPrinters;
 using PrintManager.Model;
@@ -212,7 +211,7 @@ namespace PrintManager.ViewModel
                 PrinterCfg designTimePrinter = ((App)App.Current).settings.PrintersCfg[0];
 
                 // Also needs the first printer to have at least one format.
-                FormatCfg formatCfg = designTimePrinter.Medias.SelectMany(m => m.Formats).First();
+                FormatCfg formatCfg = designTimePrinter.Formats[0];
 
                 return new FormatCfgViewModel(formatCfg);
             }
