@@ -32,10 +32,11 @@ namespace PrintManager.Tests
         }
 
         [Fact]
-        public void Save_WritesTheMainSettingsFileUnderTheSettingsFolder()
+        public void Save_WritesTheMainSettingsFileAndTheNewPrinters()
         {
-            var settings = new Settings { HotFolderBasePath = "/hot", AutoStart = true, BCLCulture = "de-DE" };
+            var settings = new Settings { HotFolderBasePath = "/hot", AutoStart = true, BCLCulture = "de-DE", PrintersCfg = new TrulyObservableCollection<PrinterCfg>() };
             settings.LanguageETags.Add(new LanguageETag { LanguageCode = "de-DE", ETag = "e1" });
+            settings.PrintersCfg.Add(new PrinterCfg { Name = "Found", PhysicalName = "Found" });
 
             settings.Save();
 
@@ -45,6 +46,8 @@ namespace PrintManager.Tests
             Assert.True(stored.AutoStart);
             Assert.Equal("de-DE", stored.BCLCulture);
             Assert.Equal("e1", Assert.Single(stored.LanguageETags).ETag);
+            settings.ReloadPrinters();
+            Assert.Equal("Found", Assert.Single(settings.PrintersCfg).PhysicalName);
         }
 
         [Fact]

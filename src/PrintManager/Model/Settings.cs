@@ -309,6 +309,14 @@ namespace PrintManager.Model
                 MainSettingsName);
 
             SerializingHelper.Save(MainSettingsPath, this);
+
+            // Printers added since the load (a scan finds them) have no file yet: they are
+            // stored with the settings they now belong to.
+            foreach (PrinterCfg printer in printers?.Where(p => p.SourcePath == null).ToList() ?? new List<PrinterCfg>())
+            {
+                printer.Parent = this;
+                printer.Save();
+            }
         }
 
         public List<LanguageETag> LanguageETags { get; set; } = new List<LanguageETag>();

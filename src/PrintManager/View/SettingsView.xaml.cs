@@ -41,6 +41,8 @@ namespace PrintManager.View
         private void SettingsView_OnClosing(object sender, System.ComponentModel.CancelEventArgs e) {
             ((SettingsViewModel) DataContext).BeforeClosing();
             SaveLayout();
+            ((SettingsViewModel) DataContext).OnCloseRequest -= OnCloseRequest;
+            Messenger.Default.Unregister(this);
         }
         private void RestoreLayout() {
             var cfgLayout = ((SettingsViewModel)DataContext).Settings[0].SettingsConfig.CfgLayout;

@@ -91,6 +91,9 @@ namespace PrintManager.ViewModel
 			if (IsInDesignMode)
 				return;
 
+			currentVersion = App.CurrentVersion.ToString();
+			releaseDate = App.ReleaseDate.ToShortDateString();
+
 			// The licence object is created before the first check reads it.
 			LicenceObj = new pt322wfd28jsw29();
 			LoadPrinters();
@@ -426,9 +429,9 @@ namespace PrintManager.ViewModel
 
             if (ConfDataSet.Setting != null)
             {
-                // No update registration happens when no documents remain, unless the licence is
-                // UNLIMITED. This assumes Licenses holds at least one entry.
-                if (ConfDataSet.Setting.Licenses.Count > 0 && ConfDataSet.Setting.Licenses[0].DocumentsRemaining <= 0 && ConfDataSet.Setting.Licenses[0].Type != LicType.UNLIMITED)
+                // No update registration happens without a stored licence, or when no documents
+                // remain, unless the licence is UNLIMITED.
+                if (ConfDataSet.Setting.Licenses.Count == 0 || ConfDataSet.Setting.Licenses[0].DocumentsRemaining <= 0 && ConfDataSet.Setting.Licenses[0].Type != LicType.UNLIMITED)
                 {
                     return;
                 }
@@ -490,8 +493,7 @@ namespace PrintManager.ViewModel
             licenseCheckAsyncResult(res);
 
             // An existing CalrorexComminication is stopped and dropped unless demo mode is visible or
-            // the licence is UNLIMITED. This reads Licenses[0], so a licence entry must exist
-            // here.
+            // the stored licence is UNLIMITED.
             if (calrorex != null && !isSmsDemoModeVisible && (ConfDataSet.Setting.Licenses.Count == 0 || ConfDataSet.Setting.Licenses[0].Type != LicType.UNLIMITED))
             {
                 calrorex.StopAutoRefresh();
