@@ -33,6 +33,15 @@ namespace PrintManager
 
         protected override async void OnStartup(StartupEventArgs e)
         {
+            // One instance at a time: a second start only tells that the program already runs.
+            _instanceMutex = new Mutex(true, "PrintManager", out bool createdNew);
+            if (!createdNew)
+            {
+                MyMessageBox.ShowWarningOkNoSound(AlreadyRunningString);
+                Shutdown();
+                return;
+            }
+
             Exit -= Application_Exit;
             Exit += Application_Exit;
 

@@ -92,6 +92,10 @@ namespace PrintManager.Tests
                 Assert.True(waitFor(() => !File.Exists(file)), "the image was not printed");
                 Assert.Equal(1, pagesOf("P1"));
                 Assert.Equal(1, p1.Formats[0].FormatStatisticsCfg.TotalPrint);
+
+                drop(p1, "a.png");
+                Assert.True(waitFor(() => !File.Exists(file)), "a new image of the same name was not printed");
+                Assert.Equal(2, pagesOf("P1"));
             }
             finally { monitor.Stop(); }
             Assert.False(monitor.IsRunning);

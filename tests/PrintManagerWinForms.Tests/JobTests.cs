@@ -210,15 +210,32 @@ namespace PrintManagerWinForms.Tests
         }
 
         [Fact]
-        public void Copies_and_delete_edit_the_queue_and_delete_the_file()
+        public void Copies_move_to_top_re_sort_and_delete_edit_the_queue()
         {
+            Queue("a.plt");
+            Queue("b.plt");
             string path = Queue();
+            Grid.ClearSelection();
+            Grid.Rows[2].Selected = true;
+            string third = GlobalVar.FileInfoList[2].FileName;
+            // "to the top" puts a row right behind the first, which may be printing
+            Call(form, "button_Up_Click", null, EventArgs.Empty);
+            Assert.Equal(third, GlobalVar.FileInfoList[1].FileName);
+            Assert.Equal(third, Grid.Rows[1].Cells["Column_FileName"].Value);
+            // re-sorting puts manual files newest first
+            File.SetLastWriteTime(path, DateTime.Now.AddHours(1));
+            GlobalVar.FileInfoList.Find(f => f.FileName == path).FileModifyTime = DateTime.Now.AddHours(1);
+            Call(form, "button_Updata_Click", null, EventArgs.Empty);
+            Assert.Equal(path, Cell("Column_FileName"));
+            Grid.ClearSelection();
+            Grid.Rows[0].Selected = true;
             Call(form, "button_CountAdd_Click", null, EventArgs.Empty);
             Call(form, "button_CountAdd_Click", null, EventArgs.Empty);
             Call(form, "button_CountDecrease_Click", null, EventArgs.Empty);
             Assert.Equal("0/2", Cell("Column_FileNumAndNumCount"));
             Call(form, "button_Delete_Click", null, EventArgs.Empty);
-            Assert.Empty(GlobalVar.FileInfoList);
+            Assert.Equal(2, Grid.RowCount);
+            Assert.DoesNotContain(GlobalVar.FileInfoList, f => f.FileName == path);
             Assert.False(File.Exists(path));
         }
 

@@ -123,7 +123,7 @@ namespace PrintManager.HelperClasses
                             : new List<string>();
                         if (IsDryLab)
                         {
-                            addToQueue(format, files.Where(f => !isFileLocked(f)).ToList());
+                            addToQueue(format, files);
                             continue;
                         }
                         format.WaitingFiles = files.Count;
@@ -281,7 +281,8 @@ namespace PrintManager.HelperClasses
         }
 
         /// <summary>
-        /// Queues the dry-lab printer's new files, the ones neither waiting nor handed out yet.
+        /// Queues the dry-lab printer's new files, the ones neither waiting nor handed out yet; only
+        /// those are checked for a lock, so a file a slave is printing is left alone.
         /// </summary>
         private void addToQueue(FlatFormatInfo format, List<string> fileList)
         {
@@ -291,7 +292,7 @@ namespace PrintManager.HelperClasses
                 if (!DryLabQueueWaiting.TryGetValue(key, out var waiting))
                     DryLabQueueWaiting[key] = waiting = new List<string>();
                 foreach (var file in fileList)
-                    if (!waiting.Contains(file) && !DryLabQueueInProgress.Values.Any(l => l.Contains(file)))
+                    if (!waiting.Contains(file) && !DryLabQueueInProgress.Values.Any(l => l.Contains(file)) && !isFileLocked(file))
                         waiting.Add(file);
                 format.WaitingFiles = waiting.Count;
             }
@@ -399,10 +400,12 @@ namespace PrintManager.HelperClasses
                     {
                         if (printed)
                         {
-                            alreadyPrinted.Add(file);
-                            deleteFile(file);
                             formatCfg.FormatStatisticsCfg.TodayPrint++;
                             formatCfg.FormatStatisticsCfg.TotalPrint++;
+                            // Only a printed file that can't be deleted is remembered, so a later
+                            // file of the same name prints again.
+                            if (!deleteFile(file))
+                                alreadyPrinted.Add(file);
                         }
                         else
                             erroredFiles.Add(file);
@@ -416,7 +419,7 @@ namespace PrintManager.HelperClasses
             catch (Exception ex)
             {
                 logger.Error(ex, "Order " + orderId + " failed");
-                erroredFiles.AddRange(toPrint.Where(f => !alreadyPrinted.Contains(f) && !erroredFiles.Contains(f)));
+                erroredFiles.AddRange(toPrint.Where(f => File.Exists(f) && !alreadyPrinted.Contains(f) && !erroredFiles.Contains(f)));
             }
             finally
             {
@@ -425,15 +428,17 @@ namespace PrintManager.HelperClasses
             }
         }
 
-        private void deleteFile(string file)
+        private bool deleteFile(string file)
         {
             try
             {
                 File.Delete(file);
+                return true;
             }
             catch (Exception ex)
             {
                 logger.Warn(ex, "Printed file stays in the hot folder: " + file);
+                return false;
             }
         }
 
