@@ -107,25 +107,22 @@ namespace PrintManager
         }
 
         /// <summary>
-        /// 选中行: shows the selected file in the preview
+        /// 选中行: selects the row and shows its file in the preview (the print jobs pass row 0,
+        /// the file auto printing takes)
         /// </summary>
         private void dg_FileList_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || DataGridView_FileList.RowCount <= 0)
+            int nIndex = e.RowIndex;
+            if (nIndex < 0 || nIndex >= DataGridView_FileList.RowCount || nIndex >= GlobalVar.FileInfoList.Count)
             {
                 return;
             }
             // A click on the grid may arrive before the row is selected
-            if (sender == DataGridView_FileList && e.RowIndex < DataGridView_FileList.RowCount)
+            this.Invoke(new MethodInvoker(() =>
             {
                 DataGridView_FileList.ClearSelection();
-                DataGridView_FileList.Rows[e.RowIndex].Selected = true;
-            }
-            int nIndex = GetSelectRowIndex();
-            if (nIndex == -1 || nIndex >= GlobalVar.FileInfoList.Count)
-            {
-                return;
-            }
+                DataGridView_FileList.Rows[nIndex].Selected = true;
+            }));
             if (!File.Exists(GlobalVar.FileInfoList[nIndex].FileName))
             {
                 MessageBox.Show(GlobalVar.FileInfoList[nIndex].FileName + GlobalVar.m_EString6);

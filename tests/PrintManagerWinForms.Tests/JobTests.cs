@@ -223,7 +223,6 @@ namespace PrintManagerWinForms.Tests
             Assert.Equal(third, GlobalVar.FileInfoList[1].FileName);
             Assert.Equal(third, Grid.Rows[1].Cells["Column_FileName"].Value);
             // re-sorting puts manual files newest first
-            File.SetLastWriteTime(path, DateTime.Now.AddHours(1));
             GlobalVar.FileInfoList.Find(f => f.FileName == path).FileModifyTime = DateTime.Now.AddHours(1);
             Call(form, "button_Updata_Click", null, EventArgs.Empty);
             Assert.Equal(path, Cell("Column_FileName"));

@@ -6,7 +6,7 @@ namespace PrintManager.HelperClasses
 {
     internal static class CalrorexConnection
     {
-        public const string ServiceUrl = "https://calrorex-server.example/";
+        public static readonly string ServiceUrl = System.Configuration.ConfigurationManager.AppSettings["CalrorexServiceUrl"] ?? "https://calrorex-server.example/";
         public const string KeyId = "YOUR_KEY_ID";
 
 
