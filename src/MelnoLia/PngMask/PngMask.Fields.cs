@@ -79,7 +79,7 @@ namespace MelnoLia.PngMask
         {
             a = findFieldId(a);
             b = findFieldId(b);
-            // The smaller id, found first in reading order, stands for both.
+            // The smaller id stands for both.
             if (a < b)
                 fieldIdEquivalence[b] = a;
             else if (b < a)
@@ -106,9 +106,21 @@ namespace MelnoLia.PngMask
                 m.ExpandAreaIfNeeded(f.Right, f.Bottom);
             }
 
+            // Bands parsed on several threads give ids in no fixed order, so the merged areas are
+            // ranked by their first pixel in reading order.
+            var order = new Dictionary<int, int>();
+            for (int y = 0; y < ResArrayHeight; y++)
+                for (int x = 0; x < ResArrayWidth; x++)
+                    if (ResArray[x, y] > 0)
+                    {
+                        int root = findFieldId(ResArray[x, y]);
+                        if (!order.ContainsKey(root))
+                            order[root] = order.Count;
+                    }
+
             var fields = new List<Field>();
             var newIds = new Dictionary<int, int>();
-            foreach (var pair in merged)
+            foreach (var pair in merged.OrderBy(p => order[p.Key]))
             {
                 if (pair.Value.IsToSmall())
                     continue;

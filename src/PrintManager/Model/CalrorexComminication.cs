@@ -104,7 +104,8 @@ namespace PrintManager.Model
             refreshTokenSource = new CancellationTokenSource();
             CancellationToken token = refreshTokenSource.Token;
 
-            refreshThread = new Thread(new ThreadStart(() => { RefreshLoop(token); }));
+            // A background thread, so the loop does not keep the program alive after it closes.
+            refreshThread = new Thread(new ThreadStart(() => { RefreshLoop(token); })) { IsBackground = true };
 
             refreshThread.Start();
 

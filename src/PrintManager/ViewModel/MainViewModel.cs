@@ -162,7 +162,9 @@ namespace PrintManager.ViewModel
 							};
 						}
 						
-						PrinterCfg ncfg = new PrinterCfg { Name = tmpP.PrinterName, PhysicalName = tmpP.PrinterName };
+						// The configuration keeps the discovered printer (its status reaches the hot-folder
+						// monitor), its driver's model and brand, and the settings it is saved with.
+						PrinterCfg ncfg = new PrinterCfg { Name = tmpP.PrinterName, PhysicalName = tmpP.PrinterName, PrinterModel = tmpP.PrinterModel, PrinterBrand = tmpP.PrinterBrand, ConnectionType = tmpP.ConnectionType, PrinterSdk = tmpP, Parent = ((App)Application.Current).settings };
 						PrinterViewModel pvm = new PrinterViewModel(ncfg);
 						tmpPrinters.Add(pvm);
 					}
