@@ -117,18 +117,32 @@ namespace PrintManager
             {
                 return;
             }
-            // A click on the grid may arrive before the row is selected
+            FileInfolClass file = null;
+            // A click on the grid may arrive before the row is selected. The print threads call this
+            // too, so the row is checked again on the UI thread, where the watchers and the delete
+            // button remove rows.
             this.Invoke(new MethodInvoker(() =>
             {
-                DataGridView_FileList.ClearSelection();
-                DataGridView_FileList.Rows[nIndex].Selected = true;
+                lock (MyCommonClass.listlocker)
+                {
+                    if (nIndex < DataGridView_FileList.RowCount && nIndex < GlobalVar.FileInfoList.Count)
+                    {
+                        DataGridView_FileList.ClearSelection();
+                        DataGridView_FileList.Rows[nIndex].Selected = true;
+                        file = GlobalVar.FileInfoList[nIndex];
+                    }
+                }
             }));
-            if (!File.Exists(GlobalVar.FileInfoList[nIndex].FileName))
+            if (file == null)
             {
-                MessageBox.Show(GlobalVar.FileInfoList[nIndex].FileName + GlobalVar.m_EString6);
                 return;
             }
-            ShowPrintDataInfo(GlobalVar.FileInfoList[nIndex].IsPaginate, false);
+            if (!File.Exists(file.FileName))
+            {
+                MessageBox.Show(file.FileName + GlobalVar.m_EString6);
+                return;
+            }
+            ShowPrintDataInfo(file.IsPaginate, false);
         }
 
         /// <summary>

@@ -20,6 +20,7 @@ namespace CalrorexListener
         private readonly HttpListener listener = new HttpListener();
         private readonly JavaScriptSerializer json = new JavaScriptSerializer();
         private readonly string folder, keyId, secret;
+        private const int MinClientVersion = 1;
 
         public CalrorexListener(string prefix, string folder, string keyId, string secret)
         {
@@ -79,12 +80,15 @@ namespace CalrorexListener
         {
             if (path == "/api/v1/handshake")
             {
+                // A client whose major version ("1" or "1.2.3.4") is below the minimum supported one is refused.
+                if (!request.TryGetValue("clientVersion", out object version) || !int.TryParse(Convert.ToString(version).Split('.')[0], out int clientVersion) || clientVersion < MinClientVersion)
+                    return Envelope(false, "Client version not supported: " + version, null);
                 return Envelope(true, null, new Dictionary<string, object>
                 {
                     ["serverTimeUtc"] = DateTime.UtcNow.ToString("o"),
                     ["apiVersion"] = "1",
                     ["role"] = "Read",
-                    ["minSupportedClientVersion"] = "1",
+                    ["minSupportedClientVersion"] = MinClientVersion.ToString(),
                 });
             }
             string route = path.StartsWith("/api/v1/") ? path.Substring(path.LastIndexOf('/')) : null;

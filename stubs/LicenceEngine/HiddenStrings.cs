@@ -6,10 +6,10 @@ namespace Communication
 {
     public static class MessageUtilsQR
     {
-        /// <summary>Returns a neutral message instead of the hidden one.</summary>
+        /// <summary>Returns an empty string instead of the hidden one.</summary>
         public static string Decrypt(string hidden)
         {
-            return "Invalid value.";
+            return string.Empty;
         }
     }
 }

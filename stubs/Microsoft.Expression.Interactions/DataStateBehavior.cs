@@ -38,14 +38,17 @@ namespace Microsoft.Expression.Interactivity.Core
         }
 
         /// <summary>
-        /// XAML gives Value as text, so a bound bool or enum is compared by its invariant text.
+        /// XAML gives Value as text: a bound enum is compared by the value the text names (an enum
+        /// may give one value several names), anything else by its invariant text.
         /// </summary>
-        private static bool matches(object binding, object value)
+        internal static bool matches(object binding, object value)
         {
             if (Equals(binding, value))
                 return true;
             if (binding == null || value == null)
                 return false;
+            if (binding is Enum && value is string name && Enum.IsDefined(binding.GetType(), name))
+                return Equals(binding, Enum.Parse(binding.GetType(), name));
             return string.Equals(Convert.ToString(binding, CultureInfo.InvariantCulture), Convert.ToString(value, CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase);
         }
 

@@ -11,7 +11,7 @@ using System.Windows.Media;
 namespace Microsoft.Expression.Interactivity.Core
 {
     /// <summary>
-    /// Invokes its actions when Binding becomes equal to Value (compared as invariant text).
+    /// Invokes its actions when Binding becomes equal to Value (compared as DataStateBehavior does).
     /// </summary>
     public class DataTrigger : TriggerBase<DependencyObject>
     {
@@ -38,7 +38,7 @@ namespace Microsoft.Expression.Interactivity.Core
         {
             if (AssociatedObject == null || Binding == null || Value == null)
                 return;
-            if (Equals(Binding, Value) || string.Equals(Convert.ToString(Binding, CultureInfo.InvariantCulture), Convert.ToString(Value, CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase))
+            if (DataStateBehavior.matches(Binding, Value))
                 InvokeActions(Binding);
         }
     }

@@ -99,6 +99,13 @@ namespace PrintManager.Tests
 
                 Assert.True(vm.HotFolderMonitor.IsHolded);
                 Assert.True(vm.StartWatcherPrintCommand.CanExecute(null));
+                bool waitingRaised = false;
+                vm.PropertyChanged += (s, e) => waitingRaised |= e.PropertyName == nameof(vm.WaitingInfo);
+                File.WriteAllBytes(Path.Combine(vm.PrinterCfg.Formats[0].HotFolderPath, "a.png"), new byte[1]);
+                for (int i = 0; i < 100 && !waitingRaised; i++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.True(waitingRaised, "the waiting list was not refreshed");
+                Assert.Equal(1, Assert.Single(vm.WaitingInfo).Quantity);
                 Assert.Equal("10x15", vm.FormatsString);
             }
             finally { vm.StopWatcher(); }

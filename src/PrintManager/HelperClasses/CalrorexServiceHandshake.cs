@@ -27,7 +27,7 @@ namespace PrintManager.HelperClasses
 
             try
             {
-                result = await CalrorexServiceClient.Shared.SendHandshakeAsync().ConfigureAwait(false);
+                result = await CalrorexConnection.CreateClient().HandshakeAsync(App.AppVersion).ConfigureAwait(false);
             }
             catch (Exception ex)
             {
@@ -36,9 +36,9 @@ namespace PrintManager.HelperClasses
 
             // Only a non-null, successful result counts as ready; any other outcome is logged and
             // then thrown.
-            if (result != null && result.IsSuccess)
+            if (result != null && result.IsOk)
             {
-                Report($"CALROREX service ready (version {result.Data.Version})");
+                Report($"CALROREX service ready (version {result.Value.ApiVersion})");
                 return;
             }
 
@@ -46,7 +46,7 @@ namespace PrintManager.HelperClasses
             // exception text.
             if (result != null)
             {
-                lastError = result.ErrorMessage;
+                lastError = result.Message;
             }
             Report($"CALROREX handshake failed: {lastError}", true);
 

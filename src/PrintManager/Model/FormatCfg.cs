@@ -94,8 +94,8 @@ namespace PrintManager.Model
                 if (printingFormat != value)
                 {
                     printingFormat = value;
-                    // The notified name comes from the setter method via reflection, i.e.
-                    // "set_PrintingFormat", not the property name.
+                    // The setter's name comes via reflection ("set_PrintingFormat");
+                    // NotifyPropertyChanged raises it as the property name.
                     NotifyPropertyChanged(MethodInfo.GetCurrentMethod().Name);
                 }
             }
@@ -514,6 +514,31 @@ namespace PrintManager.Model
         [XmlIgnore]
         public MediaCfg ParentMedia { get; set; }
 
+#if PRINT_QUEUE_CFG // needs the print queues and subsystems (PrintQueueCfg) of another product, which this version lacks; nothing calls it
+        [XmlIgnore]
+        public string CalculatedSourcePath
+        {
+            get
+            {
+                string generatedHotFolderPath = string.Empty;
+
+                // Relative mode resolves HotFolderPath against the parent of the print manager's
+                // folder, so ParentMedia and its whole chain must be set.
+                if (PrintQueueCfg.Instance.HotFolderStorageMode == PrintQueueCfg.HotFolderStorageModeType.Relative)
+                {
+                    DirectoryInfo dirInfo = new DirectoryInfo(ParentMedia.ParentMachine.ParentPrintManager.SourcePath);
+                    generatedHotFolderPath = Path.Combine(dirInfo.Parent.FullName, HotFolderPath);
+                }
+                else
+                {
+                    generatedHotFolderPath = HotFolderPath;
+                }
+
+                return generatedHotFolderPath;
+            }
+        }
+#endif
+
         /// <summary>
         /// The folder watched for this format's images. Unless one is stored, it is the format's
         /// folder below the printer's hot folder: base path, printer, media, format.
@@ -542,6 +567,24 @@ namespace PrintManager.Model
 
         [XmlIgnore]
         public string OldHotFolderPath { get; set; }
+
+#if PRINT_QUEUE_CFG // needs the print queues and subsystems (PrintQueueCfg) of another product, which this version lacks; nothing calls it
+        [XmlIgnore]
+        public string RelativeCalrorexHotFolderPath
+        {
+            get
+            {
+
+                if (!string.IsNullOrWhiteSpace(hotFolderPath))
+                {
+                    int startMediaIndex = hotFolderPath.IndexOf(@"\CALROREX");
+                    string tempHotFolderPath = hotFolderPath.Remove(0, startMediaIndex);
+                    return PrintQueueCfg.Instance.PrintQueues[0].HotFolderPath + tempHotFolderPath;
+                }
+                return HotFolderPath;
+            }
+        }
+#endif
 
         /// <summary>
         /// Print counters of this format, kept while the program runs.

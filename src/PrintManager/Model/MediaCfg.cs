@@ -321,6 +321,16 @@ namespace PrintManager.Model
             Logger = NLog.LogManager.GetCurrentClassLogger();
         }
         
+#if PRINTER_MEDIA_TYPE // needs PrinterMedia.Type and MediaType.PrintPaper, which this version lacks; nothing calls it
+        private bool Filter(PrinterMedia m)
+        {
+            // An unset Type (the enum default) is matched as PrintPaper; a media matches only when
+            // both the base type name and the resolved type agree.
+            MediaType mediaType = this.Type == default(MediaType) ? MediaType.PrintPaper : this.Type;
+            return m.Name == this.BaseTypeName && m.Type == mediaType;
+        }
+#endif
+
         /// <summary>
         /// A media whose place in the given list differs from its stored IndexOnList has been
         /// moved: it takes the new place and is marked modified.

@@ -8,8 +8,6 @@ namespace PrintManager.View
     {
         public GenericFilePrinterView()
         {
-            // Set before InitializeComponent so XAML bindings resolve against this view model as
-            // they are created; each view instance gets its own view model.
             InitializeComponent();
         }
 

@@ -23,7 +23,7 @@ namespace PrintManager.View
 
             InitializeComponent();
             // The view model comes from the XAML DataContext; if that is not a
-            // SelectMediaViewModel, the next line throws.
+            // SelectMediaViewModel, the OnCloseRequest line below throws.
             Closing += CustomFormatView_OnClosing;
 
             ViewModel.OnCloseRequest += CloseWindow;

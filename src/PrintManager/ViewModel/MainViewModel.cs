@@ -561,7 +561,7 @@ namespace PrintManager.ViewModel
 				cmdMax = new RelayCommand(() =>
                 {
                     // CmdMax and CmdRes both toggle between maximized and normal. Only the bound
-                    // CurWindowState changes, and no change notification is raised for it.
+                    // CurWindowState changes; the window follows its change notification.
                     if (CurWindowState != WindowState.Maximized)
                         MaximizeWindow();
                     else RestoreWindow();

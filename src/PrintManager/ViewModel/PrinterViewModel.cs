@@ -271,7 +271,7 @@ namespace PrintManager.ViewModel
         /// Raised when the spool items or their waiting counts change; each read builds a fresh
         /// collection, so the list is replaced rather than updated in place.
         /// </summary>
-        [DependsOn(nameof(HotFolderMonitor) + "." + nameof(HotFolderMonitor.OrderSpoolInfo))]
+        [DependsOn(nameof(HotFolderMonitor) + "." + nameof(HotFolderMonitor.OrderSpoolInfo), nameof(HotFolderMonitor) + "." + nameof(HotFolderMonitor.OrderSpoolInfo) + "." + nameof(FlatFormatInfo.WaitingFiles))]
         #region "Waiting Info"
         public ObservableCollection<HotFolderInfoItem> WaitingInfo
         {

@@ -70,9 +70,21 @@ namespace WpfLicDialog.View
             get { return Resources[@"deactivateWindowErrorCaption"] as string; }
         }
 
+        private bool isClosing;
+
+        /// <summary>
+        /// Closing runs CommandWindowClosing, which may send the close message again.
+        /// </summary>
+        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+        {
+            isClosing = true;
+            base.OnClosing(e);
+        }
+
         private void OnCloseWindowMessage(CloseWindowMessage message)
         {
-            Dispatcher.Invoke(Close);
+            if (!isClosing)
+                Dispatcher.Invoke(Close);
         }
 
         private void OnUnableToOpenFileMessage(UnableToOpenFileMessage message)

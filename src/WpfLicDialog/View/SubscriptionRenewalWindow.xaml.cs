@@ -10,7 +10,7 @@ using WpfLicDialog.ViewModel;
 
 namespace WpfLicDialog.View {
 
-internal partial class SubscriptionRenewalWindow : MetroWindow { public SubscriptionRenewalWindow() { Loaded += (s, e) => {Owner = Application.Current.MainWindow; if (Owner == null) Owner = Application.Current.Windows[0];   var window = (Window)s; var dpiScale = VisualTreeHelper.GetDpi(window); var dpiScaleX = dpiScale.PixelsPerInchX; var dpiScaleY = dpiScale.PixelsPerInchY; const double DEFAULT_DPI = 96.0; window.Width = window.ActualWidth / (dpiScaleX / DEFAULT_DPI); window.Height = window.ActualHeight / (dpiScaleY / DEFAULT_DPI); window.InvalidateVisual(); }; DataContextChanged += (s, e) => { if (!(e.NewValue is SubscriptionRenewalViewModel vm)) return; vm.CloseRequested += OnCloseRequested;}; InitializeComponent(); }
+internal partial class SubscriptionRenewalWindow : MetroWindow { public SubscriptionRenewalWindow() { var app = Application.Current; var owner = app?.MainWindow ?? (app != null && app.Windows.Count > 0 ? app.Windows[0] : null); if (owner != null && owner != this) Owner = owner; Loaded += (s, e) => {   var window = (Window)s; var dpiScale = VisualTreeHelper.GetDpi(window); var dpiScaleX = dpiScale.PixelsPerInchX; var dpiScaleY = dpiScale.PixelsPerInchY; const double DEFAULT_DPI = 96.0; window.Width = window.ActualWidth / (dpiScaleX / DEFAULT_DPI); window.Height = window.ActualHeight / (dpiScaleY / DEFAULT_DPI); window.InvalidateVisual(); }; DataContextChanged += (s, e) => { if (!(e.NewValue is SubscriptionRenewalViewModel vm)) return; vm.CloseRequested += OnCloseRequested;}; InitializeComponent(); }
 
     /// <summary>
     /// Shrinks the size set in XAML by the monitor scale and truncates it to whole units; at 144

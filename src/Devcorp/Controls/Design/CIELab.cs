@@ -81,7 +81,7 @@ namespace Devcorp.Controls.Design
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator !=(CIELab item1, CIELab item2)
         {
-            return true;
+            return !(item1 == item2);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -17,12 +17,13 @@ namespace MelnoLia.Wpf.Behaviors
 
         protected override void OnDetaching()
         {
-           
+            ((FrameworkElement) this.AssociatedObject).Loaded -= new RoutedEventHandler(this.associatedObjectLoaded);
         }
 
         private void associatedObjectLoaded(object sender, RoutedEventArgs e)
         {
-            
+            // The visual states can be reached only once the element is loaded.
+            Evaluate();
         }
 
         
