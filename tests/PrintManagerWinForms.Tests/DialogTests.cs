@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -89,6 +90,24 @@ namespace PrintManagerWinForms.Tests
         static void Click(object form, string menuItem)
         {
             Field<ToolStripItem>(form, menuItem).PerformClick();
+        }
+
+        // Pumps the messages until the condition holds
+        static void WaitFor(Func<bool> condition, int seconds = 60)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(condition());
+        }
+
+        static bool Listening(int port)
+        {
+            // (Mono's GetActiveTcpListeners also lists the port's connections)
+            return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Any(c => c.State == TcpState.Listen && c.LocalEndPoint.Port == port);
         }
 
         static string[] DeviceCalls(string dir)
@@ -353,20 +372,21 @@ namespace PrintManagerWinForms.Tests
         public void LogLinesReachTheViewerAndItsDayFile()
         {
             string dir = NewDir();
+            // The viewer's port is the machine's: another run's viewer holds it until that run ends
+            WaitFor(() => !Listening(23455), 180);
             using (Form_Log viewer = new Form_Log())
             {
                 viewer.Show();
                 viewer.GetType().GetField("sLogDirPath", Any).SetValue(viewer, dir);
+                // Its thread starts listening after the constructor; a line sent before is dropped.
+                // The program's log client then connects anew.
+                WaitFor(() => Listening(23455));
+                LogManager.ReleaseShowLog();
                 LogManager.InitShowLog();
                 LogManager.LogMessage("UIInformation", "dialog test line");
                 TabControl tabs = Field<TabControl>(viewer, "tab_ShowMessage");
                 string tab = DateTime.Now.ToString("yyyy-MM-dd_HH_") + "UIInformation";
-                for (int i = 0; i < 100 && !tabs.TabPages.Cast<TabPage>().Any(p => p.Text == tab); i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                }
-                Assert.Contains(tabs.TabPages.Cast<TabPage>(), p => p.Text == tab);
+                WaitFor(() => tabs.TabPages.Cast<TabPage>().Any(p => p.Text == tab));
 
                 Field<Button>(viewer, "btn_SaveLog").PerformClick();
                 string[] lines = File.ReadAllLines(Path.Combine(dir, "Log", DateTime.Now.ToString("yyyyMMdd"), tab + ".txt"));

@@ -38,10 +38,24 @@ namespace PrintManagerWinForms.Tests
         public void Dispose()
         {
             SystemParam.m_bAutoRunStart = false;
+            // The print jobs run on threads of their own that report to the form and the device. The
+            // test ends once they are done, and the queue is emptied before the form closes, so that
+            // a last progress report finds no file and none reaches a closed form or the next test.
+            WaitFor(() => !Field<bool>(form, "m_bCurPrintStatus") && !Field<bool>(form, "PrintIsRunFlag") && !Field<bool>(form, "m_GetPrintRatioIsStart"));
+            lock (MyCommonClass.listlocker)
+            {
+                GlobalVar.FileInfoList.Clear();
+            }
+            // one more round of the progress poller (550 ms) and of the job's last reports
+            DateTime end = DateTime.Now.AddSeconds(1);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
             GlobalVar.simulateTest = false;
             form.Close();
             form.Dispose();
-            GlobalVar.FileInfoList.Clear();
             Environment.SetEnvironmentVariable("PRINTSYSTEM_OUT", oldOut);
             GlobalVar.m_sFilePath = oldPath;
             SystemParam.m_strAutoPrintDire = oldAuto;
@@ -61,7 +75,7 @@ namespace PrintManagerWinForms.Tests
         }
 
         // Pumps the form's messages (the handlers Invoke onto it) until the condition holds.
-        static void WaitFor(Func<bool> condition, int seconds = 20)
+        static void WaitFor(Func<bool> condition, int seconds = 60)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition() && DateTime.Now < end)
@@ -159,7 +173,7 @@ namespace PrintManagerWinForms.Tests
         {
             SystemParam.m_bAutoRunStart = true;
             File.WriteAllText(Path.Combine(SystemParam.m_strAutoPrintDire, "auto.plt"), Square);
-            WaitFor(() => File.Exists(Path.Combine(SystemParam.m_strAutoPrintDire, "back", "auto.plt")), 30);
+            WaitFor(() => File.Exists(Path.Combine(SystemParam.m_strAutoPrintDire, "back", "auto.plt")));
             Assert.False(File.Exists(Path.Combine(SystemParam.m_strAutoPrintDire, "auto.plt")));
             Assert.Contains("Print_StartPrintInfo 1191 1201", Calls());
             WaitFor(() => GlobalVar.FileInfoList.Count == 0);
@@ -172,10 +186,11 @@ namespace PrintManagerWinForms.Tests
             form.GetType().GetField("m_bMergeCheckCount", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 51);
             File.WriteAllText(Path.Combine(SystemParam.m_strMergePrintDire, "a.plt"), Square);
             File.WriteAllText(Path.Combine(SystemParam.m_strMergePrintDire, "b.plt"), Square);
-            WaitFor(() => GlobalVar.FileInfoList.Exists(f => f.FileFrom == MyCommonClass.HandFileName), 30);
+            WaitFor(() => GlobalVar.FileInfoList.Exists(f => f.FileFrom == MyCommonClass.HandFileName));
             FileInfolClass merged = GlobalVar.FileInfoList[0];
             Assert.StartsWith("MergeImage Type", File.ReadAllText(merged.FileName));
-            Assert.True(File.Exists(Path.Combine(SystemParam.m_strMergePrintDire, "MergeFile", "a.plt")));
+            // the merge thread moves the sources away after writing the merged file
+            WaitFor(() => File.Exists(Path.Combine(SystemParam.m_strMergePrintDire, "MergeFile", "a.plt")) && File.Exists(Path.Combine(SystemParam.m_strMergePrintDire, "MergeFile", "b.plt")));
             List<HPGLPoint> saved = new List<HPGLPoint>();
             double rate = 0;
             ResustPLTDataShow show = HPGLReaderDemo.PLTReaderShow(merged, ref saved, ref rate);
