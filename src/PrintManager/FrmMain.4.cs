@@ -524,7 +524,7 @@ namespace PrintManager
 			try
 			{
 				// The default button is No, so pressing Enter does not quit.
-				DialogResult quitResult = MessageBox.Show(GlobalVar.m_EString1, GlobalVar.m_EString38, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+				DialogResult quitResult = MessageBox.Show(GlobalVar.m_EString1, GlobalVar.m_EString39, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 				if (quitResult == DialogResult.No)
 				{
 					return;
@@ -583,7 +583,15 @@ namespace PrintManager
 
 		private void 用户说明ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("iexplore.exe", Path.Combine(Application.StartupPath, "help", "help.html"));	
+			try
+			{
+				System.Diagnostics.Process.Start("iexplore.exe", Path.Combine(Application.StartupPath, "help", "help.html"));	
+			}
+			catch (System.ComponentModel.Win32Exception ex)
+			{
+				// Internet Explorer exists only on Windows; elsewhere the failure is shown instead of ending the program.
+				MessageBox.Show(ex.Message, GlobalVar.m_EString39);
+			}
 		}
 
 	}
