@@ -118,7 +118,7 @@ namespace FentaLor
         public bool Check(out CheckResult result)
         {
             result = new CheckResult { Status = EStatus.NotEnable };
-            return isLoaded && licManagment.IsLicenceValid;
+            return il18i2i4r340f23e9;
         }
 
         public Result pt407i15ba5oz24c44()

@@ -116,7 +116,12 @@ namespace Communication.Helpers
         public string firmname { get; set; }
         public string address { get; set; }
         public string dealerCode { get; set; }
-        public string serialnumber { get; set; }
+        // The registration data's name for SerialNumber.
+        public string serialnumber
+        {
+            get { return SerialNumber; }
+            set { SerialNumber = value; }
+        }
         #endregion
     }
 }
