@@ -59,13 +59,13 @@ namespace PrintManager.Model
         public string BaseTypeName
         {
             get => this.baseTypeName;
-            set => this.Set<string>(ref this.baseTypeName, value, nameof(BaseTypeName));
+            set => this.SetProperty<string>(ref this.baseTypeName, value, nameof(BaseTypeName));
         }
 
         public bool IsCustomMedia
         {
             get => this.isCustomMedia;
-            set => this.Set<bool>(ref this.isCustomMedia, value, nameof(IsCustomMedia));
+            set => this.SetProperty<bool>(ref this.isCustomMedia, value, nameof(IsCustomMedia));
         }
 
         public IccManagementType IccManagement
@@ -73,7 +73,7 @@ namespace PrintManager.Model
             get => this.iccManagement;
             set
             {
-                Set(ref this.iccManagement, value, nameof(IccManagement));
+                SetProperty(ref this.iccManagement, value, nameof(IccManagement));
             }
         }
 
@@ -82,7 +82,7 @@ namespace PrintManager.Model
             get => this.iccProfileFileName;
             set
             {
-                Set(ref this.iccProfileFileName, value, nameof(IccProfileFileName));
+                SetProperty(ref this.iccProfileFileName, value, nameof(IccProfileFileName));
             }
         }
 
@@ -91,7 +91,7 @@ namespace PrintManager.Model
             get => this.iccIntent;
             set
             {
-                Set(ref this.iccIntent, value, nameof(IccIntent));
+                SetProperty(ref this.iccIntent, value, nameof(IccIntent));
             }
         }
 
@@ -100,64 +100,64 @@ namespace PrintManager.Model
             get => this.iccBlackPointCompensation;
             set
             {
-                Set(ref this.iccBlackPointCompensation, value, nameof(IccBlackPointCompensation));
+                SetProperty(ref this.iccBlackPointCompensation, value, nameof(IccBlackPointCompensation));
             }
         }
 
         public MediaType Type
         {
             get => this.type;
-            set => this.Set<MediaType>(ref this.type, value, nameof(Type));
+            set => this.SetProperty<MediaType>(ref this.type, value, nameof(Type));
         }
 
 
         public bool EnableManualColorCorrection
         {
             get => this.enableManualColorCorrection;
-            set => this.Set<bool>(ref this.enableManualColorCorrection, value, nameof(EnableManualColorCorrection));
+            set => this.SetProperty<bool>(ref this.enableManualColorCorrection, value, nameof(EnableManualColorCorrection));
         }
 
         public int Yellow
         {
             get => this.yellow;
-            set => this.Set<int>(ref this.yellow, value, nameof(Yellow));
+            set => this.SetProperty<int>(ref this.yellow, value, nameof(Yellow));
         }
 
         public int Magenta
         {
             get => this.magenta;
-            set => this.Set<int>(ref this.magenta, value, nameof(Magenta));
+            set => this.SetProperty<int>(ref this.magenta, value, nameof(Magenta));
         }
 
         public int Cyan
         {
             get => this.cyan;
-            set => this.Set<int>(ref this.cyan, value, nameof(Cyan));
+            set => this.SetProperty<int>(ref this.cyan, value, nameof(Cyan));
         }
 
 
         public int Density
         {
             get => this.density;
-            set => this.Set<int>(ref this.density, value, nameof(Density));
+            set => this.SetProperty<int>(ref this.density, value, nameof(Density));
         }
 
         public int Contrast
         {
             get => this.contrast;
-            set => this.Set<int>(ref this.contrast, value, nameof(Contrast));
+            set => this.SetProperty<int>(ref this.contrast, value, nameof(Contrast));
         }
 
         public int Gamma
         {
             get => this.gamma;
-            set => this.Set<int>(ref this.gamma, value, nameof(Gamma));
+            set => this.SetProperty<int>(ref this.gamma, value, nameof(Gamma));
         }
 
         public int Saturation
         {
             get => this.saturation;
-            set => this.Set<int>(ref this.saturation, value, nameof(Saturation));
+            set => this.SetProperty<int>(ref this.saturation, value, nameof(Saturation));
         }
 
         /// <summary>
@@ -166,14 +166,14 @@ namespace PrintManager.Model
         public int IndexOnList
         {
             get => this.indexOnList;
-            set => this.Set<int>(ref this.indexOnList, value, nameof(IndexOnList));
+            set => this.SetProperty<int>(ref this.indexOnList, value, nameof(IndexOnList));
         }
 
         [XmlIgnore]
         public TrulyObservableCollection<FormatCfg> Formats
         {
             get => this.formats;
-            set => this.Set<TrulyObservableCollection<FormatCfg>>(ref this.formats, value, nameof(Formats));
+            set => this.SetProperty<TrulyObservableCollection<FormatCfg>>(ref this.formats, value, nameof(Formats));
         }
 
         [XmlIgnore]

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Xml.Serialization;
 using PrintManager.Core;
+using PrintManager.Model;
 
 namespace PrintManager.ViewModel
 {
@@ -46,15 +46,12 @@ namespace PrintManager.ViewModel
             if (!File.Exists(FilePath))
                 return new ConfSetting();
 
-            using (var stream = File.OpenRead(FilePath))
-                return (ConfSetting)new XmlSerializer(typeof(ConfSetting)).Deserialize(stream);
+            return (ConfSetting)SerializingHelper.Load(FilePath, typeof(ConfSetting));
         }
 
         public void Save()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-            using (var stream = File.Create(FilePath))
-                new XmlSerializer(typeof(ConfSetting)).Serialize(stream, this);
+            SerializingHelper.Save(FilePath, this);
         }
     }
 

@@ -1,4 +1,3 @@
-using System;
 using FentaLor;
 
 namespace PrintManager.ViewModel
@@ -15,13 +14,12 @@ namespace PrintManager.ViewModel
             Enable
         }
 
-        public class Licence
+        /// <summary>
+        /// The licence state the licence object reports, with the licence type the program reads.
+        /// </summary>
+        public class Licence : pt322wfd28jsw29.LicenceState
         {
             public LicType LicType { get; set; }
-            public DateTime ExpirationDate { get; set; }
-            public DateTime WarnDate { get; set; }
-            public int DocumentsRemaining { get; set; }
-            public string SerialNumber { get; set; }
         }
 
         public class Result
