@@ -57,15 +57,19 @@ namespace Microsoft.Expression.Interactivity.Core
             if (AssociatedObject == null)
                 return;
             string state = matches(Binding, Value) ? TrueState : FalseState;
-            if (string.IsNullOrEmpty(state))
-                return;
-            // The state groups sit on the associated element or on one of its ancestors.
-            FrameworkElement root = AssociatedObject;
+            if (!string.IsNullOrEmpty(state))
+                goToState(AssociatedObject, state);
+        }
+
+        /// <summary>
+        /// The state groups sit on the given element or on one of its ancestors.
+        /// </summary>
+        internal static void goToState(FrameworkElement root, string state)
+        {
             while (root != null && VisualStateManager.GetVisualStateGroups(root).Count == 0)
                 root = (VisualTreeHelper.GetParent(root) ?? LogicalTreeHelper.GetParent(root)) as FrameworkElement;
-            if (root == null)
-                return;
-            VisualStateManager.GoToElementState(root, state, true);
+            if (root != null)
+                VisualStateManager.GoToElementState(root, state, true);
         }
     }
 }

@@ -1,12 +1,9 @@
 // Stand-in for Blend's DataTrigger and GoToStateAction (Microsoft.Expression.Interactions is not
 // served): written from their callers, a trigger that fires when the bound value equals Value, and
 // an action that switches to a visual state.
-using System;
-using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interactivity;
-using System.Windows.Media;
 
 namespace Microsoft.Expression.Interactivity.Core
 {
@@ -61,10 +58,7 @@ namespace Microsoft.Expression.Interactivity.Core
             if (VisualStateManager.GetVisualStateGroups(root).Count == 0 && root is ContentControl control && control.Content is FrameworkElement content
                 && VisualStateManager.GetVisualStateGroups(content).Count > 0)
                 root = content;
-            while (root != null && VisualStateManager.GetVisualStateGroups(root).Count == 0)
-                root = (VisualTreeHelper.GetParent(root) ?? LogicalTreeHelper.GetParent(root)) as FrameworkElement;
-            if (root != null)
-                VisualStateManager.GoToElementState(root, StateName, true);
+            DataStateBehavior.goToState(root, StateName);
         }
     }
 }

@@ -35,29 +35,27 @@ namespace RESX.ResourceManager
     public class ResourceManager<T>
     {
         private readonly System.Resources.ResourceManager manager;
-        private readonly ResourceReaderType readerType;
 
         public ResourceManager(string resourceName, ResourceReaderType readerType)
         {
             const string suffix = ".resources";
             var baseName = resourceName.EndsWith(suffix) ? resourceName.Substring(0, resourceName.Length - suffix.Length) : resourceName;
             manager = new System.Resources.ResourceManager(baseName, typeof(T).Assembly);
-            this.readerType = readerType;
         }
 
+        /// <summary>
+        /// Fallback, the only reader type: the key itself when the resource or the key is missing.
+        /// </summary>
         public string GetString(string key)
         {
-            string value = null;
             try
             {
-                value = manager.GetString(key);
+                return manager.GetString(key) ?? key;
             }
             catch (System.Resources.MissingManifestResourceException)
             {
-                if (readerType != ResourceReaderType.Fallback)
-                    throw;
+                return key;
             }
-            return value ?? (readerType == ResourceReaderType.Fallback ? key : null);
         }
 
         /// <summary>

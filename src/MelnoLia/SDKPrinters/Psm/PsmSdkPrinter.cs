@@ -59,7 +59,7 @@ namespace MelnoLia.SDKPrinters.Psm
             : base(printerName)
         {
             this.profile = profile;
-            logger = LogManager.GetLogger(GetType().FullName);
+            logger = Logger;
             emptyMedia = new FujiDX400Media();
             supportedMedias = builtInMedias;
             builtInMediaCount = builtInMedias?.Length ?? 0;
