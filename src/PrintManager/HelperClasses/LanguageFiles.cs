@@ -15,7 +15,7 @@ namespace PrintManager.HelperClasses
     {
         private static readonly Logger Logger = LogManager.GetLogger(nameof(LanguageFiles));
 
-        public const string EnglishFileName = "en.xml";
+        public const string EnglishFileName = Lng.EnglishFileName;
         public const string ReferenceFileName = "ref.xml";
 
         /// <summary>
@@ -47,10 +47,9 @@ namespace PrintManager.HelperClasses
         };
 
         /// <summary>
-        /// Plain concatenation, so Lng.HomeDirectory must end with a path separator and Lng must be
-        /// initialized first.
+        /// Lng must be initialized first.
         /// </summary>
-        public static string LanguagesDirectory => Lng.HomeDirectory + Lng.ProgramName + "\\Languages";
+        public static string LanguagesDirectory => Lng.LanguagesDirectory;
 
         public static string ToFullCulture(string code)
         {
