@@ -185,12 +185,7 @@ namespace PrintManager
             // Read back for the values that follow the print type (DPI, head count); the strip
             // bitmap grows to a wider paper as at the start.
             FileManager.ReadSystemParam();
-            int width = (int)(SystemParam.m_nPaperWidth * SystemParam.m_nPrintDPIX / 25.4) + 100;
-            if (width > GlobalVar.m_width)
-            {
-                GlobalVar.m_width = width;
-                GlobalVar.m_bitmapTemp = new Bitmap(GlobalVar.m_width, GlobalVar.m_height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            }
+            GlobalVar.FitStripBitmap();
             MessageBox.Show(GlobalVar.m_EString44, GlobalVar.m_EString39);
             DialogResult = DialogResult.OK;
         }

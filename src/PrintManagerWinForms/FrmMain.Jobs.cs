@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace PrintManager
@@ -25,12 +23,10 @@ namespace PrintManager
             {
                 return;
             }
-            List<string> typeExtensions = SystemParam.m_strFileType.Split(';').ToList();
             bool isRefused = false;
             foreach (string fileName in dialog.FileNames)
             {
-                if (typeExtensions.FindIndex(a => a.ToUpper() == "*.*") == -1 &&
-                    typeExtensions.Find(a => a.ToUpper() == "*" + Path.GetExtension(fileName).ToUpper()) == null)
+                if (!IsPrintFileType(fileName))
                 {
                     MessageBox.Show(GlobalVar.m_EString54 + Path.GetFileName(fileName) + GlobalVar.m_EString55 + SystemParam.m_strFileType + GlobalVar.m_EString56);
                     return;
@@ -42,22 +38,10 @@ namespace PrintManager
                         isRefused = true;
                         continue;
                     }
-                    FileInfolClass tempClass = new FileInfolClass()
-                    {
-                        FileFrom = GlobalVar.m_EString3,
-                        FileStatus = GlobalVar.m_EString4,
-                        FileNumAndNumCount = "0/1",
-                        Beginplace = "0mm",
-                        Endplace = "0mm",
-                        FileIndex = GlobalVar.FileInfoList.Count,
-                        FileModifyTime = File.GetLastWriteTime(fileName),
-                        PressImgRatio = MyCommonClass.CreatProgessImage(0),
-                        FileName = fileName,
-                        FileWidthAndHeight = "0x0"
-                    };
+                    FileInfolClass tempClass = NewQueueEntry(fileName, GlobalVar.m_EString3);
+                    tempClass.FileIndex = GlobalVar.FileInfoList.Count;
                     GlobalVar.FileInfoList.Add(tempClass);
-                    DataGridView_FileList.Rows.Add(tempClass.FileIndex, tempClass.FileStatus, tempClass.FileFrom, tempClass.FileWidthAndHeight, tempClass.FileNumAndNumCount,
-                        tempClass.Beginplace, tempClass.Endplace, tempClass.FileModifyTime, tempClass.PressImgRatio, tempClass.FileName);
+                    AddFileRow(tempClass.FileIndex, tempClass);
                     DataGridView_FileList.ClearSelection();
                     DataGridView_FileList.Rows[DataGridView_FileList.RowCount - 1].Selected = true;
                 }
@@ -153,10 +137,14 @@ namespace PrintManager
             DataGridView_FileList.Rows.Clear();
             for (int i = 0; i < GlobalVar.FileInfoList.Count; i++)
             {
-                FileInfolClass f = GlobalVar.FileInfoList[i];
-                DataGridView_FileList.Rows.Add(i, f.FileStatus, f.FileFrom, f.FileWidthAndHeight, f.FileNumAndNumCount,
-                    f.Beginplace, f.Endplace, f.FileModifyTime, f.PressImgRatio, f.FileName);
+                AddFileRow(i, GlobalVar.FileInfoList[i]);
             }
+        }
+
+        private void AddFileRow(int index, FileInfolClass f)
+        {
+            DataGridView_FileList.Rows.Add(index, f.FileStatus, f.FileFrom, f.FileWidthAndHeight, f.FileNumAndNumCount,
+                f.Beginplace, f.Endplace, f.FileModifyTime, f.PressImgRatio, f.FileName);
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -53,9 +52,7 @@ namespace PrintManager
 
             FileManager.ReadSystemParam();
             FileManager.ReadVersionInformation();
-            //分段位图宽度：纸宽像素（打印宽度不超过纸宽）加边距
-            GlobalVar.m_width = (int)(SystemParam.m_nPaperWidth * SystemParam.m_nPrintDPIX / 25.4) + 100;
-            GlobalVar.m_bitmapTemp = new Bitmap(GlobalVar.m_width, GlobalVar.m_height, PixelFormat.Format24bppRgb);
+            GlobalVar.FitStripBitmap();
 
             IsShowEnglish(SystemParam.m_nProgramLanguage);
             LogManager.InitShowLog();
@@ -131,19 +128,32 @@ namespace PrintManager
         /// </summary>
         private static List<FileInfolClass> ScanFolder(string dir, string fileFrom)
         {
-            List<string> typeExtensions = SystemParam.m_strFileType.Split(';').ToList();
-            return new DirectoryInfo(dir).GetFiles()
-                .Where(f => typeExtensions.Exists(a => a.ToUpper() == "*.*" || a.ToUpper() == "*" + f.Extension.ToUpper()))
-                .Select(f => new FileInfolClass()
-                {
-                    FileFrom = fileFrom,
-                    FileStatus = GlobalVar.m_EString4,
-                    FileNumAndNumCount = "0" + "/" + "1",
-                    FileModifyTime = f.LastWriteTime,
-                    PressImgRatio = MyCommonClass.CreatProgessImage(0),
-                    FileName = f.FullName,
-                    FileWidthAndHeight = "0x0"
-                }).ToList();
+            return new DirectoryInfo(dir).GetFiles().Where(f => IsPrintFileType(f.Name)).Select(f => NewQueueEntry(f.FullName, fileFrom)).ToList();
+        }
+
+        /// <summary>
+        /// 文件类型是否在 m_strFileType 中（"*.*" 为全部类型）
+        /// </summary>
+        private static bool IsPrintFileType(string fileName)
+        {
+            return SystemParam.m_strFileType.Split(';').Any(a => a.ToUpper() == "*.*" || a.ToUpper() == "*" + Path.GetExtension(fileName).ToUpper());
+        }
+
+        /// <summary>
+        /// 等待打印的队列项
+        /// </summary>
+        private static FileInfolClass NewQueueEntry(string fileName, string fileFrom)
+        {
+            return new FileInfolClass()
+            {
+                FileFrom = fileFrom,
+                FileStatus = GlobalVar.m_EString4,
+                FileNumAndNumCount = "0" + "/" + "1",
+                FileModifyTime = File.GetLastWriteTime(fileName),
+                PressImgRatio = MyCommonClass.CreatProgessImage(0),
+                FileName = fileName,
+                FileWidthAndHeight = "0x0"
+            };
         }
 
         /// <summary>

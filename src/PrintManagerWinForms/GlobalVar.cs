@@ -48,6 +48,19 @@ namespace PrintManager
         public static Bitmap m_bitmapTemp;
         public static byte[] m_byteTemp;
         public static byte[] m_byteText;
+
+        /// <summary>
+        /// 分段位图宽度：纸宽像素（打印宽度不超过纸宽）加边距; made at the start, and anew when a wider paper needs it.
+        /// </summary>
+        public static void FitStripBitmap()
+        {
+            int width = (int)(SystemParam.m_nPaperWidth * SystemParam.m_nPrintDPIX / 25.4) + 100;
+            if (m_bitmapTemp == null || width > m_width)
+            {
+                m_width = width;
+                m_bitmapTemp = new Bitmap(m_width, m_height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            }
+        }
     }
 
     /// <summary>

@@ -24,15 +24,21 @@ static long limitSince;
 static double printedMm;
 static void limitsFile(const char *mode);
 
-static void logv(const char *fmt, va_list ap)
+/* opens PRINTSYSTEM_OUT/name; NULL when the variable is not set */
+static FILE *openOut(const char *name, const char *mode)
 {
     const char *dir = getenv("PRINTSYSTEM_OUT");
     char path[4096];
-    FILE *f;
     if (!dir || !*dir)
-        return;
-    snprintf(path, sizeof path, "%s/PrintSystem.log", dir);
-    if (!(f = fopen(path, "a")))
+        return NULL;
+    snprintf(path, sizeof path, "%s/%s", dir, name);
+    return fopen(path, mode);
+}
+
+static void logv(const char *fmt, va_list ap)
+{
+    FILE *f = openOut("PrintSystem.log", "a");
+    if (!f)
         return;
     vfprintf(f, fmt, ap);
     fputc('\n', f);
@@ -75,17 +81,16 @@ static int query(int slot, const char *name, int value)
 /* writes the lines received so far; caller holds the lock */
 static void writePage(void)
 {
-    const char *dir = getenv("PRINTSYSTEM_OUT");
-    char path[4096];
+    char name[64];
     FILE *f;
     int lines = maxLine + 1, x, y;
     if (!page)
         return;
     pageNo++;
-    if (dir && *dir && lines > 0)
+    if (lines > 0)
     {
-        snprintf(path, sizeof path, "%s/page_%04d.%s", dir, pageNo, pagePlanes == 1 ? "pgm" : "ppm");
-        if ((f = fopen(path, "wb")))
+        snprintf(name, sizeof name, "page_%04d.%s", pageNo, pagePlanes == 1 ? "pgm" : "ppm");
+        if ((f = openOut(name, "wb")))
         {
             fprintf(f, "P%d\n%d %d\n255\n", pagePlanes == 1 ? 5 : 6, pageWidth, lines);
             for (y = 0; y < lines; y++)
@@ -194,13 +199,8 @@ int Print_GetPrintStatus(void) { return query(2, "Print_GetPrintStatus", 0); }
  * machine is locked (Print_GetJiaMiStatus 1). */
 static void limitsFile(const char *mode)
 {
-    const char *dir = getenv("PRINTSYSTEM_OUT");
-    char path[4096];
-    FILE *f;
-    if (!dir || !*dir)
-        return;
-    snprintf(path, sizeof path, "%s/limits.txt", dir);
-    if (!(f = fopen(path, mode)))
+    FILE *f = openOut("limits.txt", mode);
+    if (!f)
         return;
     if (*mode == 'r')
     {

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using AccountConfigNameSpace;
 using PrintManager;
 using Xunit;
+using static PrintManagerWinForms.Tests.TestFolders;
 
 namespace PrintManagerWinForms.Tests
 {
@@ -18,18 +19,6 @@ namespace PrintManagerWinForms.Tests
     public class DialogTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
-
-        static string NewDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "wf-dialog-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(dir + "out");
-            return dir;
-        }
 
         // Runs act while a timer answers the windows it opens: each new form goes once to handle (then is
         // closed unless handle closed it); each message box's text is collected and the box closed.
@@ -72,36 +61,9 @@ namespace PrintManagerWinForms.Tests
             return messages;
         }
 
-        // Starts the main window on settings, hot folders and device log inside dir.
-        static FrmMain StartMain(string dir)
-        {
-            Environment.SetEnvironmentVariable("PRINTSYSTEM_OUT", dir + "out");
-            GlobalVar.m_sFilePath = dir;
-            SystemParam.m_strAutoPrintDire = dir + "auto";
-            SystemParam.m_strHandPrintDire = dir + "hand";
-            SystemParam.m_strMergePrintDire = dir + "merge";
-            SystemParam.m_strMergePrintSaveDire = dir + "hand";
-            FrmMain form = new FrmMain();
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         static void Click(object form, string menuItem)
         {
             Field<ToolStripItem>(form, menuItem).PerformClick();
-        }
-
-        // Pumps the messages until the condition holds
-        static void WaitFor(Func<bool> condition, int seconds = 60)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(condition());
         }
 
         static bool Listening(int port)
@@ -118,19 +80,17 @@ namespace PrintManagerWinForms.Tests
         [Fact]
         public void SettingsFileKeepsEveryMemberAcrossRestart()
         {
-            string dir = NewDir();
+            TestFolders folders = new TestFolders();
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Type[] holders = { typeof(SystemParam), typeof(MachineParam), typeof(DefaultParam) };
             // Not in the file: the DPI values and the head count follow the print type; pages are always split.
             string[] derived = { "m_nPrintDPI", "m_nPrintDPIX", "m_nPrintDPIY", "m_nHeadNum", "m_bDevidePage" };
             FieldInfo[] fields = holders.SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.Static)).Where(f => !derived.Contains(f.Name)).ToArray();
             object[] saved = fields.Select(f => f.GetValue(null)).ToArray();
-            string oldPath = GlobalVar.m_sFilePath;
             try
             {
                 // A comma-decimal culture, and values away from the defaults
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-                GlobalVar.m_sFilePath = dir;
                 for (int i = 0; i < fields.Length; i++)
                 {
                     FieldInfo f = fields[i];
@@ -154,19 +114,19 @@ namespace PrintManagerWinForms.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
-                GlobalVar.m_sFilePath = oldPath;
                 for (int i = 0; i < fields.Length; i++)
                     fields[i].SetValue(null, saved[i]);
+                folders.Dispose();
             }
         }
 
         [Fact]
         public void SetIPRefusesWrongAddressesAndSavesTheMachineIP()
         {
-            string dir = NewDir();
-            string oldPath = GlobalVar.m_sFilePath, oldIP = SystemParam.m_strMachineIP;
+            TestFolders folders = new TestFolders();
+            string dir = folders.Dir;
+            string oldIP = SystemParam.m_strMachineIP;
             int oldType = SystemParam.m_nConnectType;
-            GlobalVar.m_sFilePath = dir;
             GlobalVar.m_EString58 = "Please enter the correct IP address:";
             GlobalVar.m_EString60 = "restart";
             GlobalVar.m_EString62 = "first not 0";
@@ -201,7 +161,7 @@ namespace PrintManagerWinForms.Tests
             }
             finally
             {
-                GlobalVar.m_sFilePath = oldPath;
+                folders.Dispose();
                 SystemParam.m_strMachineIP = oldIP;
                 SystemParam.m_nConnectType = oldType;
             }
@@ -210,13 +170,14 @@ namespace PrintManagerWinForms.Tests
         [Fact]
         public void PasswordOpensFactoryParametersWhoseApplyHandsTheFileToTheDevice()
         {
-            string dir = NewDir();
-            string oldPath = GlobalVar.m_sFilePath, oldPassword = SystemParam.m_sAccountPassword;
+            TestFolders folders = new TestFolders();
+            string dir = folders.Dir;
+            string oldPassword = SystemParam.m_sAccountPassword;
             int oldCount = DefaultParam.m_nshanpencishu;
             SystemParam.m_sAccountPassword = "secret";
             try
             {
-                using (FrmMain main = StartMain(dir))
+                using (FrmMain main = folders.StartMain())
                 {
                     List<string> shown = new List<string>();
                     List<string> messages = Answering(() => Click(main, "参数调试ToolStripMenuItem"), f =>
@@ -249,8 +210,7 @@ namespace PrintManagerWinForms.Tests
             }
             finally
             {
-                GlobalVar.FileInfoList.Clear();
-                GlobalVar.m_sFilePath = oldPath;
+                folders.Dispose();
                 SystemParam.m_sAccountPassword = oldPassword;
                 DefaultParam.m_nshanpencishu = oldCount;
             }
@@ -259,13 +219,14 @@ namespace PrintManagerWinForms.Tests
         [Fact]
         public void DistributorSettingsNeedALoginAndAreCheckedAndSaved()
         {
-            string dir = NewDir();
-            string oldPath = GlobalVar.m_sFilePath, oldAccounts = Ac_GobalVar.m_strAccountFile;
+            TestFolders folders = new TestFolders();
+            string dir = folders.Dir;
+            string oldAccounts = Ac_GobalVar.m_strAccountFile;
             bool oldMirror = SystemParam.m_bMirrorImage;
             Ac_GobalVar.m_strAccountFile = dir + "Accounts.txt";
             try
             {
-                using (FrmMain main = StartMain(dir))
+                using (FrmMain main = folders.StartMain())
                 {
                     List<string> shown = new List<string>();
                     List<string> messages = Answering(() => Click(main, "toolStripMenuItem_UserSet"), f =>
@@ -301,8 +262,7 @@ namespace PrintManagerWinForms.Tests
             }
             finally
             {
-                GlobalVar.FileInfoList.Clear();
-                GlobalVar.m_sFilePath = oldPath;
+                folders.Dispose();
                 Ac_GobalVar.m_strAccountFile = oldAccounts;
                 SystemParam.m_bMirrorImage = oldMirror;
             }
@@ -311,12 +271,11 @@ namespace PrintManagerWinForms.Tests
         [Fact]
         public void MachineSettingsOpenFromTheEditMenuAndAreSaved()
         {
-            string dir = NewDir();
-            string oldPath = GlobalVar.m_sFilePath;
+            TestFolders folders = new TestFolders();
             bool oldHead2 = MachineParam.m_bHead2Enabled;
             try
             {
-                using (FrmMain main = StartMain(dir))
+                using (FrmMain main = folders.StartMain())
                 {
                     Click(main, "机器设置ToolStripMenuItem");
                     FrmMachineSet set = Application.OpenForms.OfType<FrmMachineSet>().Single();
@@ -334,8 +293,7 @@ namespace PrintManagerWinForms.Tests
             }
             finally
             {
-                GlobalVar.FileInfoList.Clear();
-                GlobalVar.m_sFilePath = oldPath;
+                folders.Dispose();
                 MachineParam.m_bHead2Enabled = oldHead2;
             }
         }
@@ -343,39 +301,31 @@ namespace PrintManagerWinForms.Tests
         [Fact]
         public void TestWindowButtonsReachTheDevice()
         {
-            string dir = NewDir();
-            string oldPath = GlobalVar.m_sFilePath;
-            try
+            using (TestFolders folders = new TestFolders())
+            using (FrmMain main = folders.StartMain())
             {
-                using (FrmMain main = StartMain(dir))
+                List<string> shown = new List<string>();
+                Answering(() => Click(main, "testingToolStripMenuItem"), f =>
                 {
-                    List<string> shown = new List<string>();
-                    Answering(() => Click(main, "testingToolStripMenuItem"), f =>
-                    {
-                        shown.Add(f.GetType().Name);
-                        Field<Button>(f, "btn_HeadMove").PerformClick();
-                        Field<Button>(f, "btn_HeadMovepaperCheck").PerformClick();
-                    });
-                    Assert.Equal(new[] { "FrmTestTmp" }, shown);
-                    Assert.Equal(new[] { "Print_HeadMove 0 5000", "Print_HeadMovepaperCheck 100 1 5000" }, DeviceCalls(dir).Skip(DeviceCalls(dir).Length - 2));
-                    main.Close();
-                }
-            }
-            finally
-            {
-                GlobalVar.FileInfoList.Clear();
-                GlobalVar.m_sFilePath = oldPath;
+                    shown.Add(f.GetType().Name);
+                    Field<Button>(f, "btn_HeadMove").PerformClick();
+                    Field<Button>(f, "btn_HeadMovepaperCheck").PerformClick();
+                });
+                Assert.Equal(new[] { "FrmTestTmp" }, shown);
+                Assert.Equal(new[] { "Print_HeadMove 0 5000", "Print_HeadMovepaperCheck 100 1 5000" }, DeviceCalls(folders.Dir).Skip(DeviceCalls(folders.Dir).Length - 2));
+                main.Close();
             }
         }
 
         [Fact]
         public void LogLinesReachTheViewerAndItsDayFile()
         {
-            string dir = NewDir();
             // The viewer's port is the machine's: another run's viewer holds it until that run ends
             WaitFor(() => !Listening(23455), 180);
+            using (TestFolders folders = new TestFolders())
             using (Form_Log viewer = new Form_Log())
             {
+                string dir = folders.Dir;
                 viewer.Show();
                 viewer.GetType().GetField("sLogDirPath", Any).SetValue(viewer, dir);
                 // Its thread starts listening after the constructor; a line sent before is dropped.

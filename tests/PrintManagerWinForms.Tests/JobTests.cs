@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using PrintManager;
 using Xunit;
+using static PrintManagerWinForms.Tests.TestFolders;
 
 namespace PrintManagerWinForms.Tests
 {
@@ -16,23 +16,14 @@ namespace PrintManagerWinForms.Tests
     public class JobTests : IDisposable
     {
         const string Square = "IN;SP1;PU0,0;PD4000,0,4000,4000,0,4000,0,0;PU1000,1000;PD3000,3000;";
-        readonly string dir = Path.Combine(Path.GetTempPath(), "wf-jobs-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-        readonly string oldOut = Environment.GetEnvironmentVariable("PRINTSYSTEM_OUT"), oldPath = GlobalVar.m_sFilePath, oldAuto = SystemParam.m_strAutoPrintDire,
-            oldHand = SystemParam.m_strHandPrintDire, oldMerge = SystemParam.m_strMergePrintDire, oldMergeSave = SystemParam.m_strMergePrintSaveDire;
+        readonly TestFolders folders = new TestFolders();
+        readonly string dir;
         readonly FrmMain form;
 
         public JobTests()
         {
-            Directory.CreateDirectory(dir + "out");
-            Environment.SetEnvironmentVariable("PRINTSYSTEM_OUT", dir + "out");
-            GlobalVar.m_sFilePath = dir;
-            SystemParam.m_strAutoPrintDire = dir + "auto";
-            SystemParam.m_strHandPrintDire = dir + "hand";
-            SystemParam.m_strMergePrintDire = dir + "merge";
-            SystemParam.m_strMergePrintSaveDire = dir + "hand";
-            form = new FrmMain();
-            form.Show();
-            Application.DoEvents();
+            dir = folders.Dir;
+            form = folders.StartMain();
         }
 
         public void Dispose()
@@ -48,42 +39,16 @@ namespace PrintManagerWinForms.Tests
             }
             // one more round of the progress poller (550 ms) and of the job's last reports
             DateTime end = DateTime.Now.AddSeconds(1);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
+            WaitFor(() => DateTime.Now >= end);
             GlobalVar.simulateTest = false;
             form.Close();
             form.Dispose();
-            Environment.SetEnvironmentVariable("PRINTSYSTEM_OUT", oldOut);
-            GlobalVar.m_sFilePath = oldPath;
-            SystemParam.m_strAutoPrintDire = oldAuto;
-            SystemParam.m_strHandPrintDire = oldHand;
-            SystemParam.m_strMergePrintDire = oldMerge;
-            SystemParam.m_strMergePrintSaveDire = oldMergeSave;
+            folders.Dispose();
         }
 
         static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        // Pumps the form's messages (the handlers Invoke onto it) until the condition holds.
-        static void WaitFor(Func<bool> condition, int seconds = 60)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(condition());
         }
 
         string[] Calls()

@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Windows.Forms;
 using PrintManager;
 using Xunit;
 
@@ -14,23 +12,13 @@ namespace PrintManagerWinForms.Tests
         [Fact]
         public void StartInitialisesDeviceAndQueuesHotFolderFiles()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "wf-start-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            string oldOut = Environment.GetEnvironmentVariable("PRINTSYSTEM_OUT"), oldPath = GlobalVar.m_sFilePath, oldAuto = SystemParam.m_strAutoPrintDire, oldHand = SystemParam.m_strHandPrintDire, oldMerge = SystemParam.m_strMergePrintDire;
-            Directory.CreateDirectory(dir + "out");
-            Directory.CreateDirectory(dir + "auto");
-            File.WriteAllText(dir + "auto/square.plt", "IN;SP1;PU0,0;PD4000,0,4000,4000,0,4000,0,0;");
-            Environment.SetEnvironmentVariable("PRINTSYSTEM_OUT", dir + "out");
-            GlobalVar.m_sFilePath = dir;
-            SystemParam.m_strAutoPrintDire = dir + "auto";
-            SystemParam.m_strHandPrintDire = dir + "hand";
-            SystemParam.m_strMergePrintDire = dir + "merge";
-            try
+            using (TestFolders folders = new TestFolders())
             {
-                using (FrmMain form = new FrmMain())
+                string dir = folders.Dir;
+                Directory.CreateDirectory(dir + "auto");
+                File.WriteAllText(dir + "auto/square.plt", "IN;SP1;PU0,0;PD4000,0,4000,4000,0,4000,0,0;");
+                using (FrmMain form = folders.StartMain())
                 {
-                    form.Show();
-                    Application.DoEvents();
-
                     string[] calls = File.ReadAllLines(dir + "out/PrintSystem.log");
                     Assert.Equal("Print_Init", calls[0]);
                     Assert.StartsWith("Print_SetAutoIP", calls[1]);
@@ -41,15 +29,6 @@ namespace PrintManagerWinForms.Tests
                     Assert.Equal(100, queued.EndProportion);
                     form.Close();
                 }
-            }
-            finally
-            {
-                GlobalVar.FileInfoList.Clear();
-                Environment.SetEnvironmentVariable("PRINTSYSTEM_OUT", oldOut);
-                GlobalVar.m_sFilePath = oldPath;
-                SystemParam.m_strAutoPrintDire = oldAuto;
-                SystemParam.m_strHandPrintDire = oldHand;
-                SystemParam.m_strMergePrintDire = oldMerge;
             }
         }
     }
