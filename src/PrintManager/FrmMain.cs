@@ -995,9 +995,16 @@ namespace PrintManager
 
         }
 
+        private FrmTestTmp m_FrmTestTmp;
         private void testingToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new FrmTestTmp().ShowDialog();
+            if (m_FrmTestTmp == null || m_FrmTestTmp.IsDisposed)
+            {
+                m_FrmTestTmp = new FrmTestTmp();
+            }
+            // Its closing only hides it, so it is shown modeless and kept for the next time.
+            m_FrmTestTmp.Show();
+            m_FrmTestTmp.Activate();
         }
 
         private void toolStripMain_MouseMove(object sender, MouseEventArgs e)

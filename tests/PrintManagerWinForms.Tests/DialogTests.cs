@@ -299,20 +299,25 @@ namespace PrintManagerWinForms.Tests
         }
 
         [Fact]
-        public void TestWindowButtonsReachTheDevice()
+        public void TestWindowButtonsReachTheDeviceAndClosingGivesTheMainWindowBack()
         {
             using (TestFolders folders = new TestFolders())
             using (FrmMain main = folders.StartMain())
             {
-                List<string> shown = new List<string>();
-                Answering(() => Click(main, "testingToolStripMenuItem"), f =>
-                {
-                    shown.Add(f.GetType().Name);
-                    Field<Button>(f, "btn_HeadMove").PerformClick();
-                    Field<Button>(f, "btn_HeadMovepaperCheck").PerformClick();
-                });
-                Assert.Equal(new[] { "FrmTestTmp" }, shown);
+                Click(main, "testingToolStripMenuItem");
+                FrmTestTmp test = Application.OpenForms.OfType<FrmTestTmp>().Single();
+                Field<Button>(test, "btn_HeadMove").PerformClick();
+                Field<Button>(test, "btn_HeadMovepaperCheck").PerformClick();
                 Assert.Equal(new[] { "Print_HeadMove 0 5000", "Print_HeadMovepaperCheck 100 1 5000" }, DeviceCalls(folders.Dir).Skip(DeviceCalls(folders.Dir).Length - 2));
+                test.Close();
+                Assert.False(test.Visible);
+                List<string> shown = new List<string>();
+                Answering(() => Field<ToolStripItem>(main, "toolStripButton_SetIP").PerformClick(), f => shown.Add(f.GetType().Name));
+                Assert.Equal(new[] { "Form_SetIP" }, shown);
+                Click(main, "testingToolStripMenuItem");
+                Assert.Same(test, Application.OpenForms.OfType<FrmTestTmp>().Single());
+                Assert.True(test.Visible);
+                test.Dispose();
                 main.Close();
             }
         }
