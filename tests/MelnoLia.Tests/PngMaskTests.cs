@@ -61,6 +61,20 @@ namespace MelnoLia.Tests
         }
 
         [Fact]
+        public void OneBitMaskGivesTheFieldsOfItsRgbCopy()
+        {
+            // Data/OneBitMask.png: ImageMagick's one-bit grayscale PNG of these two white rectangles
+            string rgb = maskFile(200, 150, g =>
+            {
+                g.FillRectangle(Brushes.White, 10, 10, 71, 71);
+                g.FillRectangle(Brushes.White, 120, 30, 61, 91);
+            });
+            var mask = new Mask(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "OneBitMask.png"));
+            Assert.Equal(2, mask.LastValueId);
+            Assert.Equal(bounds(new Mask(rgb)), bounds(mask));
+        }
+
+        [Fact]
         public void AreasOnTheImageEdgesAreFound()
         {
             string path = maskFile(100, 80, g =>

@@ -20,6 +20,7 @@ namespace MelnoLia.Tests
         [InlineData("2Inch", UnitKind.Inch)]
         [InlineData("100Hi", UnitKind.HundredOfInch)]
         [InlineData("300Px@150", UnitKind.Pixels)]
+        [InlineData("-2.5Mm", UnitKind.Mm)]
         public void EveryUnitRoundTripsThroughItsText(string text, UnitKind kind)
         {
             var value = new UnitValue(text);

@@ -323,7 +323,9 @@ namespace MelnoLia.PngMask
 
         public PngMask(string path)
         {
-            using (Bitmap inBmp = new Bitmap(path))
+            // Drawn into a 32-bit copy first: Mono's Clone does not convert indexed (one-bit, palette) images.
+            using (Bitmap file = new Bitmap(path))
+            using (Bitmap inBmp = new Bitmap(file))
             {
                 // The mask is cloned into its own bitmap so the file handle is released when the
                 // using block ends.

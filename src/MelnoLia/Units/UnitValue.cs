@@ -16,7 +16,7 @@ namespace MelnoLia.Units
         /// Accepts text such as "12.5Mm" or "300Px@150"; the match is not anchored, so leading or
         /// trailing characters around a valid token are ignored rather than rejected.
         /// </summary>
-        private static readonly Regex xmlParseRegex = new Regex(@"(?<value>\d*\.?\d+)(?<unit>Mm|Cm|Inch|Hi|Px)(@(?<dpi>\d*\.?\d+))?");
+        private static readonly Regex xmlParseRegex = new Regex(@"(?<value>-?\d*\.?\d+)(?<unit>Mm|Cm|Inch|Hi|Px)(@(?<dpi>\d*\.?\d+))?");
         [Obsolete()]
         private void legencyFromXmlString(string xmlString)
         {
@@ -42,8 +42,6 @@ namespace MelnoLia.Units
             Match m = xmlParseRegex.Match(stringValue);
             if (!m.Success)
                 throw new ApplicationException("Unit Value from string can't be parsed: " + stringValue);
-            // The regex has no sign, so negative values written by getAsText cannot be parsed back
-            // and the minus sign is dropped by the match.
             value = decimal.Parse(m.Groups["value"].Value, CultureInfo.InvariantCulture.NumberFormat);
             string u = m.Groups["unit"].Value;
             if (!string.IsNullOrEmpty(m.Groups["dpi"].Value))
