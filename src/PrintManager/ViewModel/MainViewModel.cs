@@ -112,6 +112,9 @@ namespace PrintManager.ViewModel
                 if (cfg.PrinterSdk is PsmSdkPrinter psmPrinter)
                     psmPrinter.UnrecognizedMediaDetected += (sender, args) => reportUnrecognizedMedia(psmPrinter, args);
             }
+            // Without a configured printer the panel that offers the scan is shown instead.
+            if (Printers.Count == 0)
+                Printers.Add(new NoPrinterViewModel());
         }
 
         /// <summary>
@@ -185,6 +188,10 @@ namespace PrintManager.ViewModel
 					((App)Application.Current).settings.PrintersCfg.Add(tmpPrinters[i].PrinterCfg);
 					Printers.Add(tmpPrinters[i]);
 				}
+
+				// The printers found replace the no-printer panel.
+				if (Printers.Count > 1 && Printers[0] is NoPrinterViewModel)
+					Printers.RemoveAt(0);
 
 				((App)Application.Current).settings.Save();
 			}
@@ -551,6 +558,17 @@ namespace PrintManager.ViewModel
 
         public string Title =>
             "Print Manager";
+
+		public ICommand CmdConfig
+		{
+			get
+			{
+				if (cmdConfig != null) return cmdConfig;
+
+				cmdConfig = new RelayCommand(() => OnShowSettingsWindow?.Invoke(this, EventArgs.Empty));
+				return cmdConfig;
+			}
+		}
 
 		public ICommand CmdMax
 		{

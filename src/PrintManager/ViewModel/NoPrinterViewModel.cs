@@ -3,6 +3,7 @@ using System.Windows;
 using NLog;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
+using GalaSoft.MvvmLight.Ioc;
 
 namespace PrintManager.ViewModel
 {
@@ -76,6 +77,8 @@ namespace PrintManager.ViewModel
             IsPocAvailable = false;
             TileText = "New Printer";
             ZeroDetected = true;
+            // The main window's view model is the locator's shared instance.
+            cmdScan = new RelayCommand(async () => await SimpleIoc.Default.GetInstance<MainViewModel>().ScanForPrinters());
         }
     }
 }
