@@ -115,10 +115,10 @@ namespace AccountConfigNameSpace
                 MethodInvoker action = null;
                 Control fatherControl = control;
 
-                // A disposed control ends the whole pass, not just this item, so every later
-                // control in the list keeps its previous state.
+                // A disposed control is skipped, and the pass goes on with the remaining
+                // controls in the list.
                 if (fatherControl.IsDisposed)
-                    return;
+                    continue;
 
                 // Controls created on another thread are updated through Invoke, which blocks
                 // until the interface thread has run the change.
