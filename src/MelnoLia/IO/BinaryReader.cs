@@ -100,6 +100,7 @@ namespace MelnoLia.IO
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
     }
 }
