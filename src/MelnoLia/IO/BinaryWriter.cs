@@ -23,6 +23,7 @@ namespace MelnoLia.IO
 
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
 
         public void WriteFileSignature(string signature) { }
