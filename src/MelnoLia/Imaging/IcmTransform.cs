@@ -265,14 +265,15 @@ namespace MelnoLia.Imaging
             try
             {
                 this.DangerousAddRef(ref gotReference);
+                IntPtr handle = proofingTransformHandle != IntPtr.Zero ? proofingTransformHandle : transformHandle;
 
                 if (Engine.Type==IcmEngine.IcmEngineType.WinCms)
                 {
-                    winCmsApiTranslateBitmapBits(transformHandle, inBuffer, inputFormat, width, height, inStride, outBuffer, outputFormat, outStride);
+                    winCmsApiTranslateBitmapBits(handle, inBuffer, inputFormat, width, height, inStride, outBuffer, outputFormat, outStride);
                 }
                 else
                 {
-                    littleCmsApiTranslateBitmapBits(transformHandle, inBuffer, width, height, inStride, outBuffer, outStride);
+                    littleCmsApiTranslateBitmapBits(handle, inBuffer, width, height, inStride, outBuffer, outStride);
                 }
             }
             finally
