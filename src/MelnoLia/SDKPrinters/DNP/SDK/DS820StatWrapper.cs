@@ -84,11 +84,11 @@ namespace MelnoLia.SDKPrinters.DNP.SDK {
                 var startIndex = mediaCode == "99" ? 0 : 1;
 
                 for (int i = startIndex; i < media.Length; i++) {
-                    // A match on Code alone is enough, so the first entry with that code wins
-                    // whatever the reserved code is.
-                    if ((mediaCode == media[i].Code &&
+                    // An entry matches when its Code matches and its AlternativeCode is either
+                    // empty or equal to the reserved code.
+                    if (mediaCode == media[i].Code &&
                          (reservedCode == media[i].AlternativeCode ||
-                          string.IsNullOrEmpty(media[i].AlternativeCode))) || media[i].Code == mediaCode)
+                          string.IsNullOrEmpty(media[i].AlternativeCode)))
                         return media[i];
                 }
 
