@@ -154,12 +154,8 @@ namespace MelnoLia.SDKPrinters.Fuji
             if (key.To<string>().Contains("Printer State")) return PrinterLogElements.PrinterState;
             if (key.To<string>().Contains("Type of paper currently loaded"))
             {
-                // A paper line whose value contains "[0x" is treated as ink-remaining information
-                // instead of paper information. This check must stay ahead of the PaperInfo
-                // return.
-                return value.Contains("[0x")
-                    ? PrinterLogElements.InkRemainingInfo
-                    : PrinterLogElements.PaperInfo;
+                // A paper line is treated as paper information, including its bracketed hex codes.
+                return PrinterLogElements.PaperInfo;
             }
             if (key.To<string>().Contains("Identification of ribbon currently in printer")) return PrinterLogElements.InkRemainingInfo;
             if (key.To<string>().Contains("Maintenance tank information")) return PrinterLogElements.MaintenanceTankInfo;
@@ -280,10 +276,10 @@ namespace MelnoLia.SDKPrinters.Fuji
                 RollRemainingTime     = _rollRemainingHours * 60 + _rollRemainingMinutes;
             }
 
-            // This strips the " R:HhMm" suffix, splits on spaces and parses the second token as
-            // the counter. For "[Y 1234] R:1h30m" the result is 1234. A value with fewer than two
+            // This strips the " R:HhMm" suffix and the brackets, splits on spaces and parses the
+            // second token as the counter. For "[Y 1234] R:1h30m" the result is 1234. A value with fewer than two
             // tokens, or a non-numeric second token, throws here.
-            var rollCounter = int.Parse(Regex.Replace(mediaInfo.GetValueAtFromLastValue(2), @"\s+R:\d+h\d+m", "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1].Trim());
+            var rollCounter = int.Parse(ExtractBracket(Regex.Replace(mediaInfo.GetValueAtFromLastValue(2), @"\s+R:\d+h\d+m", "")).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1].Trim());
             // The waste-tank counter is read from index 3 of the maintenance snapshot and must
             // parse as an integer.
             var wasteCleanerCounter = int.Parse(maintenenceInfo.GetValueAtFromLastValue(3));
@@ -602,7 +598,7 @@ namespace MelnoLia.SDKPrinters.Fuji
 
         /// <summary>Safe index access into LogClass.ListOfValues (returns "" on out-of-range).</summary>
         private static string LogValue(LogClass paperInfo, int index)
-            => paperInfo?.ListOfValues.By(0)?.Values.BySafe(index) ?? "";
+            => paperInfo?.ListOfValues.LastOrDefault()?.Values.BySafe(index) ?? "";
 
         /// <summary>
         /// Checks one log paper entry against the media database.
