@@ -5,6 +5,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 namespace MelnoLia.SDKPrinters.HelperClasses
 {
+    [Serializable]
     public class FileInfo
     {
         public string OrderId { get; set; }
