@@ -138,6 +138,7 @@ namespace MelnoLia.Tests
             Assert.Same(PrinterDrivers.MelnoLiaTest, driver);
             Assert.Same(PrinterDrivers.Other, PrinterDrivers.FindDriver("No such driver", ConnectionTypes.Local));
             Assert.Null(PrinterDrivers.Other.Factory);
+            Assert.Same(PrinterDrivers.VIRTUAL_GENERIC, PrinterDrivers.FindDriver(PrinterModel.VIRTUAL_GENERIC, ConnectionTypes.Local));
             // The Network-only row is skipped for a local printer.
             Assert.Same(PrinterDrivers.FUJI_DX100_NET, PrinterDrivers.FindDriver(PrinterModel.DX100, ConnectionTypes.Network));
         }

@@ -307,6 +307,7 @@ namespace MelnoLia.SDKPrinters
         {
                 Other,
                 MelnoLiaTest,
+                VIRTUAL_GENERIC,
                 VIRTUAL_FILE,
                 FUJI_MS_FILE,
                 DRYLAB,
