@@ -20,6 +20,7 @@ namespace MelnoLia.SDKPrinters.Psm
         private static readonly GCHandle PrinterChangedHandle = GCHandle.Alloc(PrinterChangedCallback);
         private static readonly Dictionary<PsmVendorProfile, PsmLibrary> LibraryByProfile = new Dictionary<PsmVendorProfile, PsmLibrary>();
         private static readonly Dictionary<string, PsmLibrary> LibraryByPath = new Dictionary<string, PsmLibrary>(StringComparer.OrdinalIgnoreCase);
+        private static readonly Dictionary<PsmLibrary, int> LibraryReferenceCount = new Dictionary<PsmLibrary, int>();
         internal static readonly TimeSpan LoadErrorLogRepeat = TimeSpan.FromMinutes(30);
         private static readonly Dictionary<PsmVendorProfile, KeyValuePair<string, DateTime?>> LastLoadError = new Dictionary<PsmVendorProfile, KeyValuePair<string, DateTime?>>();
         private int referenceCount;
@@ -123,8 +124,11 @@ namespace MelnoLia.SDKPrinters.Psm
                 };
                 PsmSession session = new PsmSession(profile, library, "v9.0I0008P0046N017");
                 // Each session starts with one reference. Release decrements it and closes the
-                // library once it drops to zero or below.
+                // library once no session holds it any longer.
                 ++session.referenceCount;
+                int libraryCount;
+                LibraryReferenceCount.TryGetValue(library, out libraryCount);
+                LibraryReferenceCount[library] = libraryCount + 1;
                 LogLoadError(profile, logger, null);
                 return session;
             }
@@ -140,6 +144,14 @@ namespace MelnoLia.SDKPrinters.Psm
                 // under LifecycleLock, so Acquire cannot pick up a half-closed entry.
                 if (--session.referenceCount <= 0)
                 {
+                    int libraryCount;
+                    LibraryReferenceCount.TryGetValue(session.Library, out libraryCount);
+                    if (libraryCount > 1)
+                    {
+                        LibraryReferenceCount[session.Library] = libraryCount - 1;
+                        return;
+                    }
+                    LibraryReferenceCount.Remove(session.Library);
                     session.Library.Close(session.Profile, logger);
                     LibraryByProfile.Remove(session.Profile);
                     LibraryByPath.Remove(session.Library.FilePath);
@@ -547,7 +559,7 @@ namespace MelnoLia.SDKPrinters.Psm
             }
             catch (Exception e)
             {
-                statusLogger.Debug(e, "{0}PSM state change (decode failed)", LogPrefix);
+                SafeLog(e, "PSM_NOTIFYSTATECHANGE");
             }
         }
 
@@ -564,7 +576,7 @@ namespace MelnoLia.SDKPrinters.Psm
             }
             catch (Exception e)
             {
-                statusLogger.Debug(e, "{0}PSM maintenance complete", LogPrefix);
+                SafeLog(e, "PSM_NOTIFYMAINTENANCECOMPLETION");
             }
         }
 
@@ -581,7 +593,7 @@ namespace MelnoLia.SDKPrinters.Psm
             }
             catch (Exception e)
             {
-                statusLogger.Debug(e, "{0}PSM initialization complete", LogPrefix);
+                SafeLog(e, "PSM_NOTIFYINITIALIZECOMPLETION");
             }
         }
 
