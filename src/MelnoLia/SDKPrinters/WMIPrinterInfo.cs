@@ -13,6 +13,7 @@ namespace MelnoLia.SDKPrinters
         private static readonly Logger Logger = LogManager.GetLogger(typeof(WmiPrinterInfo).Name);
         private static Stopwatch cacheStopwatch = new Stopwatch();
         private static List<WmiPrinterInfo> cache = new List<WmiPrinterInfo>();
+        private static readonly object cacheLock = new object();
 
         private static List<WmiPrinterInfo> acquireWmiData(string whereClause = null)
         {
@@ -37,9 +38,9 @@ namespace MelnoLia.SDKPrinters
 
                     try
                     {
-                        // Instances from the class are appended after the query results, so the
-                        // same printer can appear twice in the returned list.
-                        wmiPrinterInfo.AddRange(GetWmiPrinterInfoFromManagementObjectCollection(printersClass.GetInstances()));
+                        // Instances from the class are used only when an unfiltered query returned nothing.
+                        if (wmiPrinterInfo.Count == 0 && string.IsNullOrWhiteSpace(whereClause))
+                            wmiPrinterInfo.AddRange(GetWmiPrinterInfoFromManagementObjectCollection(printersClass.GetInstances()));
                     }
                     catch (Exception e)
                     {
@@ -62,37 +63,39 @@ namespace MelnoLia.SDKPrinters
 
         public static WmiPrinterInfo[] GetPrinters(string whereClause = null, long cacheTimout = 1000)
         {
-            // The stopwatch only runs during a fetch, so this branch is taken only while another
-            // call is mid-query; it is reset before returning, so results are never served from
-            // cache.
-            if (cacheStopwatch.IsRunning && cacheStopwatch.ElapsedMilliseconds < cacheTimout)
+            lock (cacheLock)
             {
-                // The cache is never set to null in this class, so this early return depends on
-                // state set elsewhere.
-                if (cache == null)
+                // The stopwatch only runs during a fetch, which holds the lock, so this branch is
+                // not taken; it is reset before returning, so results are never served from cache.
+                if (cacheStopwatch.IsRunning && cacheStopwatch.ElapsedMilliseconds < cacheTimout)
                 {
-                    Logger.Warn("Cache is locked by another thread - return empty list");
-                    return new WmiPrinterInfo[0];
+                    // The cache is never set to null in this class, so this early return depends on
+                    // state set elsewhere.
+                    if (cache == null)
+                    {
+                        Logger.Warn("Cache is locked by another thread - return empty list");
+                        return new WmiPrinterInfo[0];
+                    }
                 }
+
+                cacheStopwatch.Restart();
+                // The where clause changes the query, so the shared cache holds whatever the last
+                // caller asked for.
+                cache = acquireWmiData(whereClause);
+
+                // A copy is returned so callers cannot alter the shared list.
+                WmiPrinterInfo[] retValues = cache.ToArray();
+
+                cacheStopwatch.Reset();
+
+                return retValues;
             }
-
-            cacheStopwatch.Restart();
-            // The where clause changes the query, so the shared cache holds whatever the last
-            // caller asked for.
-            cache = acquireWmiData(whereClause);
-
-            // A copy is returned so callers cannot alter the shared list.
-            WmiPrinterInfo[] retValues = cache.ToArray();
-
-            cacheStopwatch.Reset();
-
-            return retValues;
         }
 
         public static Task<WmiPrinterInfo[]> GetPrintersAsync(string whereClause = null, long cacheTimout = 1000)
         {
             // Runs the blocking WMI query on the thread pool; the static cache and stopwatch are
-            // shared without locking.
+            // guarded by a lock in GetPrinters.
             return Task.Run(() => GetPrinters(whereClause, cacheTimout));
         }
 
