@@ -50,8 +50,8 @@ namespace MelnoLia.Wpf.Behaviors
         // Properties
         public object EnumProperty
         {
-            get { return null; }
-            set {  }
+            get { return this.GetValue(EnumPropertyProperty); }
+            set { this.SetValue(EnumPropertyProperty, value); }
         }
 
         public ObservableCollection<EnumToStateItem> EnumToState { get; set; }
