@@ -11,7 +11,7 @@ namespace MobilePhotoKioskServer.KioskServer.Helpers
     /// Items control whose item containers can be dragged onto each other to reorder the Items
     /// collection; only items whose DataContext is a T can be dragged or dropped on.
     /// </summary>
-    public class DragAndDropItemsControl<T> : System.Windows.Controls.ListBox where T : class
+    public class DragAndDropItemsControl<T> : System.Windows.Controls.ItemsControl where T : class
     {
         Point dragStartPoint;
         T src;
@@ -39,6 +39,16 @@ namespace MobilePhotoKioskServer.KioskServer.Helpers
         public DragAndDropItemsControl()
         {
             ModifyStyle();
+        }
+
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new ListBoxItem();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is ListBoxItem;
         }
 
         /// <summary>
@@ -143,9 +153,9 @@ namespace MobilePhotoKioskServer.KioskServer.Helpers
             {
                 Debug.WriteLine("asd");
                 var target = ((ListBoxItem)(sender)).DataContext as T;
-                // Dropping on itself or with no recorded source is ignored; a target that is not a
-                // T gives index -1.
-                if (src == null || src.Equals(target))
+                // Dropping on itself, with no recorded source or on a target that is not a T is
+                // ignored.
+                if (src == null || target == null || src.Equals(target))
                     return;
 
                 move(src, Items.IndexOf(src), Items.IndexOf(target));
