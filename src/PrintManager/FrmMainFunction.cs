@@ -68,6 +68,7 @@ namespace PrintManager
         {
             if (DevicePrintEnable == 1)
             {
+                LoadDll.Print_PaperMotorMove((int)PaperEnumMoveCommand.paper_stop);
                 MessageBox.Show(GlobalVar.m_EString5);
                 return;
             }
@@ -88,6 +89,7 @@ namespace PrintManager
         {
             if (DevicePrintEnable == 1)
             {
+                LoadDll.Print_PaperMotorMove((int)PaperEnumMoveCommand.paper_stop);
                 MessageBox.Show(GlobalVar.m_EString5);
                 return;
             }
