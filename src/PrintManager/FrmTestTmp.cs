@@ -198,6 +198,10 @@ namespace PrintManager
         {
             // Cancelling the close keeps this same instance and its buttons alive, so the owner
             // can show it again instead of creating a new one.
+            if (e.CloseReason != CloseReason.UserClosing)
+            {
+                return;
+            }
             e.Cancel = true;
             Hide();
         }
