@@ -73,6 +73,17 @@ namespace PrintManager
                 minY = HPGLPointList.Min(p => p.Y);
                 maxY = HPGLPointList.Max(p => p.Y);
 
+                // The 180-degree turn reflects every point within the bounding box. Min and max
+                // are unchanged, so later formulas keep using them.
+                if (SystemParam.m_bRotate180Enabe)
+                {
+                    HPGLPointList.ForEach(p =>
+                    {
+                        p.X = maxX + minX - p.X;
+                        p.Y = maxY + minY - p.Y;
+                    });
+                }
+
                 // The preview keeps its own copy of the parsed points and rate. PLTRorateShow can
                 // then redo rotation without re-reading the file, and later in-place edits to this
                 // list do not touch the copy.
@@ -115,16 +126,6 @@ namespace PrintManager
 
                 }
 
-                // The 180-degree turn reflects every point within the bounding box. Min and max
-                // are unchanged, so later formulas keep using them.
-                if (SystemParam.m_bRotate180Enabe)
-                {
-                    HPGLPointList.ForEach(p =>
-                    {
-                        p.X = maxX + minX - p.X;
-                        p.Y = maxY + minY - p.Y;
-                    });
-                }
             }
             catch (Exception ex)
             {
@@ -1401,7 +1402,7 @@ namespace PrintManager
             BmpToDataNew(width, height, ref data, ref dataR, ref dataG, ref dataB);
 
             #region 处理掉的孔洞
-            if (MachineParam.m_nPrintType != 0 || MachineParam.m_nPrintType != 3)
+            if (MachineParam.m_nPrintType != 0 && MachineParam.m_nPrintType != 3)
             {
                 int minY1 = 0;
                 int maxY1 = 0;
@@ -4181,6 +4182,7 @@ namespace PrintManager
                 // width * height * 3 bytes are copied in one block, which matches the bitmap only
                 // when width * 3 is already a multiple of 4.
                 System.Runtime.InteropServices.Marshal.Copy(rawValues, 0, (IntPtr)(scan0), width * height * 3);
+                bmp.UnlockBits(bmpData);
                 return bmp;
             }
             catch (Exception)
