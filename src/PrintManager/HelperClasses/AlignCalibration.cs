@@ -75,27 +75,27 @@ namespace PrintManager.HelperClasses
             //long long distance
             offsetY = (int)(cmHeight * (double)dpi);
             gr.DrawString(@"LLLLLL", AlignCalibration.fontLarge, Brushes.Black, (float)offsetX, offsetY);
-            // Rectangle x adds the position adjustment again on top of offsetX, which already
-            // contains it.
-            ur = new UnitRectangle(new UnitPoint((UnitValue)((double)offsetX / (double)dpi + positionAdjustment.X),  new UnitValue(cmHeight)), new UnitPoint((UnitValue)((6.0 + sizeAdjustment.X) / (double)dpi),((UnitValue)((double)AlignCalibration.fontLarge.Height / (double)dpi))));
+            // Rectangle x is taken from offsetX, which already contains the position
+            // adjustment.
+            ur = new UnitRectangle(new UnitPoint((UnitValue)((double)offsetX / (double)dpi),  new UnitValue(cmHeight)), new UnitPoint((UnitValue)((6.0 + sizeAdjustment.X) / (double)dpi),((UnitValue)((double)AlignCalibration.fontLarge.Height / (double)dpi))));
             // Drawn one pixel lower so the box edge does not overlap the text's top row.
             gr.DrawRectangle(pen, ur.X.ToPixels(dpi), ur.Y.ToPixels(dpi) + 1, ur.Width.ToPixels(dpi), ur.Height.ToPixels(dpi));
             // short long distance
             offsetY = (int)((cmHeight + 1) * (double)dpi);
             gr.DrawString("LL", AlignCalibration.fontLarge, Brushes.Black, (float)offsetX, offsetY);
-            ur = new UnitRectangle(new UnitPoint((UnitValue)((double)offsetX / (double)dpi + positionAdjustment.X), ((UnitValue)cmHeight + 1.0)), new UnitPoint((UnitValue)((2.0 + sizeAdjustment.X) / (double)dpi), (UnitValue)((double)fontLarge.Height) / (UnitValue)dpi));
+            ur = new UnitRectangle(new UnitPoint((UnitValue)((double)offsetX / (double)dpi), ((UnitValue)cmHeight + 1.0)), new UnitPoint((UnitValue)((2.0 + sizeAdjustment.X) / (double)dpi), (UnitValue)((double)fontLarge.Height) / (UnitValue)dpi));
             gr.DrawRectangle(pen, ur.X.ToPixels(dpi), ur.Y.ToPixels(dpi) + 1, ur.Width.ToPixels(dpi), ur.Height.ToPixels(dpi));
 
             // Second segment
             // Long sl
             offsetY = (int)((cmHeight * 2 + 0.3) * (double)dpi);
             gr.DrawString("LLLLLL", AlignCalibration.fontLarge, Brushes.Black, (float)offsetX, offsetY);
-            ur = new UnitRectangle(new UnitPoint((UnitValue)((double)offsetX / (double)dpi + positionAdjustment.X), (UnitValue)((double)offsetY / (double)dpi)), new UnitPoint((UnitValue)((6.0 + sizeAdjustment.X) / (double)dpi), (UnitValue)((double)fontLarge.Height) / (UnitValue)dpi));
+            ur = new UnitRectangle(new UnitPoint((UnitValue)((double)offsetX / (double)dpi), (UnitValue)((double)offsetY / (double)dpi)), new UnitPoint((UnitValue)((6.0 + sizeAdjustment.X) / (double)dpi), (UnitValue)((double)fontLarge.Height) / (UnitValue)dpi));
             gr.DrawRectangle(pen, ur.X.ToPixels(dpi), ur.Y.ToPixels(dpi) + 1, ur.Width.ToPixels(dpi), ur.Height.ToPixels(dpi));
             // Short sl
             offsetY = (int)((cmHeight * 2 + 1.3) * (double)dpi);
             gr.DrawString("LL", AlignCalibration.fontLarge, Brushes.Black, (float)offsetX, offsetY);
-            ur = new UnitRectangle(new UnitPoint((UnitValue)((double)offsetX / (double)dpi + positionAdjustment.X), (UnitValue)((double)offsetY / (double)dpi)), new UnitPoint((UnitValue)((2.0 + sizeAdjustment.X) / (double)dpi), (UnitValue)((double)fontLarge.Height) / (UnitValue)dpi));
+            ur = new UnitRectangle(new UnitPoint((UnitValue)((double)offsetX / (double)dpi), (UnitValue)((double)offsetY / (double)dpi)), new UnitPoint((UnitValue)((2.0 + sizeAdjustment.X) / (double)dpi), (UnitValue)((double)fontLarge.Height) / (UnitValue)dpi));
             gr.DrawRectangle(pen, ur.X.ToPixels(dpi), ur.Y.ToPixels(dpi) + 1, ur.Width.ToPixels(dpi), ur.Height.ToPixels(dpi));
 
             // These local helpers are not called anywhere in this method.
