@@ -60,14 +60,14 @@ namespace PrintManager.HelperClasses
             switch (formatCfg.ColorMatchingCfg.ColorMatching)
             {
                 // "Y" matches to a destination profile with the graphics intent. A "Custom"
-                // profile that cannot be found gives a null dst, and building the key from it
-                // throws.
+                // profile that cannot be found gives no transform.
                 case "Y":
                     intent = IcmIntent.IcmGraphics;
                     switch (formatCfg.ColorMatchingCfg.Profile)
                     {
                         case "Custom":
                             dst = GetProfile(formatCfg.ColorMatchingCfg.ProfileName);
+                            if (dst == null) return null;
                             break;
                         case "s":
                             dst = IcmProfile.FromImageDefaults(KnownRgbColorSpace.StandardRgb);
