@@ -11,7 +11,7 @@ namespace PrintManager.HelperClasses
     /// <summary>
     /// Saves and loads asynchronous communications
     /// </summary>
-    class CommunicationData
+    public class CommunicationData
     {
         protected static readonly Logger Logger = LogManager.GetLogger(nameof(CommunicationData));
 
