@@ -64,8 +64,7 @@ namespace PrintManager.HelperClasses
                 return;
             }
 
-            // Files already named by full culture (such as "de-DE.xml") match no branch and are
-            // left as they are.
+            // Files already named by full culture (such as "de-DE.xml") are left as they are.
             foreach (string fileName in Directory.GetFiles(languagesDirectory, "*.xml"))
             {
                 string name = Path.GetFileName(fileName);
@@ -93,7 +92,7 @@ namespace PrintManager.HelperClasses
                     culture = mapped;
                 }
 
-                if (culture == null)
+                if (culture == null || string.Equals(baseName, culture, StringComparison.OrdinalIgnoreCase))
                 {
                     continue;
                 }
