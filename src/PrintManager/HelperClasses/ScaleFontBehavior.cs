@@ -104,9 +104,9 @@ namespace PrintManager.HelperClasses
                     // the grid widens.
                     var fontSize = MaxFontSize;
 
-                    // This first check measures at the block's current size. If the text fits, the
+                    // This first check measures at MaxFontSize. If the text fits, the
                     // block is set to MaxFontSize.
-                    if (this.MeasureText(column).Width > this.AssociatedObject.ActualWidth)
+                    if (this.MeasureText(column, fontSize).Width > this.AssociatedObject.ActualWidth)
                     {
                         //Fazemos um loop até ele parar de retornar true que é o que calcula se o texto esta a ser mostrado em varias linhas.
                         while (fontSize >= 0 && MeasureText(column, fontSize).Width > AssociatedObject.ActualWidth)
