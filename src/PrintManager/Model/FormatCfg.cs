@@ -65,8 +65,8 @@ namespace PrintManager.Model
         {
             try
             {
-                using (var ms = new MemoryStream(File.ReadAllBytes(file)))
-                    return new Bitmap(ms);
+                var ms = new MemoryStream(File.ReadAllBytes(file));
+                return new Bitmap(ms);
             }
             catch (Exception e)
             {
@@ -271,11 +271,11 @@ namespace PrintManager.Model
                 {
                     // realese resources (garbage collector doesn't do it always right away) or format will be always in use and crashes when we try to move it after
                     LandscapeFrame?.Dispose();
+                    LandscapeFrame = null;
 
                     landscapeOverlayPath = value;
 
-                    // A missing file leaves the previous, now disposed, frame in place rather than
-                    // clearing it.
+                    // A missing file leaves the frame cleared.
                     if (File.Exists(landscapeOverlayPath))
                         LandscapeFrame = loadFromFile(landscapeOverlayPath);
 
@@ -296,6 +296,7 @@ namespace PrintManager.Model
                 {
                     // realese resources (garbage collector doesn't do it always right away) or format will be always in use and crashes when we try to move it after
                     PortraitFrame?.Dispose();
+                    PortraitFrame = null;
 
                     portraitOverlayPath = value;
 
