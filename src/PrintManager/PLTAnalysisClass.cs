@@ -7,6 +7,7 @@ using System.IO;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
+using System.Globalization;
 
 namespace PrintManager
 {
@@ -370,11 +371,11 @@ namespace PrintManager
                                     // DI run and rise are scaled by 400. Only their ratio matters,
                                     // through Atan2, so the factor does not change the label
                                     // angle.
-                                    m_xdir = (double.Parse(newStrs[i]) * 400.0);
+                                    m_xdir = (double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 else if (page % 2 == 1)
                                 {
-                                    m_ydir = (double.Parse(newStrs[i]) * 400.0);
+                                    m_ydir = (double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 page++;
                                 i++;
@@ -400,11 +401,11 @@ namespace PrintManager
                                     // SI values are multiplied by 400 and cut to int. This matches
                                     // 400 plotter units per cm when SI is given in cm, so 0.25
                                     // becomes 100.
-                                    m_width = (int)(double.Parse(newStrs[i]) * 400.0);
+                                    m_width = (int)(double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 else if (page % 2 == 1)
                                 {
-                                    m_height = (int)(double.Parse(newStrs[i]) * 400.0);
+                                    m_height = (int)(double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 page++;
                                 i++;
@@ -988,11 +989,11 @@ namespace PrintManager
                             {//能循环跳出，说明必然有英文，
                                 if (page % 2 == 0)
                                 {
-                                    m_xdir = (double.Parse(newStrs[i]) * 400.0);
+                                    m_xdir = (double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 else if (page % 2 == 1)
                                 {
-                                    m_ydir = (double.Parse(newStrs[i]) * 400.0);
+                                    m_ydir = (double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 page++;
                                 i++;
@@ -1015,11 +1016,11 @@ namespace PrintManager
                             {//能循环跳出，说明必然有英文，
                                 if (page % 2 == 0)
                                 {
-                                    m_width = (int)(double.Parse(newStrs[i]) * 400.0);
+                                    m_width = (int)(double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 else if (page % 2 == 1)
                                 {
-                                    m_height = (int)(double.Parse(newStrs[i]) * 400.0);
+                                    m_height = (int)(double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 page++;
                                 i++;
@@ -1376,11 +1377,11 @@ namespace PrintManager
                             {//能循环跳出，说明必然有英文，
                                 if (page % 2 == 0)
                                 {
-                                    m_xdir = (double.Parse(newStrs[i]) * 400.0);
+                                    m_xdir = (double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 else if (page % 2 == 1)
                                 {
-                                    m_ydir = (double.Parse(newStrs[i]) * 400.0);
+                                    m_ydir = (double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 page++;
                                 i++;
@@ -1403,11 +1404,11 @@ namespace PrintManager
                             {//能循环跳出，说明必然有英文，
                                 if (page % 2 == 0)
                                 {
-                                    m_width = (int)(double.Parse(newStrs[i]) * 400.0);
+                                    m_width = (int)(double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 else if (page % 2 == 1)
                                 {
-                                    m_height = (int)(double.Parse(newStrs[i]) * 400.0);
+                                    m_height = (int)(double.Parse(newStrs[i], CultureInfo.InvariantCulture) * 400.0);
                                 }
                                 page++;
                                 i++;
@@ -1503,7 +1504,7 @@ namespace PrintManager
             {
                 return result;
             }
-            if (double.TryParse(str, out result2))
+            if (double.TryParse(str, NumberStyles.Float, CultureInfo.InvariantCulture, out result2))
             {
                 return (int)result2;
             }
