@@ -194,7 +194,7 @@ namespace PrintManager.ViewModel
                             && this.SelectedItem != null
                             && this.SelectedItem.DisplayName != null
                             && this.SelectedItem.DisplayName.Length > 4
-                            && (!this.CurrentSourceMedia.Name.StartsWith("EPSON Auto", System.StringComparison.OrdinalIgnoreCase)
+                            && (this.CurrentSourceMedia.Name == null || !this.CurrentSourceMedia.Name.StartsWith("EPSON Auto", System.StringComparison.OrdinalIgnoreCase)
                                 || !this.selectedItem.DisplayName.StartsWith("EPSON Auto", System.StringComparison.OrdinalIgnoreCase)
                                 || this.CurrentSourceAutoTrigger != this.selectedItem.IsForAuto);
                     });
