@@ -94,7 +94,8 @@ namespace PrintManager.ViewModel
 
                     // Moving an item down first removes it, so later items shift up by one. For
                     // example, source 1 and target 4 gives final index 3.
-                    if (appCfgViewModels.IndexOf((AppCfgViewModel)dropInfo.Data) < endIndex)
+                    int sourceIndex = appCfgViewModels.IndexOf(appCfgViewModels.FirstOrDefault(v => v.ConfigModel == dropInfo.Data));
+                    if (sourceIndex < endIndex)
                         endIndex--;
 
                     
@@ -111,10 +112,10 @@ namespace PrintManager.ViewModel
                     // A drop within the same list onto the item's current position is a no-op, so
                     // nothing is moved or reselected.
                     if(dropInfo.DragInfo.SourceCollection == dropInfo.TargetCollection)
-                    if (appCfgViewModels.IndexOf(data) == endIndex)
+                    if (sourceIndex == endIndex)
                         return;
                 
-                    target.ParentViewModel.ViewModelElements[typeof(AppCfg)].Move(appCfgViewModels.IndexOf(data), endIndex);
+                    target.ParentViewModel.ViewModelElements[typeof(AppCfg)].Move(sourceIndex, endIndex);
                     // Apply the same move to the model list, so that saving writes the order shown
                     // in the tree.
                     target.ParentViewModel.ViewModel.Settings.Value.AppCfgs.Move(
@@ -138,7 +139,8 @@ namespace PrintManager.ViewModel
                     if (endIndex == -1)
                         endIndex = 0;
 
-                    if (printHubCfgViewModels.IndexOf((PrintHubCfgViewModel)dropInfo.Data) < endIndex)
+                    int sourceIndex = printHubCfgViewModels.IndexOf(printHubCfgViewModels.FirstOrDefault(v => v.ConfigModel == dropInfo.Data));
+                    if (sourceIndex < endIndex)
                         endIndex--;
 
                 
@@ -151,10 +153,10 @@ namespace PrintManager.ViewModel
                     PrintHubCfgViewModel data = (PrintHubCfgViewModel)dropInfo.Data;
 
                     if (dropInfo.DragInfo.SourceCollection == dropInfo.TargetCollection)
-                        if (printHubCfgViewModels.IndexOf(data) == endIndex)
+                        if (sourceIndex == endIndex)
                             return;
 
-                    target.ParentViewModel.ViewModelElements[typeof(PrintHubCfg)].Move(printHubCfgViewModels.IndexOf(data), endIndex);
+                    target.ParentViewModel.ViewModelElements[typeof(PrintHubCfg)].Move(sourceIndex, endIndex);
                     target.ParentViewModel.ViewModel.Settings.Value.PrintHubCfgs.Move(
                         target.ParentViewModel.ViewModel.Settings.Value.PrintHubCfgs.IndexOf((PrintHubCfg)data.ConfigModel),
                         endIndex);
@@ -185,7 +187,8 @@ namespace PrintManager.ViewModel
                     else
                         endIndex = 0;
 
-                    if (printHubCfgViewModels.IndexOf((PrinterCfgViewModel)dropInfo.Data) < endIndex)
+                    int sourceIndex = printHubCfgViewModels.IndexOf(printHubCfgViewModels.FirstOrDefault(v => v.ConfigModel == dropInfo.Data));
+                    if (sourceIndex < endIndex)
                         endIndex--;
 
                 
@@ -211,11 +214,11 @@ namespace PrintManager.ViewModel
 
                     // kontrola na preskakovanie správneho poradia
                     if(dropInfo.DragInfo.SourceCollection == dropInfo.TargetCollection)
-                        if (printHubCfgViewModels.IndexOf(data) == endIndex)
+                        if (sourceIndex == endIndex)
                             return;
 
                     // move
-                    printHubCfgViewModels.Move(printHubCfgViewModels.IndexOf(data), endIndex);
+                    printHubCfgViewModels.Move(sourceIndex, endIndex);
                     // The model list must stay in the same order as printHubCfgViewModels, which
                     // shares the same endIndex.
                     tmpAppCfg.PrinterCfgs.Move(
