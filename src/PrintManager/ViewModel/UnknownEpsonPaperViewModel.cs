@@ -203,7 +203,8 @@ namespace PrintManager.ViewModel
 
             // Ordinal comparison, so "Glossy" and "glossy" count as different papers and both can
             // be added.
-            var target = existingPapers.FirstOrDefault(p => string.Equals(GetAttribute(p, "name"), paper.Name, StringComparison.Ordinal));
+            var target = existingPapers.FirstOrDefault(p => string.Equals(GetAttribute(p, "name"), paper.Name, StringComparison.Ordinal)
+                && (GetAttribute(p, "source") == "Sheet") == (paper.Source == FujiDX400Source.Sheet));
 
             if (target != null)     // this paper already exists in the catalog: nothing to add
             {
