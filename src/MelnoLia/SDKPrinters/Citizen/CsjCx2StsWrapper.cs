@@ -75,15 +75,15 @@ namespace MelnoLia.SDKPrinters.Citizen {
 
                 char paperType = outputBuffer[4];
 
-                // Entry 0 is searched only for code "99". A match on Code alone returns the first
-                // such entry regardless of reserved code, and no match gives a new "00" NoMedia
-                // instance.
+                // Entry 0 is searched only for code "99". An entry matches when its Code matches and its
+                // AlternativeCode is either empty or equal to the reserved code; no match gives a
+                // new "00" NoMedia instance.
                 var startIndex = mediaCode == "99" ? 0 : 1;
 
                 for (int i = startIndex; i < media.Length; i++) {
-                    if ((mediaCode == media[i].Code &&
+                    if (mediaCode == media[i].Code &&
                          (reservedCode == media[i].AlternativeCode ||
-                          string.IsNullOrEmpty(media[i].AlternativeCode))) || media[i].Code == mediaCode)
+                          string.IsNullOrEmpty(media[i].AlternativeCode)))
                         return media[i];
                 }
                 var nullMedia = new CitizenMedia("00", null, CitizenPaperType.NoMedia);

@@ -75,13 +75,14 @@ namespace MelnoLia.SDKPrinters.Citizen {
                 string reservedCode = new string(reservedChars);
                 char paperType = outputBuffer[4];
 
-                // Entry 0 is searched only for "99". A match on Code alone returns the first such
-                // entry, and no match yields a new "00" NoMedia instance.
+                // Entry 0 is searched only for "99". An entry matches when its Code matches and its
+                // AlternativeCode is either empty or equal to the reserved code; no match yields a
+                // new "00" NoMedia instance.
                 var startIndex = mediaCode == "99" ? 0 : 1;
                 for (int i = startIndex; i < media.Length; i++) {
-                    if ((mediaCode == media[i].Code &&
+                    if (mediaCode == media[i].Code &&
                         (reservedCode == media[i].AlternativeCode ||
-                         string.IsNullOrEmpty(media[i].AlternativeCode))) || media[i].Code == mediaCode)
+                         string.IsNullOrEmpty(media[i].AlternativeCode)))
                         return media[i];
                 }
                 var nullMedia = new CitizenMedia("00", null, CitizenPaperType.NoMedia);

@@ -76,13 +76,13 @@ namespace MelnoLia.SDKPrinters.Citizen {
 
                 char paperType = outputBuffer[4];
                 
-                // Entry 0 is searched only for "99". A match on Code alone returns the first such
-                // entry whatever the reserved code is.
+                // Entry 0 is searched only for "99". An entry matches when its Code matches and its
+                // AlternativeCode is either empty or equal to the reserved code.
                 var startIndex = mediaCode == "99"? 0 : 1;
                 for (int i = startIndex; i < media.Length; i++) {
-                    if ((mediaCode == media[i].Code &&
+                    if (mediaCode == media[i].Code &&
                         (reservedCode == media[i].AlternativeCode ||
-                         string.IsNullOrEmpty(media[i].AlternativeCode))) || media[i].Code == mediaCode)
+                         string.IsNullOrEmpty(media[i].AlternativeCode)))
                         return media[i];
                 }
                 // No match yields a new "00" NoMedia instance that is not one of SupportedMedias.
