@@ -22,7 +22,7 @@ namespace PrintManagerWinForms.Tests
 
         // Runs act while a timer answers the windows it opens: each new form goes once to handle (then is
         // closed unless handle closed it); each message box's text is collected and the box closed.
-        static List<string> Answering(Action act, Action<Form> handle = null)
+        internal static List<string> Answering(Action act, Action<Form> handle = null)
         {
             List<string> messages = new List<string>();
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());

@@ -234,6 +234,11 @@ namespace PrintManagerWinForms.Tests
                 "Print_HeadStatusCheck 0", "Print_HeadStatusClear 0", "Print_AutoCaiZhi" }, calls.Skip(i + 1).Where(c => !c.Contains(" -> ")).Take(5));
             Call(form, "FrmMain_KeyDown", null, new KeyEventArgs(Keys.M | Keys.Control | Keys.Alt));
             Assert.True(GlobalVar.simulateTest);
+            // A print that starts while the feed button is held: the release still stops the motor
+            Call(form, "btn_PaperFeed_MouseDown", null, null);
+            form.GetType().GetField("DevicePrintEnable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 1);
+            Assert.Equal(new[] { GlobalVar.m_EString5 }, DialogTests.Answering(() => Call(form, "btn_PaperFeed_MouseUp", null, null)));
+            Assert.Equal("Print_PaperMotorMove " + (int)PaperEnumMoveCommand.paper_stop, Calls().Last(c => !c.Contains(" -> ")));
         }
     }
 }

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using PrintManager;
 using Xunit;
 
@@ -48,6 +50,17 @@ namespace PrintManagerWinForms.Tests
             Assert.Equal("200x100", Size(Show(Square + "PG;" + Square)));
             // PR (relative) moves are not supported: nothing to draw
             Assert.Null(Show("IN;SP1;PU0,0;PR4000,0,0,4000;"));
+            // Decimal coordinates are read with a point whatever the machine's culture: 4000.7 is 4000
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("100x100", Size(Show("IN;SP1;PU0,0;PD4000.7,0,4000.7,4000,0,4000,0,0;")));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -58,6 +71,20 @@ namespace PrintManagerWinForms.Tests
             ResustPLTDataShow turned = Show(rect, 1);
             Assert.Equal("50x200", Size(turned));
             Assert.Equal(2000, turned.OriLines[0].Points.Max(p => p.X) - turned.OriLines[0].Points.Min(p => p.X));
+            // The 180-degree turn is kept in the copy that a later rotation of the preview starts from
+            SystemParam.m_bRotate180Enabe = true;
+            try
+            {
+                List<HPGLPoint> saved = new List<HPGLPoint>();
+                double rate = 0;
+                FileInfolClass file = new FileInfolClass() { FileName = Write("IN;SP1;PU0,0;PD8000,0,8000,2000;") };
+                ResustPLTDataShow first = HPGLReaderDemo.PLTReaderShow(file, ref saved, ref rate, false, true);
+                Assert.Equal(first.OriLines[0].Points, HPGLReaderDemo.PLTRorateShow(saved, rate, file).OriLines[0].Points);
+            }
+            finally
+            {
+                SystemParam.m_bRotate180Enabe = false;
+            }
         }
 
         [Fact]
