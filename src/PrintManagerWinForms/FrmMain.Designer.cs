@@ -3,7 +3,7 @@ namespace PrintManager
     partial class FrmMain
     {
         /// <summary>
-        /// Required designer variable; Dispose is in FrmMain.5.cs.
+        /// Required designer variable; Dispose is in FrmMain.Language.cs.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
