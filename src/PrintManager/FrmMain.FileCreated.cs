@@ -10,43 +10,42 @@ namespace PrintManager
     public partial class FrmMain : Form
     {
         /// <summary>
-        /// Handles a watcher Created event. The whole body runs on the UI thread through Invoke, so
-        /// the busy-wait below holds the form for as long as the file stays occupied, up to about
-        /// 501 seconds.
+        /// Handles a watcher Created event. The wait for an occupied file runs on the watcher's
+        /// thread, up to about 501 seconds; only the queue and grid work runs on the UI thread
+        /// through Invoke.
         /// </summary>
         public void FileSystemWatcher_Created(object sender, FileSystemEventArgs e)
         {
             //文件创建
-            this.Invoke(new EventHandler(delegate
+            FileSystemWatcher temp = sender as FileSystemWatcher;
+            string fileFullName = Path.Combine(temp.Path, e.Name);
+            LogManager.LogMessage("FileChange", "添加文件：" + fileFullName);
+            //阻塞至文件解析完毕
+            int waitTime = 0;
+            // Polls once a second while the file is still occupied. waitTime counts seconds,
+            // and the loop breaks once it passes 500.
+            while (PLTAnalysisClass.IsOccupiedNew(fileFullName))
             {
-
-                FileSystemWatcher temp = sender as FileSystemWatcher;
-                string fileFullName = Path.Combine(temp.Path, e.Name);
-                LogManager.LogMessage("FileChange", "添加文件：" + fileFullName);
-                //阻塞至文件解析完毕
-                int waitTime = 0;
-                // Polls once a second while the file is still occupied. waitTime counts seconds,
-                // and the loop breaks once it passes 500.
-                while (PLTAnalysisClass.IsOccupiedNew(fileFullName))
-                {
-                    Thread.Sleep(1000);
-                    waitTime++;
-                    if (waitTime > 500)
-                    {
-                        //等超时500s获取不到文件直接退出   
-                        break;
-                    }
-                }
-                LogManager.LogMessage("FileChange", "WaitTime：" + waitTime + "s");
-
-                // This check matches the break condition above, so this path is only reached after
-                // the full wait. A file freed on the last second leaves waitTime at 500 and is
-                // kept.
+                Thread.Sleep(1000);
+                waitTime++;
                 if (waitTime > 500)
                 {
-                    LogManager.LogMessage("FileChange", "获取文件等待超时:" + fileFullName);
-                    return;
+                    //等超时500s获取不到文件直接退出   
+                    break;
                 }
+            }
+            LogManager.LogMessage("FileChange", "WaitTime：" + waitTime + "s");
+
+            // This check matches the break condition above, so this path is only reached after
+            // the full wait. A file freed on the last second leaves waitTime at 500 and is
+            // kept.
+            if (waitTime > 500)
+            {
+                LogManager.LogMessage("FileChange", "获取文件等待超时:" + fileFullName);
+                return;
+            }
+            this.Invoke(new EventHandler(delegate
+            {
                 // Matches on the name without extension, so the event name can differ in extension
                 // from the file now on disk. The first match in GetFiles order wins. If two files
                 // share a base name, which one is picked depends on that order.
@@ -280,48 +279,48 @@ namespace PrintManager
             FileTest temp = obj as FileTest;
             object sender = temp.Sender;
             FileSystemEventArgs e = temp.E;
-            this.Invoke(new EventHandler(delegate
+            FileSystemWatcher tempSend = sender as FileSystemWatcher;
+            string fileFullName = Path.Combine(tempSend.Path, e.Name);
+            LogManager.LogMessage("FileChange", "添加文件：" + fileFullName);
+            bool isFileFind = false;
+            DirectoryInfo dir = new DirectoryInfo(tempSend.Path);
+            FileInfo[] files = dir.GetFiles();//获取根目录下的文件
+            for (int i = 0; i < files.Length; i++)
             {
-                FileSystemWatcher tempSend = sender as FileSystemWatcher;
-                string fileFullName = Path.Combine(tempSend.Path, e.Name);
-                LogManager.LogMessage("FileChange", "添加文件：" + fileFullName);
-                bool isFileFind = false;
-                DirectoryInfo dir = new DirectoryInfo(tempSend.Path);
-                FileInfo[] files = dir.GetFiles();//获取根目录下的文件
-                for (int i = 0; i < files.Length; i++)
+                if (Path.GetFileNameWithoutExtension(files[i].Name) == Path.GetFileNameWithoutExtension(e.Name))
                 {
-                    if (Path.GetFileNameWithoutExtension(files[i].Name) == Path.GetFileNameWithoutExtension(e.Name))
-                    {
-                        fileFullName = files[i].FullName;
-                        isFileFind = true;
-                        break;
-                    }
+                    fileFullName = files[i].FullName;
+                    isFileFind = true;
+                    break;
                 }
-                if (!isFileFind)
-                {
-                    LogManager.LogMessage("FileChange", "没有找到文件:" + fileFullName);
-                    return;
-                }
-                //阻塞至文件解析完毕
-                int waitTime = 0;
-                // The wait happens after the match, so it polls the on-disk name rather than the
-                // name taken from the event.
-                while (PLTAnalysisClass.IsOccupiedNew(fileFullName))
-                {
-                    Thread.Sleep(1000);
-                    waitTime++;
-                    if (waitTime > 500)
-                    {
-                        //等超时500s获取不到文件直接退出
-                        break;
-                    }
-                }
-                LogManager.LogMessage("FileChange", "WaitTime：" + waitTime + "s");
+            }
+            if (!isFileFind)
+            {
+                LogManager.LogMessage("FileChange", "没有找到文件:" + fileFullName);
+                return;
+            }
+            //阻塞至文件解析完毕
+            int waitTime = 0;
+            // The wait happens after the match, so it polls the on-disk name rather than the
+            // name taken from the event.
+            while (PLTAnalysisClass.IsOccupiedNew(fileFullName))
+            {
+                Thread.Sleep(1000);
+                waitTime++;
                 if (waitTime > 500)
                 {
-                    LogManager.LogMessage("FileChange", "获取文件等待超时:" + fileFullName);
-                    return;
+                    //等超时500s获取不到文件直接退出
+                    break;
                 }
+            }
+            LogManager.LogMessage("FileChange", "WaitTime：" + waitTime + "s");
+            if (waitTime > 500)
+            {
+                LogManager.LogMessage("FileChange", "获取文件等待超时:" + fileFullName);
+                return;
+            }
+            this.Invoke(new EventHandler(delegate
+            {
                 FileInfolClass tempClass = new FileInfolClass()
                 {
                     //文件来源

@@ -23,62 +23,63 @@ namespace PrintManager
         //20150320修改，修改文件，队列排序不与修改时间相对应
         public void FileSystemWatcher_Renamed(object sender, System.IO.RenamedEventArgs e)
         {
-            // Watcher events arrive on a thread-pool thread, so all grid and list work is
-            // marshalled onto the UI thread with Invoke, which also blocks the watcher thread
-            // until the handler finishes.
-            this.Invoke(new EventHandler((object _sender, EventArgs _e) =>
+            // Watcher events arrive on a thread-pool thread. The wait for an occupied file runs
+            // there; all grid and list work is marshalled onto the UI thread with Invoke, which
+            // also blocks the watcher thread until the handler finishes.
+            FileSystemWatcher fs = sender as FileSystemWatcher;
+            string filePath = Path.Combine(fs.Path, e.Name);
+            LogManager.LogMessage("FileChange", "修改文件：" + filePath);
+            // A rename whose old path is not in the queue is treated as a new file arriving,
+            // for example a program saving under a temporary name and then renaming; a known
+            // old path only has its name and time updated.
+            int index = GlobalVar.FileInfoList.FindIndex(a => a.FileName == e.OldFullPath);
+            if (index < 0)
             {
-                FileSystemWatcher fs = sender as FileSystemWatcher;
-                string filePath = Path.Combine(fs.Path, e.Name);
-                LogManager.LogMessage("FileChange", "修改文件：" + filePath);
-                // A rename whose old path is not in the queue is treated as a new file arriving,
-                // for example a program saving under a temporary name and then renaming; a known
-                // old path only has its name and time updated.
-                int index = GlobalVar.FileInfoList.FindIndex(a => a.FileName == e.OldFullPath);
-                if (index < 0)
+                bool result = false;
+                DirectoryInfo folder = new DirectoryInfo(fs.Path);
+                FileInfo[] files = folder.GetFiles();
+                // The renamed name may not match the file on disk, so the folder is searched
+                // for any file with the same base name whatever its extension, and the first
+                // match found is used as the real path.
+                for (int i = 0; i < files.Length; i++)//获取另存为格式
                 {
-                    bool result = false;
-                    DirectoryInfo folder = new DirectoryInfo(fs.Path);
-                    FileInfo[] files = folder.GetFiles();
-                    // The renamed name may not match the file on disk, so the folder is searched
-                    // for any file with the same base name whatever its extension, and the first
-                    // match found is used as the real path.
-                    for (int i = 0; i < files.Length; i++)//获取另存为格式
+                    if (Path.GetFileNameWithoutExtension(files[i].Name) == Path.GetFileNameWithoutExtension(e.Name))
                     {
-                        if (Path.GetFileNameWithoutExtension(files[i].Name) == Path.GetFileNameWithoutExtension(e.Name))
-                        {
-                            filePath = files[i].FullName;
-                            result = true;
-                            break;
-                        }
+                        filePath = files[i].FullName;
+                        result = true;
+                        break;
                     }
-                    if (!result)
-                    {
-                        LogManager.LogMessage("FileChange", "没有找到文件:" + filePath);
-                        return;
-                    }
-                    int j = 0;
-                    // The new file is not queued while another process still holds it; this polls
-                    // once a second and gives up after about 500 seconds, so the handler can stall
-                    // the UI thread for that long.
-                    while (PLTAnalysisClass.IsOccupiedNew(filePath))
-                    {
-                        System.Threading.Thread.Sleep(1000);
-                        j++;//2014年8月15号修改，修改到超过500，则退出的程序
-                        if (j > 500)
-                        {
-                            break;
-                        }
-                    }
-                    LogManager.LogMessage("FileChange", "WaitTime：" + j + "s");
-                    // After a timeout the file is dropped and never queued, and only the log
-                    // records it.
+                }
+                if (!result)
+                {
+                    LogManager.LogMessage("FileChange", "没有找到文件:" + filePath);
+                    return;
+                }
+                int j = 0;
+                // The new file is not queued while another process still holds it; this polls
+                // once a second and gives up after about 500 seconds.
+                while (PLTAnalysisClass.IsOccupiedNew(filePath))
+                {
+                    System.Threading.Thread.Sleep(1000);
+                    j++;//2014年8月15号修改，修改到超过500，则退出的程序
                     if (j > 500)
                     {
-                        LogManager.LogMessage("FileChange", "获取文件等待超时:" + filePath);
-                        return;
+                        break;
                     }
-
+                }
+                LogManager.LogMessage("FileChange", "WaitTime：" + j + "s");
+                // After a timeout the file is dropped and never queued, and only the log
+                // records it.
+                if (j > 500)
+                {
+                    LogManager.LogMessage("FileChange", "获取文件等待超时:" + filePath);
+                    return;
+                }
+            }
+            this.Invoke(new EventHandler((object _sender, EventArgs _e) =>
+            {
+                if (index < 0)
+                {
                     FileInfolClass tempClass = new FileInfolClass();
                     // Any watcher that is not the automatic folder marks the entry as a manual
                     // file.

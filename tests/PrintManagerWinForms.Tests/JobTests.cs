@@ -88,6 +88,47 @@ namespace PrintManagerWinForms.Tests
             WaitFor(() => GlobalVar.FileInfoList.Count == 0 && Grid.RowCount == 0);
         }
 
+        // A file still held by its writer (here an immutable file that the hot folder links to) is
+        // waited for on the watcher's thread: the window keeps answering, and the file joins the
+        // queue once it is released.
+        [Fact]
+        public void Hot_folder_files_still_held_wait_without_freezing_the_window()
+        {
+            void Run(string command, string args) => System.Diagnostics.Process.Start(command, args).WaitForExit();
+            long LongestPause()
+            {
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                long longest = 0, last = 0;
+                while (watch.ElapsedMilliseconds < 2500)
+                {
+                    Application.DoEvents();
+                    longest = Math.Max(longest, watch.ElapsedMilliseconds - last);
+                    last = watch.ElapsedMilliseconds;
+                    System.Threading.Thread.Sleep(10);
+                }
+                return longest;
+            }
+            string held = dir + "held.plt", created = Path.Combine(SystemParam.m_strHandPrintDire, "held.plt");
+            File.WriteAllText(held, Square);
+            Run("chattr", "+i " + held);
+            Run("ln", "-s " + held + " " + created);
+            Assert.True(LongestPause() < 1000);
+            Assert.Empty(GlobalVar.FileInfoList);
+            Run("chattr", "-i " + held);
+            WaitFor(() => GlobalVar.FileInfoList.Exists(f => f.FileName == created));
+
+            // "tmp" is a name the queue skips, so its rename arrives as a new file
+            string tmp = Path.Combine(SystemParam.m_strHandPrintDire, "tmp.plt"), renamed = Path.Combine(SystemParam.m_strHandPrintDire, "held2.plt");
+            Run("chattr", "+i " + held);
+            Run("ln", "-s " + held + " " + tmp);
+            LongestPause();
+            File.Move(tmp, renamed);
+            Assert.True(LongestPause() < 1000);
+            Assert.False(GlobalVar.FileInfoList.Exists(f => f.FileName == renamed));
+            Run("chattr", "-i " + held);
+            WaitFor(() => GlobalVar.FileInfoList.Exists(f => f.FileName == renamed));
+        }
+
         [Fact]
         public void Selecting_a_row_previews_it_and_a_click_sets_the_start_mark()
         {
