@@ -330,7 +330,9 @@ namespace PrintManager
 
                             LoadDll.Print_XiFeng(0);
                             LoadDll.Print_StopPrint();
-                            return;
+                            // The outer catch and the shared cleanup reset the machine status and
+                            // the paginate mark.
+                            throw;
                         }
                         // CurrentData is indexed [x, y]. Dimension 1 is the number of lines in
                         // this strip, and dimension 0 is the pixels per line.
@@ -488,6 +490,8 @@ namespace PrintManager
             }
             catch (Exception e)
             {
+                // Ends the progress poller started for the copy.
+                m_GetPrintRatioIsStart = false;
                 // Waits, polling every 500 ms, until two raster-position readings in a row are
                 // equal. After that the paper is moved 5 and the device is stopped.
                 int pulsex = LoadDll.Print_GetRasterPos();
