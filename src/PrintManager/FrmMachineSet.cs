@@ -194,10 +194,10 @@ namespace PrintManager
         /// <summary>
         /// Writes the controls back to MachineParam in order. Convert.ToInt32 throws on empty,
         /// non-numeric or out-of-range text. Fields before the failing box keep their new values
-        /// and later ones stay unchanged. The exception is only shown, so the caller still goes on
-        /// to write the file.
+        /// and later ones stay unchanged. The exception is shown and false returned, so the caller
+        /// writes no file.
         /// </summary>
-        public void Save_Widget()
+        public bool Save_Widget()
         {
             try
             {
@@ -283,7 +283,9 @@ namespace PrintManager
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -292,7 +294,8 @@ namespace PrintManager
         /// </summary>
         public void button_Use_Click(object sender, EventArgs e)
         {
-            Save_Widget();
+            if (!Save_Widget())
+                return;
             FileManager.WriteSystemFile();
             MessageBox.Show("应用成功!");
         }
@@ -302,7 +305,8 @@ namespace PrintManager
         /// </summary>
         public void button_AutoStatus_Click(object sender, EventArgs e)
         {
-            Save_Widget();
+            if (!Save_Widget())
+                return;
             FileManager.WriteSystemFile();
         }
 
@@ -321,7 +325,8 @@ namespace PrintManager
         /// </summary>
         public void button_OK_Click(object sender, EventArgs e)
         {
-            Save_Widget();
+            if (!Save_Widget())
+                return;
             FileManager.WriteSystemFile();
             MessageBox.Show("保存成功!");
             Hide();
@@ -332,7 +337,8 @@ namespace PrintManager
         /// </summary>
         public void SaveAutoStaus()
         {
-            Save_Widget();
+            if (!Save_Widget())
+                return;
             FileManager.WriteSystemFile();
         }
 

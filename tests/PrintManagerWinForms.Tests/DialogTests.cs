@@ -281,7 +281,18 @@ namespace PrintManagerWinForms.Tests
                     FrmMachineSet set = Application.OpenForms.OfType<FrmMachineSet>().Single();
                     Assert.True(set.Visible);
                     Field<CheckBox>(set, "checkBox_Head2").Checked = !oldHead2;
+                    // A box that holds no number: only the error is shown, no file is written and
+                    // the dialog stays open.
+                    string file = GlobalVar.m_sFilePath + GlobalVar.m_sSystemParameterFileName;
+                    string before = File.Exists(file) ? File.ReadAllText(file) : null;
+                    string pos = Field<TextBox>(set, "textBox_Head1Pos").Text;
+                    Field<TextBox>(set, "textBox_Head1Pos").Text = "x";
                     List<string> messages = Answering(() => Field<Button>(set, "button_OK").PerformClick());
+                    Assert.DoesNotContain("保存成功!", Assert.Single(messages));
+                    Assert.True(set.Visible);
+                    Assert.Equal(before, File.Exists(file) ? File.ReadAllText(file) : null);
+                    Field<TextBox>(set, "textBox_Head1Pos").Text = pos;
+                    messages = Answering(() => Field<Button>(set, "button_OK").PerformClick());
                     Assert.Single(messages);
                     Assert.False(set.Visible);
                     MachineParam.m_bHead2Enabled = oldHead2;
