@@ -22,6 +22,26 @@ namespace MelnoLia.Tests
         }
 
         [Fact]
+        public void StandardProfileOpensLikeAnyOther()
+        {
+            var field = typeof(IcmEnvironment).GetField("standardColorSpaceProfileFilename", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object old = field.GetValue(null);
+            field.SetValue(null, srgb);
+            try
+            {
+                using (var profile = IcmProfile.FromFile(IcmEnvironment.StandardColorSpaceProfileFilename))
+                {
+                    Assert.True(profile.IsValid);
+                    Assert.NotEqual(IntPtr.Zero, profile.Handle);
+                }
+            }
+            finally
+            {
+                field.SetValue(null, old);
+            }
+        }
+
+        [Fact]
         public void FileThatIsNoProfileIsRejected()
         {
             string path = Path.GetTempFileName();

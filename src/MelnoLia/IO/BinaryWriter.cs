@@ -54,11 +54,12 @@ namespace MelnoLia.IO
         }
 
         /// <summary>
-        /// This override replaces the base string encoding for every string written through this
-        /// writer, including calls made by base class code.
+        /// Every string written through this writer, including calls made by base class code,
+        /// takes the base encoding, which the reader's ReadString reads back.
         /// </summary>
         public override void Write(string value)
         {
+            base.Write(value);
         }
     }
 }

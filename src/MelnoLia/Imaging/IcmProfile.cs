@@ -135,36 +135,37 @@ namespace MelnoLia.Imaging
           index--;
         }
         isInstalledInSystem = profileIndex >= 0;
-        try
+      }
+      // Both the standard profile and any other file are validated and opened.
+      try
+      {
+        // The result is stored before the handle is opened, so a profile that fails to open
+        // still reports IsValid true.
+        isValid = IcmEnvironment.Engine.ValidateProfile(fileName);
+        if (IsValid)
         {
-          // The result is stored before the handle is opened, so a profile that fails to open
-          // still reports IsValid true.
-          isValid = IcmEnvironment.Engine.ValidateProfile(fileName);
-          if (IsValid)
-          {
-            Handle = Engine.OpenProfile(fileName);
-            FileName = fileName;
-            Description = Engine.GetProfileInfo(Handle, 0);
-            Manufacturer = Engine.GetProfileInfo(Handle, 1);
-            Model = Engine.GetProfileInfo(Handle, 2);
-            Copyright = Engine.GetProfileInfo(Handle, 3);
-            IccVersion = Engine.GetProfileVersion(Handle);
-          }
-          else
-          {
-            Handle = IntPtr.Zero;
-            IcmEnvironment.Engine.ValidateProfile(fileName);
-            throw new Exception(String.Format("Icm Profile{0} is not valid.{1}", Environment.NewLine, fileName));
-            
-          }
+          Handle = Engine.OpenProfile(fileName);
+          FileName = fileName;
+          Description = Engine.GetProfileInfo(Handle, 0);
+          Manufacturer = Engine.GetProfileInfo(Handle, 1);
+          Model = Engine.GetProfileInfo(Handle, 2);
+          Copyright = Engine.GetProfileInfo(Handle, 3);
+          IccVersion = Engine.GetProfileVersion(Handle);
         }
-        catch (Exception)
+        else
         {
-          // Errors here do not leave the constructor. An invalid or unopenable profile comes back
-          // as an object with IsValid false and no handle.
-          ReleaseHandle();
           Handle = IntPtr.Zero;
+          IcmEnvironment.Engine.ValidateProfile(fileName);
+          throw new Exception(String.Format("Icm Profile{0} is not valid.{1}", Environment.NewLine, fileName));
+          
         }
+      }
+      catch (Exception)
+      {
+        // Errors here do not leave the constructor. An invalid or unopenable profile comes back
+        // as an object with IsValid false and no handle.
+        ReleaseHandle();
+        Handle = IntPtr.Zero;
       }
     }
 
