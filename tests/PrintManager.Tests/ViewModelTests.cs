@@ -156,6 +156,15 @@ namespace PrintManager.Tests
             decimal widthPixels = corrected.Width.Value / 25.4m * 300;
             Assert.True(Math.Abs(widthPixels - decimal.Round(widthPixels)) < 0.1m);
             Assert.Equal(1181m, decimal.Round(widthPixels));
+
+            // A Dpi that is empty or no integer is reported by validation, not thrown.
+            var vm = new VirtualFormatViewModel(size, "A", "", false);
+            foreach (string typed in new[] { "", "300.5" })
+            {
+                vm.Dpi = typed;
+                Assert.False(vm.ValidateAll());
+                Assert.NotNull(vm[nameof(vm.Dpi)]);
+            }
         }
 
         [Fact]

@@ -15,9 +15,9 @@ namespace PrintManager.Converters
             if (val == null)
                 return null;
 
-            const double OneInchInTenthOfMM = 254;
-            // Divides by 254, the number of tenths of a millimetre in an inch, so 508 gives 2.
-            return System.Convert.ToDecimal(val.Value / OneInchInTenthOfMM);
+            const double OneMMInTenthOfMM = 10;
+            // Divides by 10, the number of tenths in a millimetre, so 508 gives 50.8.
+            return System.Convert.ToDecimal(val.Value / OneMMInTenthOfMM);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -51,11 +51,11 @@ namespace PrintManager.Model
             switch (intent)
             {
                 case IccIntent.RelativeColorimetric:
-                    return GamutMappingIntent.LCS_GM_IMAGES;
-                case IccIntent.Saturation:
                     return GamutMappingIntent.LCS_GM_GRAPHICS;
-                case IccIntent.Perceptual:
+                case IccIntent.Saturation:
                     return GamutMappingIntent.LCS_GM_BUSINESS;
+                case IccIntent.Perceptual:
+                    return GamutMappingIntent.LCS_GM_IMAGES;
                 case IccIntent.AbsoluteColorimetric:
                 default:
                     return GamutMappingIntent.LCS_GM_ABS_COLORIMETRIC;

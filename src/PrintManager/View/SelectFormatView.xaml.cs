@@ -69,13 +69,13 @@ namespace PrintManager.View
         #region Callbacks
 
         /// <summary>
-        /// Close runs first so the window is already closing when DialogResult is set, and the
-        /// result still reaches the caller of ShowDialog.
+        /// DialogResult is set while the dialog is still open, so it reaches the caller of
+        /// ShowDialog; setting it already closes the window.
         /// </summary>
         private void CloseWindow(bool result)
         {
-            Close();
             DialogResult = result;
+            Close();
         }
 
         #endregion

@@ -62,10 +62,10 @@ namespace PrintManager.View
 
         private void CloseWindow(bool result)
         {
-            Close();
-            // DialogResult is set after Close, matching the other dialog so the result still
-            // reaches ShowDialog's caller.
+            // DialogResult is set while the dialog is still open, matching the other dialog, so
+            // the result reaches ShowDialog's caller; setting it already closes the window.
             DialogResult = result;
+            Close();
         }
 
        

@@ -159,17 +159,18 @@ namespace PrintManager.ViewModel
                     return Resources.Resources.Spooler_DpiListEmpty;
                 }
 
-                if (!String.IsNullOrEmpty(FormatCfg.HotFolderPath))
+                // A path that is set but not found is named as the error.
+                if (!String.IsNullOrEmpty(FormatCfg.HotFolderPath) && !Directory.Exists(FormatCfg.HotFolderPath))
                 {
                     return FormatCfg.HotFolderPath;
                 }
 
-                if (!String.IsNullOrEmpty(FormatCfg.LandscapeOverlayPath))
+                if (!String.IsNullOrEmpty(FormatCfg.LandscapeOverlayPath) && !File.Exists(FormatCfg.LandscapeOverlayPath))
                 {
                     return FormatCfg.LandscapeOverlayPath;
                 }
 
-                if (!String.IsNullOrEmpty(FormatCfg.PortraitOverlayPath))
+                if (!String.IsNullOrEmpty(FormatCfg.PortraitOverlayPath) && !File.Exists(FormatCfg.PortraitOverlayPath))
                 {
                     return FormatCfg.PortraitOverlayPath;
                 }

@@ -83,9 +83,10 @@ namespace PrintManager.ViewModel
                 // tiny width still yields a usable minimum.
                 var size2 = new UnitSize(Math.Max(PixelTolerance, size.Width.Value), size.Height.Value, size.Width.Unit);
                 // The resolution used is the larger of the entered Dpi and the corrected
-                // resolution for the clamped size. int.Parse requires dpi to hold an integer here,
-                // otherwise it throws.
-                var dpi2 = (float)(Math.Max(int.Parse(dpi), Toolkit.CorrectDpiResolution(size2, DpiResolution, UnitKind.Pixels, PixelTolerance)));
+                // resolution for the clamped size. A Dpi that is no integer counts as 0 here; the
+                // Dpi field reports it.
+                int.TryParse(dpi, out var dpiValue);
+                var dpi2 = (float)(Math.Max(dpiValue, Toolkit.CorrectDpiResolution(size2, DpiResolution, UnitKind.Pixels, PixelTolerance)));
 
                 var sizeMillimiters2 = size2.ConvertTo(new Unit(UnitKind.Mm, (decimal)dpi2)).Round(2);
 
@@ -109,7 +110,8 @@ namespace PrintManager.ViewModel
                 if (!ValidationConstants.ValidateFolderFormatHeight ) return null;
 
                 var size2 = new UnitSize(size.Width.Value, Math.Max(PixelTolerance, size.Height.Value), size.Width.Unit);
-                var dpi2 = (float)(Math.Max(int.Parse(dpi), Toolkit.CorrectDpiResolution(size2, DpiResolution, UnitKind.Pixels, PixelTolerance)));
+                int.TryParse(dpi, out var dpiValue);
+                var dpi2 = (float)(Math.Max(dpiValue, Toolkit.CorrectDpiResolution(size2, DpiResolution, UnitKind.Pixels, PixelTolerance)));
                 var sizeMillimiters2 = size2.ConvertTo(new Unit(UnitKind.Mm, (decimal)dpi2)).Round(2);
 
 
