@@ -110,23 +110,30 @@ namespace PrintManagerWinForms.Tests
             }
             string held = dir + "held.plt", created = Path.Combine(SystemParam.m_strHandPrintDire, "held.plt");
             File.WriteAllText(held, Square);
-            Run("chattr", "+i " + held);
-            Run("ln", "-s " + held + " " + created);
-            Assert.True(LongestPause() < 1000);
-            Assert.Empty(GlobalVar.FileInfoList);
-            Run("chattr", "-i " + held);
-            WaitFor(() => GlobalVar.FileInfoList.Exists(f => f.FileName == created));
+            try
+            {
+                Run("chattr", "+i " + held);
+                Run("ln", "-s " + held + " " + created);
+                Assert.True(LongestPause() < 1000);
+                Assert.Empty(GlobalVar.FileInfoList);
+                Run("chattr", "-i " + held);
+                WaitFor(() => GlobalVar.FileInfoList.Exists(f => f.FileName == created));
 
-            // "tmp" is a name the queue skips, so its rename arrives as a new file
-            string tmp = Path.Combine(SystemParam.m_strHandPrintDire, "tmp.plt"), renamed = Path.Combine(SystemParam.m_strHandPrintDire, "held2.plt");
-            Run("chattr", "+i " + held);
-            Run("ln", "-s " + held + " " + tmp);
-            LongestPause();
-            File.Move(tmp, renamed);
-            Assert.True(LongestPause() < 1000);
-            Assert.False(GlobalVar.FileInfoList.Exists(f => f.FileName == renamed));
-            Run("chattr", "-i " + held);
-            WaitFor(() => GlobalVar.FileInfoList.Exists(f => f.FileName == renamed));
+                // "tmp" is a name the queue skips, so its rename arrives as a new file
+                string tmp = Path.Combine(SystemParam.m_strHandPrintDire, "tmp.plt"), renamed = Path.Combine(SystemParam.m_strHandPrintDire, "held2.plt");
+                Run("chattr", "+i " + held);
+                Run("ln", "-s " + held + " " + tmp);
+                LongestPause();
+                File.Move(tmp, renamed);
+                Assert.True(LongestPause() < 1000);
+                Assert.False(GlobalVar.FileInfoList.Exists(f => f.FileName == renamed));
+                Run("chattr", "-i " + held);
+                WaitFor(() => GlobalVar.FileInfoList.Exists(f => f.FileName == renamed));
+            }
+            finally
+            {
+                Run("chattr", "-i " + held);
+            }
         }
 
         [Fact]
