@@ -48,13 +48,16 @@ namespace PrintManager
 			for (int Printcout = 0; Printcout <= Xnum; Printcout++)
 			{
 				// The Print_GetJiaMiStatus check runs before every band, so the job can be cut off
-				// between bands. It stops the print and clears Print_XiFeng before returning.
+				// between bands. It stops the print, the progress poller and Print_XiFeng, and
+				// resets the machine status before returning.
 				if (LoadDll.Print_GetJiaMiStatus() == 1)
 				{
 					LoadDll.Print_StopPrint();
+					m_GetPrintRatioIsStart = false;
 					LoadDll.Print_XiFeng(0);
 					m_bPrintOKContinue = true;
 					MessageBox.Show(GlobalVar.m_EString17);
+					SetMachineStatus2(false);
 					return;
 				}
 
@@ -62,6 +65,7 @@ namespace PrintManager
 				{
 					m_GetPrintRatioIsStart = false;
 					LoadDll.Print_XiFeng(0);
+					SetMachineStatus2(false);
 					return;
 				}
 
@@ -236,6 +240,21 @@ namespace PrintManager
 					if (!File.Exists(DataGridView_FileList.Rows[n].Cells["Column_FileName"].Value.ToString()))
 					{
 						LogManager.LogMessage("MMMMM", "NN:2");
+						// The missing file leaves the queue, so the files behind it print on later
+						// ticks.
+						string missing = DataGridView_FileList.Rows[n].Cells["Column_FileName"].Value.ToString();
+						this.Invoke(new EventHandler(delegate {
+							lock (MyCommonClass.listlocker)
+							{
+								int nIndex = GlobalVar.FileInfoList.FindIndex(a => a.FileName == missing);
+								if (nIndex >= 0)
+								{
+									DataGridView_FileList.Rows.RemoveAt(nIndex);
+									GlobalVar.FileInfoList.RemoveAt(nIndex);
+								}
+							}
+						}));
+						RefreshDataGridViewIndex();
 						if (GlobalVar.FileInfoList.FindAll(a => a.FileFrom == MyCommonClass.AutoFileName).Count() == 0)
 						{
 							LogManager.LogMessage("MMMMM", "NN:3");

@@ -165,6 +165,13 @@ namespace PrintManager.Tests
                 Assert.False(vm.ValidateAll());
                 Assert.NotNull(vm[nameof(vm.Dpi)]);
             }
+            // an edited size recomputes the emptied Dpi
+            vm.Dpi = "";
+            vm.Width = "120";
+            Assert.True(int.TryParse(vm.Dpi, out _));
+            vm.Dpi = "";
+            vm.Height = "60";
+            Assert.True(int.TryParse(vm.Dpi, out _));
         }
 
         [Fact]

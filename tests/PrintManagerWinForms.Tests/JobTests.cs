@@ -184,6 +184,9 @@ namespace PrintManagerWinForms.Tests
         [Fact]
         public void Automatic_printing_prints_the_auto_folder_and_archives_under_back()
         {
+            // A queued file that is gone without its delete being seen is dropped from the queue
+            GlobalVar.FileInfoList.Add(new FileInfolClass() { FileName = dir + "gone.plt", FileFrom = MyCommonClass.AutoFileName });
+            form.Init_dg_FIleList();
             SystemParam.m_bAutoRunStart = true;
             File.WriteAllText(Path.Combine(SystemParam.m_strAutoPrintDire, "auto.plt"), Square);
             WaitFor(() => File.Exists(Path.Combine(SystemParam.m_strAutoPrintDire, "back", "auto.plt")));
@@ -235,6 +238,24 @@ namespace PrintManagerWinForms.Tests
             Call(form, "toolStripButton_TestPaginate_Click", null, EventArgs.Empty);
             WaitFor(() => Directory.GetFiles(dir + "out", "page_*.pgm").Length == 1);
             Assert.Contains(Calls(), c => c.StartsWith("Print_StartPrintInfo 601 "));
+
+            // A machine locked by its print limits stops the test plot and gives the buttons back
+            File.WriteAllText(dir + "out/limits.txt", "1 0 0 0");
+            LoadDll.Print_Init();
+            try
+            {
+                Assert.Equal(new[] { GlobalVar.m_EString17 }, DialogTests.Answering(() =>
+                {
+                    Call(form, "toolStripButton_TestPaginate_Click", null, EventArgs.Empty);
+                    WaitFor(() => Calls().Contains("Print_StopPrint") && !Field<bool>(form, "PrintIsRunFlag") && !Field<bool>(form, "m_GetPrintRatioIsStart"), 20);
+                    WaitFor(() => Field<ToolStripButton>(form, "btn_PrintStart").Enabled, 5);
+                }));
+            }
+            finally
+            {
+                File.WriteAllText(dir + "out/limits.txt", "0 0 0 0");
+                LoadDll.Print_Init();
+            }
         }
 
         [Fact]

@@ -254,12 +254,12 @@ namespace PrintManager.ViewModel
             RaisePropertyChanged();
 
             // User edit path. The entered width replaces the current width, and Dpi is recomputed
-            // for the new size. dpi must parse as a number here, or float.Parse throws.
+            // for the new size. A dpi that is no number counts as 0.
             if (!lockValueRefresh)
             {
               var cSize = GetCurrentSizeMilimiters().Round();
               cSize.Width = new UnitValue(GetDecimalValue(width), cSize.Width.Unit);
-              var correctedDpi = Toolkit.CorrectDpiResolution(cSize, float.Parse(dpi), UnitKind.Pixels, 1);
+              var correctedDpi = Toolkit.CorrectDpiResolution(cSize, GetDecimalValue(dpi), UnitKind.Pixels, 1);
               // The lock stops the Dpi setter from writing Width and Height back while the user is
               // still typing the width.
               lockValueRefresh = true;
@@ -286,7 +286,7 @@ namespace PrintManager.ViewModel
             {
               var cSize = GetCurrentSizeMilimiters().Round();
               cSize.Height = new UnitValue(GetDecimalValue(height), cSize.Height.Unit);
-              var correctedDpi = Toolkit.CorrectDpiResolution(cSize, float.Parse(dpi), UnitKind.Pixels, 1);
+              var correctedDpi = Toolkit.CorrectDpiResolution(cSize, GetDecimalValue(dpi), UnitKind.Pixels, 1);
               lockValueRefresh = true;
               Dpi = ((int)correctedDpi).ToString();
               lockValueRefresh = false;
