@@ -237,16 +237,16 @@ namespace PrintManager
 					int n = 0;
 					// Each tick prints only the first grid row. Following files are picked up on
 					// later ticks.
-					if (!File.Exists(DataGridView_FileList.Rows[n].Cells["Column_FileName"].Value.ToString()))
+					string firstFile = DataGridView_FileList.Rows[n].Cells["Column_FileName"].Value.ToString();
+					if (!File.Exists(firstFile))
 					{
 						LogManager.LogMessage("MMMMM", "NN:2");
 						// The missing file leaves the queue, so the files behind it print on later
 						// ticks.
-						string missing = DataGridView_FileList.Rows[n].Cells["Column_FileName"].Value.ToString();
 						this.Invoke(new EventHandler(delegate {
 							lock (MyCommonClass.listlocker)
 							{
-								int nIndex = GlobalVar.FileInfoList.FindIndex(a => a.FileName == missing);
+								int nIndex = GlobalVar.FileInfoList.FindIndex(a => a.FileName == firstFile);
 								if (nIndex >= 0)
 								{
 									DataGridView_FileList.Rows.RemoveAt(nIndex);
